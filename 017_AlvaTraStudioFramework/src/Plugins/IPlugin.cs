@@ -1,0 +1,21 @@
+namespace AlvaTra.Studio.Framework.Plugins 
+{  
+  public enum PluginType
+  {
+    EDITOR_PLUGIN,
+    IMPORTER_PLUGIN,
+    PROJECT_PLUGIN
+  }
+  /// <summary>
+  /// Summary description for IPlugin.
+  /// </summary>
+  public interface IPlugin 
+  {    
+    /// <summary>
+    /// Type tells editor, importer and project plugins apart; Supports tests a key.
+    /// </summary>
+    PluginType Type{ get; }
+    string Name 			{ get; }
+    bool Supports( string key );
+  }
+}
