@@ -218,8 +218,13 @@ namespace ICSharpCode.TextEditor
 				length = m_document.SelectionCollection[0].Length;
 			}
 			m_document.ClearSelection();
+			int version = m_document.Version;
 			m_document.Change(offset, length, text, true);
-			m_document.Caret.Offset = offset + text.Length;
+			if (m_document.Version == version + 1)
+			{
+				// Unless a Changed handler has changed the text again (undone the edit).
+				m_document.Caret.Offset = offset + text.Length;
+			}
 			m_desiredColumn = -1;
 		}
 
@@ -707,7 +712,7 @@ namespace ICSharpCode.TextEditor
 			LineSegment line = m_document.GetLineSegmentForOffset(offset);
 			int[] columns;
 			string shown = ShownLine(line, out columns);
-			return Margin + (int) Width(s_measure, shown, columns[offset - line.Offset]);
+			return Margin + (int) Width(s_measure, shown, columns[Math.Min(offset - line.Offset, line.Length)]);
 		}
 
 		private Point OffsetToView(int offset)
