@@ -1,7 +1,6 @@
 // Stand-in for the document model of the text editor library (ICSharpCode.TextEditor.Document):
 // text, lines, caret, selection and undo of one text area, written from its callers in 016 ASCIIView.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using ICSharpCode.SharpDevelop.Internal.Undo;
@@ -146,20 +145,30 @@ namespace ICSharpCode.TextEditor.Document
 	}
 
 	/// <summary>The selected ranges of a document (none or one).</summary>
-	public class SelectionCollection : CollectionBase
+	public class SelectionCollection
 	{
+		private ISelection m_selection;
+
 		public ISelection this[int index]
 		{
-			get { return (ISelection) List[index]; }
+			get
+			{
+				if (index != 0 || m_selection == null)
+				{
+					throw new ArgumentOutOfRangeException("index");
+				}
+				return m_selection;
+			}
+		}
+
+		internal int Count
+		{
+			get { return m_selection == null ? 0 : 1; }
 		}
 
 		internal void Set(ISelection selection)
 		{
-			List.Clear();
-			if (selection != null && selection.Length > 0)
-			{
-				List.Add(selection);
-			}
+			m_selection = selection != null && selection.Length > 0 ? selection : null;
 		}
 	}
 
