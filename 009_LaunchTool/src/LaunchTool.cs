@@ -22,8 +22,7 @@ namespace LaunchTool
       bool pass = true;
       foreach(string s in args)
       {
-	// Only the first "--" switches to appending. It is dropped, and any later "--" is passed on
-	// like any other argument.
+	// The first "--" switches to appending. Every "--" is dropped, a later one too.
 	if(s == "--")
 	  pass = false;
 	else
