@@ -40,6 +40,10 @@ namespace AlvaTra.Studio.Framework
     public static bool KeyOn(Keys key)
     {
       short result;
+      // user32 exists on Windows only; elsewhere the toggle state comes from the toolkit, which
+      // knows no Insert state.
+      if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+        return key != Keys.Insert && Control.IsKeyLocked(key);
       result=GetKeyState((int)key);
       // The low word carries the toggle bit in its lowest bit, e.g. for Num Lock.
       return(!(LOWORD(result)==0));

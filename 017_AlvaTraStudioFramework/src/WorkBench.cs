@@ -88,7 +88,7 @@ namespace AlvaTra.Studio.Framework
 			}
 		}
 		#endregion
-		public static IWorkBench GetInstance()
+		public static WorkBench GetInstance()
 		{
 			return s_workBench;
 		}

@@ -56,14 +56,10 @@ namespace AlvaTra.Studio.Framework.Commands
                 }
             }
 
+            // If nothing has the focus, the click does nothing.
             if (commandHandler != null)
             {
-                // The chosen handler is added to the base event only for this one call. Because
-                // the accessor is overridden, this goes through the add and remove above.
-                Click += commandHandler;
-                base.OnClick(sender, e);
-                // If nothing has the focus, the click does nothing.
-                Click -= commandHandler;
+                commandHandler(this);
             }
 		}
 	}

@@ -8,6 +8,8 @@ using Crownwood.Magic.Controls;
 
 using AlvaTra.Studio.Framework.Dialogs;
 
+using TabPage = Crownwood.Magic.Controls.TabPage;
+
 namespace AlvaTra.Studio.Framework.Commands
 {
 	/// <summary>

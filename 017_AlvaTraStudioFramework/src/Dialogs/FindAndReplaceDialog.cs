@@ -56,8 +56,8 @@ namespace AlvaTra.Studio.Framework.Dialogs
 
 			WorkBench.GetInstance().AddF1KeySupport(this, HelpTopic);
 
-			// Registers the F3 filter for the whole rendareltion once, at construction.
-			Rendareltion.AddMessageFilter(this);
+			// Registers the F3 filter for the whole application once, at construction.
+			Application.AddMessageFilter(this);
 		}
 
 		public static FindAndReplaceDialog GetInstance()
@@ -157,10 +157,10 @@ namespace AlvaTra.Studio.Framework.Dialogs
 		{
 			if (msg.Msg == WmKeyUp)
 			{
-				// The high bit (0x8000) of GetKeyState is set while Shift is down, so Shift+F3
+				// The high bit (0x8000) is set while Shift is down, so Shift+F3
 				// searches up and plain F3 searches down. The checkbox keeps that direction
 				// afterwards.
-				short	keyShiftState = GetKeyState(VkeyShift);
+				short	keyShiftState = (Control.ModifierKeys & Keys.Shift) != 0 ? unchecked((short)KeyPressed) : (short)0;
 				int keyCode = (int) msg.WParam;
 				if (keyCode == VkeyF3)
 				{

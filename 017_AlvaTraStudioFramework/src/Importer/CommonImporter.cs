@@ -21,7 +21,14 @@ namespace AlvaTra.Studio.Framework.Importer
         {
             UpperCase,
             LowerCase,
-            Unchanged
+            Unchanged,
+            // The names the importers use: Upper capitalizes, the others leave the case as it is.
+            Upper = UpperCase,
+            Query = Unchanged,
+            Letter = Unchanged,
+            EagerLetterOrDigit = Unchanged,
+            Alphabetic = Unchanged,
+            UNDERSCORE = Unchanged
         }
         
         // these are collections most likely to be modified in child class, hence protected

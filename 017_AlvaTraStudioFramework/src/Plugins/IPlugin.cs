@@ -4,7 +4,13 @@ namespace AlvaTra.Studio.Framework.Plugins
   {
     EDITOR_PLUGIN,
     IMPORTER_PLUGIN,
-    PROJECT_PLUGIN
+    PROJECT_PLUGIN,
+    // The names the plug-ins use; PluginManager tells the kinds apart by interface.
+    Editor = EDITOR_PLUGIN,
+    Importer = IMPORTER_PLUGIN,
+    Project = PROJECT_PLUGIN,
+    ClientPackage,
+    Standard
   }
   /// <summary>
   /// Summary description for IPlugin.
