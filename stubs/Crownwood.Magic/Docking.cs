@@ -414,12 +414,12 @@ namespace Crownwood.Magic.Docking
 				Splitter.Dock = dock;
 				Extent = extent > 0 ? extent : (dock == DockStyle.Left || dock == DockStyle.Right ? 200 : 150);
 
-				Button hide = new Button();
-				hide.Text = "x";
-				hide.FlatStyle = FlatStyle.Flat;
+				Label hide = new Label();
+				hide.Text = "X";
+				hide.TextAlign = ContentAlignment.MiddleCenter;
 				hide.Dock = DockStyle.Right;
 				hide.Width = 18;
-				hide.TabStop = false;
+				hide.ForeColor = SystemColors.InactiveCaptionText;
 				hide.Click += new EventHandler(HideClick);
 
 				Panel header = new Panel();

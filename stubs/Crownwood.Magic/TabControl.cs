@@ -173,7 +173,7 @@ namespace Crownwood.Magic.Controls
 			set
 			{
 				m_positionTop = value;
-				Padding = value ? new Padding(0, HeaderHeight, 0, 0) : new Padding(0, 0, 0, HeaderHeight);
+				PerformLayout();
 				Invalidate();
 			}
 		}
@@ -257,6 +257,17 @@ namespace Crownwood.Magic.Controls
 		{
 			Controls.Clear();
 			SelectedIndex = -1;
+		}
+
+		/// <summary>The area the pages fill: all but the header row.</summary>
+		public override Rectangle DisplayRectangle
+		{
+			get
+			{
+				Rectangle area = ClientRectangle;
+				return new Rectangle(area.X, m_positionTop ? area.Y + HeaderHeight : area.Y, area.Width,
+					Math.Max(0, area.Height - HeaderHeight));
+			}
 		}
 
 		private Rectangle HeaderRect
