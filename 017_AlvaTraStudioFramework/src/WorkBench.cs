@@ -122,6 +122,10 @@ namespace AlvaTra.Studio.Framework
 			Application.Idle += new System.EventHandler(OnIdle);
 			#endregion
 
+			// Mono's Application.Exit raises Closing but not Closed, so the layout is saved at
+			// application exit too.
+			Application.ApplicationExit += new System.EventHandler(WorkBench_Closed);
+
 			#region Add The Form as a Message Filter for Control-F6, Control-Tab, and Control-Shift-Tab detection
 			// install a message filter to process lat minute keystrokes
 			Application.AddMessageFilter(this);
