@@ -197,4 +197,63 @@ public class otmboab3server
         Console.WriteLine("Assembly otmboaserver, byte[] binreturninout(ref byte[] b1)");
         return b1;
         }
+    /// <summary>
+    /// Structures arrive as the element of the business object; the copy is a deep clone.
+    /// </summary>
+    public static int copyarraystruct(XmlElement a1, out XmlElement a2) {
+        Console.WriteLine("Assembly otmboaserver, int copyarraystruct(XmlElement a1, out XmlElement a2)");
+        a2 = (XmlElement)a1.CloneNode(true);
+        return 0;
+        }
+    /// <summary>
+    /// Returns the sum of the _long1_ fields of the records sent.
+    /// </summary>
+    public static int sendingarraystruct(XmlElement a) {
+        Console.WriteLine("Assembly otmboaserver, int sendingarraystruct(XmlElement a)");
+        int sum = 0;
+        foreach (XmlElement s in a.GetElementsByTagName("_long1_"))
+            sum += int.Parse(s.InnerText);
+        return sum;
+        }
+    public static int receivingarraystruct(int n, out XmlElement a) {
+        Console.WriteLine("Assembly otmboaserver, int receivingarraystruct(int n, out XmlElement a)");
+        XmlDocument doc = new XmlDocument();
+        a = doc.CreateElement("arr_struct_out");
+        for (int i = 1; i <= n; i++) {
+            XmlElement s = (XmlElement)a.AppendChild(doc.CreateElement("_struct"));
+            s.AppendChild(doc.CreateElement("_long1_")).InnerText = i.ToString();
+            s.AppendChild(doc.CreateElement("_string1_")).InnerText = "123456789012345678901234567890";
+            s.AppendChild(doc.CreateElement("_date1_")).InnerText = i + "-09-01";
+            s.AppendChild(doc.CreateElement("_long2_")).InnerText = i.ToString();
+            s.AppendChild(doc.CreateElement("_string2_")).InnerText = "123456789012345678901234567890";
+            s.AppendChild(doc.CreateElement("_date2_")).InnerText = i + "-09-01";
+            }
+        return n;
+        }
+    /// <summary>
+    /// Copies every element and attribute that was set; absent ones stay absent. Returns 1.
+    /// </summary>
+    public static int datatypestestinout(XmlElement d1, out XmlElement d2) {
+        Console.WriteLine("Assembly otmboaserver, int datatypestestinout(XmlElement d1, out XmlElement d2)");
+        d2 = (XmlElement)d1.CloneNode(true);
+        return 1;
+        }
+    /// <summary>
+    /// The object comes back with its value doubled; the returned object holds a testobject named
+    /// "copy of " + name with the value as it was sent.
+    /// </summary>
+    public static XmlElement objectreturninout(ref XmlElement o) {
+        Console.WriteLine("Assembly otmboaserver, XmlElement objectreturninout(ref XmlElement o)");
+        XmlDocument doc = new XmlDocument();
+        XmlElement ret = doc.CreateElement("objectreturninout");
+        XmlElement copy = (XmlElement)ret.AppendChild(doc.ImportNode(o, true));
+        copy["name"].InnerText = "copy of " + o["name"].InnerText;
+        o["value"].InnerText = (int.Parse(o["value"].InnerText) * 2).ToString();
+        return ret;
+        }
+    public static int copy_xml_bin_bo(XmlElement b1, out XmlElement b2) {
+        Console.WriteLine("Assembly otmboaserver, int copy_xml_bin_bo(XmlElement b1, out XmlElement b2)");
+        b2 = (XmlElement)b1.CloneNode(true);
+        return 0;
+        }
 }
