@@ -509,8 +509,8 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			cmd.TriggerClick();
 
 			string antHome = WorkBench.GetInstance().InstallationFolder + Path.DirectorySeparatorChar + "ant";
-			// The batch path is quoted because the installation folder may contain spaces.
-			string antExecutable = "\"" + antHome + Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar + "antstudio.bat\"";
+			// Not quoted: the process start quotes a file name with spaces itself (Mono takes quotes as part of the name).
+			string antExecutable = antHome + Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar + "antstudio.bat";
 			
 			IDictionary variables = new Hashtable();
 			// set ANT_HOME to point to the ANT installation folder that is part of BOI Studio
@@ -1412,6 +1412,11 @@ namespace AlvaTra.Studio.BoiStudio.Project
 		private string[] GetInstalledDotNetFrameworkVersions()
 		{
 			ArrayList list = new ArrayList();
+			// Mono has no system folder: the version it runs is the one installed.
+			if (Environment.SystemDirectory.Length == 0)
+			{
+				return new string[] { Environment.Version.Major + "." + Environment.Version.Minor };
+			}
 			string[] dirs = Directory.GetDirectories(Environment.SystemDirectory + @"\..\Microsoft.NET\Framework");
 			foreach (string dir in dirs)
 			{
@@ -1463,6 +1468,11 @@ namespace AlvaTra.Studio.BoiStudio.Project
 
 		private string GetDotNetDirectoryForVersion(string version)
 		{
+			// Mono has no system folder: its compilers are in the folder of the runtime it runs.
+			if (Environment.SystemDirectory.Length == 0)
+			{
+				return version == GetInstalledDotNetFrameworkVersions()[0] ? System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory() : null;
+			}
 			string[] dirs = Directory.GetDirectories(Environment.SystemDirectory + @"\..\Microsoft.NET\Framework");
 			foreach(string dir in dirs)
 			{

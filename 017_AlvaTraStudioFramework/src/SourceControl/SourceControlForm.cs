@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 namespace AlvaTra.Studio.Framework.SourceControl
@@ -63,7 +65,37 @@ namespace AlvaTra.Studio.Framework.SourceControl
 			set { m_helpTopic = value; }
 		}
 
+		/// <summary>
+		/// The files checked in the list.
+		/// </summary>
+		internal string[] CheckedFiles
+		{
+			get
+			{
+				ArrayList files = new ArrayList();
+				foreach (ListViewItem item in listView.Items)
+				{
+					if (item.Checked)
+					{
+						files.Add(item.Tag);
+					}
+				}
+				return (string[])files.ToArray(typeof(string));
+			}
+		}
+
 		#endregion
+
+		/// <summary>
+		/// Lists a file, checked.
+		/// </summary>
+		internal void AddFile(string path)
+		{
+			ListViewItem item = listView.Items.Add(Path.GetFileName(path));
+			item.SubItems.Add(Path.GetDirectoryName(path));
+			item.Checked = true;
+			item.Tag = path;
+		}
 
 		private void buttonHelp_Click(object sender, EventArgs e)
 		{
