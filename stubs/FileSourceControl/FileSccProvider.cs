@@ -1,9 +1,10 @@
 // Stand-in for a source-control provider, the client of a version-control system that the studio drives
-// through SCCAssistant, which can't be had: a plain file-based store. Its folder (StoreFolder, under
-// HKCU\Software\FileSourceControl, set with SccGetCommandOptions) holds one folder per project and, in it, one
-// folder per added file (its path relative to the project folder) with each version as 1, 2, ..., a history
-// file (version, date, user, comment per line) and, while the file is checked out, a checkout file naming the
-// user. A checked-in file is made read-only in the working folder, a checked-out one writable.
+// through SCCAssistant, which can't be had: a plain file-based store. Its folder (value StoreFolder of the key
+// the provider is registered under, HKLM\SOFTWARE\FileSourceControl; set with SccGetCommandOptions) holds one
+// folder per project and, in it, one folder per added file (its path relative to the project folder) with each
+// version as 1, 2, ..., a history file (version, date, user, comment per line) and, while the file is checked
+// out, a checkout file naming the user. A checked-in file is made read-only in the working folder, a
+// checked-out one writable.
 using System;
 using System.Collections;
 using System.IO;
@@ -18,14 +19,14 @@ namespace FileSourceControl
 		/// <summary>Status flags returned by SccQueryInfo.</summary>
 		public const int Controlled = 1, CheckedOut = 2, OutOther = 4;
 
-		const string SettingsKey = @"Software\FileSourceControl";
+		const string SettingsKey = @"SOFTWARE\FileSourceControl";
 		string m_user, m_project, m_localFolder;
 
 		public static string StoreFolder
 		{
 			get
 			{
-				using (RegistryKey key = Registry.CurrentUser.CreateSubKey(SettingsKey))
+				using (RegistryKey key = Registry.LocalMachine.CreateSubKey(SettingsKey))
 				{
 					return (string)key.GetValue("StoreFolder",
 						Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "FileSourceControl"));
@@ -33,7 +34,7 @@ namespace FileSourceControl
 			}
 			set
 			{
-				using (RegistryKey key = Registry.CurrentUser.CreateSubKey(SettingsKey))
+				using (RegistryKey key = Registry.LocalMachine.CreateSubKey(SettingsKey))
 				{
 					key.SetValue("StoreFolder", value);
 				}
