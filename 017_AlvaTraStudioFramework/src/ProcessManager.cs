@@ -119,6 +119,7 @@ namespace AlvaTra.Studio.Framework
 				{
 					if (!process.HasExited)
 					{
+						m_stopped = process;
 						process.Kill();
 					}
 				}
@@ -146,8 +147,12 @@ namespace AlvaTra.Studio.Framework
 		{
 			Process process = (Process)sender;
 			// Waits until both output streams are read to their end, so every line is posted
-			// before the completion.
-			process.WaitForExit();
+			// before the completion; not after Stop, as a child of the stopped process may
+			// still hold them open.
+			if (m_stopped != process)
+			{
+				process.WaitForExit();
+			}
 			bool success = process.ExitCode == 0;
 			m_output.BeginInvoke(new MethodInvoker(delegate { Complete(process, success); }));
 		}
@@ -177,6 +182,7 @@ namespace AlvaTra.Studio.Framework
 		static ProcessManager s_processManager;
 		TextBox m_output = new TextBox();
 		Process m_process;
+		Process m_stopped;
 		#endregion
 	}
 }

@@ -125,8 +125,9 @@ namespace AlvaTra.Studio.Framework.Commands
             {
                 // First we try the Entry Assembly
                 // (so we pick up classes that are
-                // part of the plugin DLLs)
-                commandClass = Assembly.GetEntryAssembly().GetType(className);
+                // part of the plugin DLLs); a process without a managed entry assembly, such
+                // as a test runner's domain, has only this assembly to search.
+                commandClass = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetType(className);
                 if (commandClass == null)
                 {
                     // try the local assembly

@@ -228,8 +228,9 @@ namespace AlvaTra.Studio.Framework.Items
             {
                 // First we try the Entry Assembly
                 // (so we pick up classes that are
-                // part of the plugin DLLs)
-                itemClass = Assembly.GetEntryAssembly().GetType(className);
+                // part of the plugin DLLs); a process without a managed entry assembly, such
+                // as a test runner's domain, has only this assembly to search.
+                itemClass = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetType(className);
                 if (itemClass == null)
                 {
                     // try the local assembly
