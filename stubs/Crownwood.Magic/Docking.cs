@@ -193,7 +193,25 @@ namespace Crownwood.Magic.Docking
 					HideContent(content);
 				};
 				m_floats[content] = form;
-				form.Show();
+				Form owner = m_container as Form;
+				if (owner != null && !owner.Visible)
+				{
+					// Shown after its owner, so it stays above it.
+					EventHandler showOnce = null;
+					showOnce = delegate
+					{
+						owner.VisibleChanged -= showOnce;
+						if (m_floats[content] == form)
+						{
+							form.Show();
+						}
+					};
+					owner.VisibleChanged += showOnce;
+				}
+				else
+				{
+					form.Show();
+				}
 			}
 			else
 			{

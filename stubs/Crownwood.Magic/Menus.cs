@@ -146,10 +146,6 @@ namespace Crownwood.Magic.Menus
 	/// </summary>
 	internal class MenuBuilder
 	{
-		// Set by a popup menu while it is tracked: the command the user chose.
-		internal static MenuCommand s_chosen;
-		internal static bool s_tracking;
-
 		internal static void Apply(MenuCommand command, ToolStripItem item)
 		{
 			item.Visible = command.Visible;
@@ -240,15 +236,7 @@ namespace Crownwood.Magic.Menus
 			{
 				return;
 			}
-			if (s_tracking)
-			{
-				// A popup menu fires the choice after it has closed.
-				s_chosen = command;
-			}
-			else
-			{
-				command.OnClick();
-			}
+			command.OnClick();
 		}
 
 		/// <summary>
@@ -347,8 +335,9 @@ namespace Crownwood.Magic.Menus
 	}
 
 	/// <summary>
-	/// A context menu. TrackPopup shows it at a screen position, waits until it closes and
-	/// returns the chosen command after raising its Click; null when nothing was chosen.
+	/// A context menu. TrackPopup raises Update for its commands, shows it at a screen position
+	/// and returns at once (a nested message loop would keep Mono's menus from taking clicks);
+	/// the chosen command's Click is raised when the user picks it. The result is always null.
 	/// </summary>
 	public class PopupMenu
 	{
@@ -361,34 +350,20 @@ namespace Crownwood.Magic.Menus
 			MenuBuilder.RaiseUpdate(m_menuCommands);
 			ContextMenuStrip strip = new ContextMenuStrip();
 			MenuBuilder.Fill(strip.Items, m_menuCommands);
-			bool outer = MenuBuilder.s_tracking;
-			MenuBuilder.s_tracking = true;
-			MenuBuilder.s_chosen = null;
-			bool closed = false;
-			strip.Closed += delegate { closed = true; };
-			MenuCommand chosen = null;
-			try
+			strip.Closed += delegate
 			{
-				strip.Show(screenPos);
-				while (!closed && !strip.IsDisposed)
+				// Released once the click that closed it has been handled.
+				EventHandler release = null;
+				release = delegate
 				{
-					Application.DoEvents();
-					System.Threading.Thread.Sleep(10);
-				}
-				chosen = MenuBuilder.s_chosen;
-			}
-			finally
-			{
-				MenuBuilder.s_tracking = outer;
-				MenuBuilder.s_chosen = null;
-				MenuBuilder.Fill(strip.Items, new MenuCommandCollection());
-				strip.Dispose();
-			}
-			if (chosen != null)
-			{
-				chosen.OnClick();
-			}
-			return chosen;
+					Application.Idle -= release;
+					MenuBuilder.Fill(strip.Items, new MenuCommandCollection());
+					strip.Dispose();
+				};
+				Application.Idle += release;
+			};
+			strip.Show(screenPos);
+			return null;
 		}
 	}
 }

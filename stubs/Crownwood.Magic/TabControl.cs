@@ -152,6 +152,8 @@ namespace Crownwood.Magic.Controls
 			m_pages = new TabPageCollection(this);
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.DoubleBuffer |
 				ControlStyles.ResizeRedraw, true);
+			// The focus goes to the pages' controls, never to the header itself.
+			SetStyle(ControlStyles.Selectable, false);
 			PositionTop = false;
 		}
 
@@ -230,11 +232,10 @@ namespace Crownwood.Magic.Controls
 
 		internal void PageRemoved(TabPage page, int index)
 		{
-			Controls.Remove(page);
-			page.Visible = true;
 			if (index == m_selectedIndex)
 			{
-				// The neighbour takes over; the selection events fire as for any change.
+				// The neighbour takes over before the page leaves, so the focus never meets a
+				// stale selection; the selection events fire as for any change.
 				m_selectedIndex = -1;
 				if (SelectionChanging != null)
 				{
@@ -250,6 +251,8 @@ namespace Crownwood.Magic.Controls
 			{
 				m_selectedIndex--;
 			}
+			Controls.Remove(page);
+			page.Visible = true;
 			Invalidate();
 		}
 
