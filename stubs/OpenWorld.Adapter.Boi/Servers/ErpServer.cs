@@ -201,7 +201,7 @@ namespace OpenWorld.Adapter.Boi.Servers
 					if (change.New != null)
 					{
 						t.put(change.New);
-						entry.New = t.rows[t.keyOf(change.New)];
+						entry.New = new Row(t.name, change.New);
 					}
 					applied.Add(entry);
 				}
