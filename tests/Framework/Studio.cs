@@ -9,10 +9,6 @@ using AlvaTra.Studio.Framework.Items;
 using AlvaTra.Studio.Framework.Plugins;
 using Xunit;
 
-// Mono's drawing library is not safe for use from several threads at once (two collections
-// measuring text together crash the process), so the test collections run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests.Framework
 {
 	/// <summary>Tests that use the workbench and the framework's singletons run one at a time.</summary>
