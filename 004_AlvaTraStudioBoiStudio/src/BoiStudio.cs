@@ -13,6 +13,8 @@ using AlvaTra.Studio.Framework.Properties;
 using AlvaTra.Studio.Framework.Items;
 using AlvaTra.Studio.Framework.Commands;
 using AlvaTra.Studio.Framework.Plugins;
+using Commands = AlvaTra.Studio.Framework.Commands;
+using Properties = AlvaTra.Studio.Framework.Properties;
 
 namespace AlvaTra.Studio.BoiStudio
 {
@@ -215,7 +217,7 @@ namespace AlvaTra.Studio.BoiStudio
 
 		public void CloseSplashScreen()
 		{
-			BoiStudio.SplashScreen.SplashScreen.GetInstance().Close();
+			SplashScreen.SplashScreen.GetInstance().Close();
 		}
 
 		public bool CanExit()
@@ -687,7 +689,7 @@ namespace AlvaTra.Studio.BoiStudio
 		{						
 			// The splash screen is shown first so it stays visible during the licence check and
 			// configuration loading.
-			BoiStudio.SplashScreen.SplashScreen.GetInstance().Show();
+			SplashScreen.SplashScreen.GetInstance().Show();
 
 			m_commandLineArgs = args;
 
@@ -753,7 +755,7 @@ namespace AlvaTra.Studio.BoiStudio
 								 ex);
 				// On a failed start the splash screen is closed and any licence obtained is
 				// released before returning.
-				BoiStudio.SplashScreen.SplashScreen.GetInstance().Close();
+				SplashScreen.SplashScreen.GetInstance().Close();
 				if (license != null)
 				{
 					license.release();

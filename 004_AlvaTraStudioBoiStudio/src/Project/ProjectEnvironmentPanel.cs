@@ -183,8 +183,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			// 
 			// folderBrowser1
 			// 
-			this.folderBrowser1.BrowseFlags = ((AlvaTra.Studio.Framework.Dialogs.BrowseFlags)(((AlvaTra.Studio.Framework.Dialogs.BrowseFlags.NewDialogStyle | AlvaTra.Studio.Framework.Dialogs.BrowseFlags.BrowseForFolder) 
-				| AlvaTra.Studio.Framework.Dialogs.BrowseFlags.CreateFolders)));
+			this.folderBrowser1.BrowseFlags = ((AlvaTra.Studio.Framework.Dialogs.BrowseFlags)(((AlvaTra.Studio.Framework.Dialogs.BrowseFlags.NewDialogStyle | AlvaTra.Studio.Framework.Dialogs.BrowseFlags.ReturnOnlyFSDirs))));
 			this.folderBrowser1.Title = "Select the folder for the project location:";
 			this.folderBrowser1.Initialized += new System.EventHandler(this.folderBrowser1_Initialized);
 			// 

@@ -92,7 +92,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			workbench.AddPad(
 				"Project Explorer",
 				projectView,
-				DockingState.Left,
+				DockingState.DockLeft,
 				true,
 				projectView.HelpTopic,
 				this);
