@@ -208,6 +208,7 @@ namespace AlvaTra.Studio.BoiStudio
 			{
 				MessageBox.Show("Environment Project Panel Addition failed");
 			}
+			optionsDialog.AddOptionPanel("Source Control", new AlvaTra.Studio.Framework.SourceControl.SourceControlPanel());
 
 			// initialize dialog boxes
 			FindAndReplaceDialog.GetInstance().Initialize();
