@@ -4,7 +4,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using AlvaTra.Studio.Framework.Dialogs;
 
 namespace AlvaTra.Studio.Framework.SourceControl
 {
@@ -181,23 +180,11 @@ namespace AlvaTra.Studio.Framework.SourceControl
 		}
 
 		/// <summary>
-		/// True when the file may be changed now. A checked-in file is offered for check-out first.
+		/// True when the file may be changed now: not while it is checked in, or checked out by another.
 		/// </summary>
 		public bool CanChange(string fileName)
 		{
 			SCCFileStatus status = GetFileStatus(fileName);
-			if (status == SCCFileStatus.CheckedIn)
-			{
-				try
-				{
-					CheckOut(new ArrayList(new string[] { fileName }));
-				}
-				catch (SCCException e)
-				{
-					ErrorDialog.Show("Check out failed: " + e.Message, e.SCCInformation, MessageBoxIcon.Error, e);
-				}
-				status = GetFileStatus(fileName);
-			}
 			return status != SCCFileStatus.CheckedIn && status != SCCFileStatus.NotAvailableForCheckOut;
 		}
 
