@@ -156,7 +156,7 @@ namespace AlvaTra.Studio.BoiStudio
 			// 
 			this.lbl_ProjectTypes.Location = new System.Drawing.Point(8, 5);
 			this.lbl_ProjectTypes.Name = "lbl_ProjectTypes";
-			this.lbl_ProjectTypes.Size = new System.Drawing.Size(98, 13);
+			this.lbl_ProjectTypes.Size = new System.Drawing.Size(98, 16);
 			this.lbl_ProjectTypes.Text = "Project Types:";
 			// 
 			// projectList
@@ -182,7 +182,7 @@ namespace AlvaTra.Studio.BoiStudio
 			// 
 			this.lbl_Name.Location = new System.Drawing.Point(8, 211);
 			this.lbl_Name.Name = "lbl_Name";
-			this.lbl_Name.Size = new System.Drawing.Size(98, 13);
+			this.lbl_Name.Size = new System.Drawing.Size(98, 16);
 			this.lbl_Name.Text = "Name:";
 			// 
 			// projectName
@@ -197,7 +197,7 @@ namespace AlvaTra.Studio.BoiStudio
 			// 
 			this.lbl_Location.Location = new System.Drawing.Point(8, 239);
 			this.lbl_Location.Name = "lbl_Location";
-			this.lbl_Location.Size = new System.Drawing.Size(98, 13);
+			this.lbl_Location.Size = new System.Drawing.Size(98, 16);
 			this.lbl_Location.Text = "Location:";
 			// 
 			// projectLocation
