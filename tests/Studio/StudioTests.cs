@@ -59,6 +59,7 @@ namespace Tests.Studio
 
 			Assert.Contains(seen.Boxes, b => b.Contains("Failed to retrieve license: The licence server refused the request"));
 			Assert.Contains(seen.Boxes, b => b.Contains("User Name            :   No valid license"));
+			Assert.DoesNotContain(seen.Boxes, b => b.Contains("Not yet implemented"));
 			Assert.Equal("BOI Studio", seen.Title);
 			Assert.Equal(new[] { "&File", "&Edit", "&View", "&Project", "&Build", "&Tools", "&Window", "&Help" }, seen.Menus);
 			Assert.Equal(new[] { "Find Results", "Output", "Project Explorer", "Properties Window" }, seen.Pads);
@@ -153,6 +154,9 @@ namespace Tests.Studio
 			CommandManager commands = CommandManager.GetInstance();
 			WorkBench workbench = WorkBench.GetInstance();
 			commands.Get("HelpAbout").TriggerClick();
+			// Help ▸ Contents, Index, Search reach WorkBench.ShowHelp (Mono shows no help viewer).
+			foreach (string help in new[] { "Contents", "Index", "Search" })
+				commands.Get(help).TriggerClick();
 			if (m_hideProperties)
 				workbench.HidePad("Properties");
 			new DataPersister("Options_Environment_Project").SetValue("LastProjectLocation", "before exit");
