@@ -61,6 +61,7 @@ namespace Tests.Studio
 			Assert.Contains(seen.Boxes, b => b.Contains("User Name            :   No valid license"));
 			Assert.DoesNotContain(seen.Boxes, b => b.Contains("Not yet implemented"));
 			Assert.Equal("BOI Studio", seen.Title);
+			Assert.Equal("WorkBench", seen.Forms);   // the splash screen closed when the workbench loaded
 			Assert.Equal(new[] { "&File", "&Edit", "&View", "&Project", "&Build", "&Tools", "&Window", "&Help" }, seen.Menus);
 			Assert.Equal(new[] { "Find Results", "Output", "Project Explorer", "Properties Window" }, seen.Pads);
 			// Update handlers of the project manager and the studio: no project, no editor.
@@ -89,7 +90,7 @@ namespace Tests.Studio
 	public class Seen
 	{
 		public List<string> Boxes = new List<string>();
-		public string Title, Commands, LastProjectLocation, RecentFile;
+		public string Title, Forms, Commands, LastProjectLocation, RecentFile;
 		public string[] Menus, Pads;
 	}
 
@@ -129,6 +130,10 @@ namespace Tests.Studio
 			m_looked = true;
 
 			m_seen.Title = workbench.Text;
+			var forms = new List<string>();
+			foreach (Form form in OpenForms())
+				forms.Add(form.GetType().Name);
+			m_seen.Forms = string.Join(" ", forms);
 			var menus = new List<string>();
 			foreach (Control control in workbench.Controls)
 				if (control is MenuControl)
