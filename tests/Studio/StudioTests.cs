@@ -58,7 +58,7 @@ namespace Tests.Studio
 			Seen seen = Start(false);
 
 			Assert.Contains(seen.Boxes, b => b.Contains("Failed to retrieve license: The licence server refused the request"));
-			Assert.Contains(seen.Boxes, b => b.Contains("User Name            :   No valid license"));
+			Assert.Contains(seen.Boxes, b => b.Contains("User Name            :   No valid license"));   // Help ▸ About
 			Assert.DoesNotContain(seen.Boxes, b => b.Contains("Not yet implemented"));
 			Assert.Equal("BOI Studio", seen.Title);
 			Assert.Equal("WorkBench", seen.Forms);   // the splash screen closed when the workbench loaded
