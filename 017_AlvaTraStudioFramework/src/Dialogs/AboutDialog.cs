@@ -257,7 +257,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			// 
 			this.OW_ProductName.Location = new System.Drawing.Point(88, 8);
 			this.OW_ProductName.Name = "OW_ProductName";
-			this.OW_ProductName.Size = new System.Drawing.Size(240, 13);
+			this.OW_ProductName.Size = new System.Drawing.Size(240, 16);
 			this.OW_ProductName.TabIndex = 0;
 			this.OW_ProductName.Text = "Dorveren Integration BOI Studio";
 			// 
@@ -265,7 +265,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			// 
 			this.OW_Version.Location = new System.Drawing.Point(336, 8);
 			this.OW_Version.Name = "OW_Version";
-			this.OW_Version.Size = new System.Drawing.Size(100, 13);
+			this.OW_Version.Size = new System.Drawing.Size(100, 16);
 			this.OW_Version.TabIndex = 1;
 			this.OW_Version.Text = "Version 0.0.0.0";
 			this.OW_Version.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -282,7 +282,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			// 
 			this.MS_ProductName.Location = new System.Drawing.Point(88, 72);
 			this.MS_ProductName.Name = "MS_ProductName";
-			this.MS_ProductName.Size = new System.Drawing.Size(240, 13);
+			this.MS_ProductName.Size = new System.Drawing.Size(240, 16);
 			this.MS_ProductName.TabIndex = 3;
 			this.MS_ProductName.Text = "Microsoft .NET Framework 1.0";
 			// 
@@ -290,7 +290,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			// 
 			this.MS_Version.Location = new System.Drawing.Point(336, 72);
 			this.MS_Version.Name = "MS_Version";
-			this.MS_Version.Size = new System.Drawing.Size(100, 13);
+			this.MS_Version.Size = new System.Drawing.Size(100, 16);
 			this.MS_Version.TabIndex = 4;
 			this.MS_Version.Text = "Version 1.0.3705";
 			this.MS_Version.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -299,7 +299,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			// 
 			this.MS_Copyright.Location = new System.Drawing.Point(88, 88);
 			this.MS_Copyright.Name = "MS_Copyright";
-			this.MS_Copyright.Size = new System.Drawing.Size(352, 13);
+			this.MS_Copyright.Size = new System.Drawing.Size(352, 16);
 			this.MS_Copyright.TabIndex = 5;
 			this.MS_Copyright.Text = "Copyright © 1998 - 2001 Microsoft Corporation. All rights reserved";
 			// 
@@ -325,7 +325,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			// 
 			this.ML_ProductName.Location = new System.Drawing.Point(88, 112);
 			this.ML_ProductName.Name = "ML_ProductName";
-			this.ML_ProductName.Size = new System.Drawing.Size(240, 13);
+			this.ML_ProductName.Size = new System.Drawing.Size(240, 16);
 			this.ML_ProductName.TabIndex = 6;
 			this.ML_ProductName.Text = "Magic - The User Interface Library for .NET";
 			// 
@@ -341,7 +341,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			// 
 			this.Expiration_Date.Location = new System.Drawing.Point(10, 57);
 			this.Expiration_Date.Name = "Expiration_Date";
-			this.Expiration_Date.Size = new System.Drawing.Size(336, 13);
+			this.Expiration_Date.Size = new System.Drawing.Size(336, 16);
 			this.Expiration_Date.TabIndex = 2;
 			this.Expiration_Date.Text = "Expiration Date      :   ";
 			// 
@@ -349,7 +349,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			// 
 			this.DeskTop_Name.Location = new System.Drawing.Point(10, 41);
 			this.DeskTop_Name.Name = "DeskTop_Name";
-			this.DeskTop_Name.Size = new System.Drawing.Size(336, 13);
+			this.DeskTop_Name.Size = new System.Drawing.Size(336, 16);
 			this.DeskTop_Name.TabIndex = 1;
 			this.DeskTop_Name.Text = "Desktop  Name     :   ";
 			// 
@@ -357,7 +357,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			// 
 			this.License_Username.Location = new System.Drawing.Point(10, 25);
 			this.License_Username.Name = "License_Username";
-			this.License_Username.Size = new System.Drawing.Size(336, 13);
+			this.License_Username.Size = new System.Drawing.Size(336, 16);
 			this.License_Username.TabIndex = 0;
 			this.License_Username.Text = "User Name            :   ";
 			// 
@@ -374,7 +374,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			// 
 			this.ML_Version.Location = new System.Drawing.Point(336, 112);
 			this.ML_Version.Name = "ML_Version";
-			this.ML_Version.Size = new System.Drawing.Size(100, 13);
+			this.ML_Version.Size = new System.Drawing.Size(100, 16);
 			this.ML_Version.TabIndex = 7;
 			this.ML_Version.Text = "Version 1.7.0.0";
 			this.ML_Version.TextAlign = System.Drawing.ContentAlignment.TopRight;
