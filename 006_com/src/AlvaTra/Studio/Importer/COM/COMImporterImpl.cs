@@ -206,7 +206,7 @@ namespace AlvaTra.Studio.Importer.COM
 
             // An overloaded method keeps its first name. Later ones get a suffix such as Foo_1,
             // then Foo_2, with the counter shared across the whole session.
-            if (this.IsQueryDefPresent(doc, methodName)) 
+            if (IsQueryDefPresent(doc, methodName)) 
             {
                methodName = methodName + "_"+ getCounterFor(methodName);
             }

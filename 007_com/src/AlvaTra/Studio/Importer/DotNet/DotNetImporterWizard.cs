@@ -8,8 +8,6 @@ using System.Resources;
 using Crownwood.Magic.Controls;
 using Crownwood.Magic.Forms;
 
-using com.solralio.importer.bo;
-
 using OpenWorld.Adapter.Boi;
 using AlvaTra.Studio.Framework;
 using AlvaTra.Studio.Framework.Dialogs;

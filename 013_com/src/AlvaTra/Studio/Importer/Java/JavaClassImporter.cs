@@ -491,6 +491,14 @@ namespace AlvaTra.Studio.Importer.Java
 		}
 
 
+		/// <summary>
+		/// The one-argument form this importer calls: the first letter keeps its case.
+		/// </summary>
+		static string Identifier(string name)
+		{
+			return Identifier(name, IdentifierStartCharacter.Unchanged);
+		}
+
 		protected override void OnUpdateProgress(int processed, string lastClassName)
 		{
 			// This is integer arithmetic, so 1 of 3 classes reports 33. It divides by the list
