@@ -149,7 +149,8 @@ namespace OpenWorld.Adapter.Boi.Servers
 
 		private static bool complex(string type)
 		{
-			return type != "void" && datatype(type) == type.Replace("[]", "");
+			type = type.Replace("[]", "");
+			return type != "void" && Array.IndexOf(s_primitives, type) < 0 && Array.IndexOf(s_boxes, type) < 0 && datatype(type) == type;
 		}
 
 		private XmlElement find(string className)
