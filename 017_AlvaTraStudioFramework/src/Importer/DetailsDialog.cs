@@ -30,9 +30,9 @@ namespace AlvaTra.Studio.Framework.Importer
 			m_list.MultiSelect = false;
 			m_list.HideSelection = false;
 			m_list.HeaderStyle = ColumnHeaderStyle.Nonclickable;
-			m_list.Columns.Add(itemName, 150, HorizontalAlignment.Left);
+			m_list.Columns.Add(itemName, 190, HorizontalAlignment.Left);
 			m_list.Columns.Add("Result", 70, HorizontalAlignment.Left);
-			m_list.Columns.Add("Message", 280, HorizontalAlignment.Left);
+			m_list.Columns.Add("Message", 240, HorizontalAlignment.Left);
 			m_list.SetBounds(8, 8, 504, 208);
 			m_list.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			m_list.SelectedIndexChanged += new EventHandler(List_SelectedIndexChanged);
