@@ -1225,6 +1225,9 @@ namespace AlvaTra.Studio.Framework
 		{
 			if (xmlIn.Name == "WorkBenchSize")
 			{
+				// The saved sizes are already scaled to the font: scaling them again at load grows
+				// the window each start wherever the font is not the designer's (as under Mono).
+				AutoScale = false;
 				string state = xmlIn.GetAttribute("State");
 				// Maximized restores only the state. Normal restores width and height. Any other
 				// saved state leaves the window as it is.
