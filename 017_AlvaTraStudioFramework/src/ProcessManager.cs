@@ -83,7 +83,6 @@ namespace AlvaTra.Studio.Framework
 			}
 			process.OutputDataReceived += new DataReceivedEventHandler(OnDataReceived);
 			process.ErrorDataReceived += new DataReceivedEventHandler(OnDataReceived);
-			process.EnableRaisingEvents = true;
 			process.Exited += new EventHandler(OnExited);
 
 			m_process = process;
@@ -105,6 +104,8 @@ namespace AlvaTra.Studio.Framework
 			}
 			process.BeginOutputReadLine();
 			process.BeginErrorReadLine();
+			// Only now, so that OnExited's wait covers both streams even when the process ends at once.
+			process.EnableRaisingEvents = true;
 		}
 
 		/// <summary>

@@ -22,7 +22,7 @@ namespace Tests.LaunchTools
 		public LaunchToolTests()
 		{
 			Directory.CreateDirectory(Path.Combine(m_dir, "jh", "bin"));
-			File.Copy(Path.Combine(Bin, "..", "stubs", "javaw", "javaw.exe"), Path.Combine(m_dir, "jh", "bin", "javaw.exe"));
+			File.WriteAllBytes(Path.Combine(m_dir, "jh", "bin", "javaw.exe"), File.ReadAllBytes(Path.Combine(Bin, "..", "stubs", "javaw", "javaw.exe")));
 			Process.Start("chmod", "+x " + Path.Combine(m_dir, "jh", "bin", "javaw.exe")).WaitForExit();
 			Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\JavaSoft", false);
 		}
