@@ -33,7 +33,7 @@ namespace AlvaTra.Studio.Importer.GalderaERP
 		private GalderaPackageManager m_packageManager = new GalderaPackageManager();
 		private ModulesManager m_modulesManager = new ModulesManager();
 		private OpenWorld.Adapter.Boi.Directory m_directory;
-		// the package and module chosen last time, selected again when listed
+		// the package and module chosen (last time, until listed), selected again when listed
 		private string m_package;
 		private string m_module;
 		private System.ComponentModel.IContainer components = null;
@@ -161,11 +161,12 @@ namespace AlvaTra.Studio.Importer.GalderaERP
 				m_userSession.addManager(m_modulesManager);
 			}
 
+			// the list managers first: a failure there is thrown, and the wizard goes back
 			string busCompId = (string)comboBoxBusComponents.SelectedItem;
-			m_tableImporter.Initialize(busCompId);
-			m_libraryImporter.Initialize(busCompId);
 			m_packageManager.initialize(busCompId);
 			m_modulesManager.initialize(busCompId);
+			m_tableImporter.Initialize(busCompId);
+			m_libraryImporter.Initialize(busCompId);
 		}
 
 		private void Disconnect()
@@ -765,13 +766,13 @@ namespace AlvaTra.Studio.Importer.GalderaERP
 			persister.SetValue("BusComponent", comboBoxBusComponents.Text);
 			persister.SetValue("ImportType", radioButtonTables.Checked ? "Tables" : "Libraries");
 			persister.SetValue("ImportReferences", checkBoxImportReferences.Checked ? "True" : "False");
-			if (comboBoxPackages.SelectedItem != null)
+			if (m_package != null)
 			{
-				persister.SetValue("Package", ((GalderaPackageItem)comboBoxPackages.SelectedItem).GetPackage().getPackageCode());
+				persister.SetValue("Package", m_package);
 			}
-			if (comboBoxModules.SelectedItem != null)
+			if (m_module != null)
 			{
-				persister.SetValue("Module", ((GalderaModuleItem)comboBoxModules.SelectedItem).GetModule().getModule());
+				persister.SetValue("Module", m_module);
 			}
 		}
 
@@ -893,11 +894,19 @@ namespace AlvaTra.Studio.Importer.GalderaERP
 
 		private void comboBoxPackages_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if (comboBoxPackages.SelectedItem != null)
+			{
+				m_package = ((GalderaPackageItem)comboBoxPackages.SelectedItem).GetPackage().getPackageCode();
+			}
 			FillModules();
 		}
 
 		private void comboBoxModules_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if (comboBoxModules.SelectedItem != null)
+			{
+				m_module = ((GalderaModuleItem)comboBoxModules.SelectedItem).GetModule().getModule();
+			}
 			EnableNextButton(comboBoxModules.SelectedItem != null);
 		}
 
