@@ -107,7 +107,7 @@ namespace Crownwood.Magic.Controls
 			SetButton(m_nextButton, "Next >", new EventHandler(NextClicked));
 			SetButton(m_finishButton, "Finish", new EventHandler(FinishClicked));
 			SetButton(m_cancelButton, "Cancel", new EventHandler(CancelClicked));
-			m_buttons.Resize += new EventHandler(PlaceButtons);
+			m_buttons.Layout += new LayoutEventHandler(PlaceButtons);
 
 			m_pageArea.Dock = DockStyle.Fill;
 			Controls.Add(m_pageArea);
@@ -218,7 +218,7 @@ namespace Crownwood.Magic.Controls
 			m_buttons.Controls.Add(button);
 		}
 
-		private void PlaceButtons(object sender, EventArgs e)
+		private void PlaceButtons(object sender, LayoutEventArgs e)
 		{
 			int x = m_buttons.Width - 8;
 			foreach (Button button in new Button[] { m_cancelButton, m_finishButton, m_nextButton, m_backButton })
