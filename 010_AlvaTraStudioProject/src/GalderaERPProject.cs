@@ -12,7 +12,7 @@ namespace AlvaTra.Studio.Project {
     /// <summary>
     /// Project plug-in to create GalderaERP projects.
     /// </summary>
-    public class GalderaERPProject : IProject {
+    public class GalderaERPProject : IProject, IProjectPlugin, IPlugin {
 
         /// <summary>
         /// Contains an XML template for creation of new GalderaERP project files.
