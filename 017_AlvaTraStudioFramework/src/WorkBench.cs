@@ -88,7 +88,7 @@ namespace AlvaTra.Studio.Framework
 			}
 		}
 		#endregion
-		public static IWorkBench GetInstance()
+		public static WorkBench GetInstance()
 		{
 			return s_workBench;
 		}
@@ -121,6 +121,10 @@ namespace AlvaTra.Studio.Framework
 			// Hook idle processing to update tool bar items
 			Application.Idle += new System.EventHandler(OnIdle);
 			#endregion
+
+			// Mono's Application.Exit raises Closing but not Closed, so the layout is saved at
+			// application exit too.
+			Application.ApplicationExit += new System.EventHandler(WorkBench_Closed);
 
 			#region Add The Form as a Message Filter for Control-F6, Control-Tab, and Control-Shift-Tab detection
 			// install a message filter to process lat minute keystrokes
