@@ -642,6 +642,11 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			if (selectedNode != null)
 			{
 				IDataObject obj = Clipboard.GetDataObject();
+				// Mono returns no data object for an empty clipboard.
+				if (obj == null)
+				{
+					return false;
+				}
 				if (selectedNode.IsEditing)
 				{
 					// While a label is being edited, only text can be pasted into it.
