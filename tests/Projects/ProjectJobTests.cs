@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Microsoft.Win32;
+using AlvaTra.Studio.Framework;
+using AlvaTra.Studio.Framework.Commands;
+using Crownwood.Magic.Menus;
 using Xunit;
 using static Tests.Projects.RunningStudio;
 
@@ -30,7 +35,7 @@ namespace Tests.Projects
 		}
 
 		/// <summary>File ▸ New Project with the dialog answered.</summary>
-		System.Collections.Generic.List<string> NewProject(string type, string name)
+		List<string> NewProject(string type, string name)
 		{
 			return Dialogs.Answer(() => Command("NewProject").TriggerClick(), f =>
 			{
@@ -58,6 +63,127 @@ namespace Tests.Projects
 			Assert.Equal(buildType, Manager.BuildType);
 			Assert.False(Manager.Dirty);
 			Assert.Equal("Orders", Tree.Nodes[0].Text);
+		}
+	
+		/// <summary>A closed Java project of this name in the temporary folder, with a.qcd in it.</summary>
+		string MakeProject(string name)
+		{
+			NewProject("Java Project File", name);
+			string file = Manager.FileName;
+			File.WriteAllText(Path.Combine(m_dir, name, "a.qcd"), "<QCD/>");
+			Manager.Add(Path.Combine(m_dir, name, "a.qcd"), false);
+			Manager.Save();
+			Manager.DoClose(true);
+			return file;
+		}
+
+		static void Focus()
+		{
+			WorkBench.GetInstance().Activate();
+			Tree.Focus();
+			Pump();
+		}
+
+		[Fact]
+		public void OpenProjectLoadsTheFileAndItsItemsAndListsItFirstInRecentProjects()
+		{
+			string file = MakeProject("Shop");
+			Assert.Empty(Dialogs.Answer(() => Command("OpenProject").TriggerClick(), Dialogs.File(file)));
+			Assert.Equal(file, Manager.FileName);
+			Assert.Equal("a.qcd", Tree.Nodes[0].Nodes[0].Text);
+			Assert.Equal(file, ((RecentProjectsCommand)Command("RecentProjects")).MostRecentProject());
+			Assert.Equal(Path.GetDirectoryName(file), Directory.GetCurrentDirectory());
+		}
+
+		[Fact]
+		public void OpenProjectRefusesAFileNoProjectPluginKnows()
+		{
+			string text = Path.Combine(m_dir, "notes.txt");
+			File.WriteAllText(text, "");
+			var texts = Dialogs.Answer(() => Command("OpenProject").TriggerClick(), Dialogs.File(text));
+			Assert.Contains("is not a valid project file", Assert.Single(texts));
+			Assert.False(Manager.IsProjectOpen);
+		}
+
+		[Fact]
+		public void SaveAndSaveAsWriteTheProjectWhenTheExplorerHasTheFocus()
+		{
+			NewProject("Java Project File", "Shop");
+			Focus();
+			Manager.PackageName = "com.shop";
+			Assert.True(Manager.Dirty);
+			Command("Save").TriggerClick();
+			Assert.False(Manager.Dirty);
+			Assert.Contains("com.shop", File.ReadAllText(Manager.FileName));
+
+			string copy = Path.Combine(m_dir, "Copy.owjp");
+			Assert.Empty(Dialogs.Answer(() => Command("SaveAs").TriggerClick(), Dialogs.File(copy)));
+			Assert.Equal(copy, Manager.FileName);
+			Assert.Contains("com.shop", File.ReadAllText(copy));
+		}
+
+		[Fact]
+		public void CloseProjectEmptiesTheExplorer()
+		{
+			NewProject("Java Project File", "Shop");
+			Command("CloseProject").TriggerUpdate();
+			Assert.True(Command("CloseProject").Enabled);
+			Command("CloseProject").TriggerClick();
+			Assert.False(Manager.IsProjectOpen);
+			Assert.Empty(Tree.Nodes);
+			Command("CloseProject").TriggerUpdate();
+			Assert.False(Command("CloseProject").Enabled);
+		}
+
+		[Fact]
+		public void RecentProjectsReopensAProjectAndDropsOneThatIsGone()
+		{
+			string first = MakeProject("First"), second = MakeProject("Second");
+			var recent = (RecentProjectsCommand)Command("RecentProjects");
+			Assert.Equal(second, recent.MostRecentProject());
+			PickRecent(recent, first);
+			Assert.Equal(first, Manager.FileName);
+
+			Manager.DoClose(true);
+			File.Delete(second);
+			var texts = Dialogs.Answer(() => PickRecent(recent, second));
+			Assert.Contains("will be removed from the Recent Projects list", Assert.Single(texts));
+			Assert.False(Manager.IsProjectOpen);
+			Assert.Equal(first, recent.MostRecentProject());
+		}
+
+		/// <summary>Picks a path from the Recent Projects sub-menu.</summary>
+		static void PickRecent(RecentProjectsCommand recent, string path)
+		{
+			recent.RecentProjects_Update(null, null);
+			foreach (MenuCommand item in Get<MenuCommand>(recent, "m_container").MenuCommands)
+				if ((string)item.Tag == path)
+					typeof(RecentProjectsCommand).GetMethod("RecentProjects_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+						.Invoke(recent, new object[] { item, EventArgs.Empty });
+		}
+
+		[Fact]
+		public void TheLastProjectIsReopenedAtStartWhenTheOptionSaysSo()
+		{
+			string file = MakeProject("Shop");
+			Manager.FileName = file;
+			Manager.Open();
+			Assert.True(Studio.CanExit());
+			Assert.False(Manager.IsProjectOpen);
+			var options = new DataPersister("Options_Environment_Project");
+			options.SetValue("LoadLastProject", "False");
+			Studio.PreStartApp();
+			Assert.False(Manager.IsProjectOpen);
+			options.SetValue("LoadLastProject", "True");
+			Studio.PreStartApp();
+			Assert.Equal(file, Manager.FileName);
+
+			Assert.True(Studio.CanExit());
+			File.Delete(file);
+			var texts = Dialogs.Answer(() => Studio.PreStartApp());
+			Assert.Contains("cannot be opened and will be removed", Assert.Single(texts));
+			Assert.False(Manager.IsProjectOpen);
+			options.SetValue("LoadLastProject", "False");
 		}
 	}
 }

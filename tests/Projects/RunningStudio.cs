@@ -29,6 +29,8 @@ namespace Tests.Projects
 			// the framework tests' configuration goes first: the managers are singletons
 			Tests.Framework.Studio.Load();
 			File.Copy(Path.Combine(Bin, "BoiStudio.xml"), Application.ExecutablePath.ToLower().Replace(".exe", ".xml"), true);
+			// Mono's file dialogs open on the desktop folder and refuse every name while it is missing
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
 			WorkBench workbench = WorkBench.GetInstance();
 			Dialogs.Answer(delegate
 			{
@@ -36,8 +38,10 @@ namespace Tests.Projects
 				typeof(WorkBench).GetField("m_controller", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(workbench, Studio);
 				Studio.Initialize(workbench);
 				workbench.Show();
+				// as WorkBench.Run shows the visible pads when no layout is stored
+				workbench.ShowPad("Properties");
 				Pump();
-			}, null);
+			});
 			Manager = (ProjectManager)typeof(BoiStudio).GetField("m_projectManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Studio);
 		}
 
@@ -56,10 +60,12 @@ namespace Tests.Projects
 			return CommandManager.GetInstance().Get(id);
 		}
 
+		/// <summary>Handles the pending messages, then goes idle, as the message loop does.</summary>
 		public static void Pump()
 		{
 			for (int i = 0; i < 5; i++)
 				Application.DoEvents();
+			Application.RaiseIdle(EventArgs.Empty);
 		}
 
 		public static Control Find(Control parent, Type type)
@@ -80,46 +86,49 @@ namespace Tests.Projects
 	}
 
 	/// <summary>
-	/// Runs an action that opens modal forms on this thread. A message box is closed and its text
-	/// kept; the first other modal form is handed to fill, which answers it as a user would (fill
-	/// may open message boxes); any form left open afterwards is closed, its texts kept.
+	/// Runs an action that opens modal forms on this thread. A message box is answered with the
+	/// button given (else closed) and its text kept. Otherwise the topmost modal form is handed to
+	/// the next fill, which answers it as a user would, or, with no fill left, closed and its texts
+	/// kept. Mono's timer does not tick while its handler runs, so buttons are clicked after the
+	/// handler returns.
 	/// </summary>
 	public static class Dialogs
 	{
-		public static List<string> Answer(Action action, Action<Form> fill)
+		public static List<string> Answer(Action action, params Action<Form>[] fills)
+		{
+			return Answer(action, null, fills);
+		}
+
+		public static List<string> Answer(Action action, string button, params Action<Form>[] fills)
 		{
 			var texts = new List<string>();
-			var seen = new List<Form>();
-			bool busy = false;
+			int used = 0;
 			var timer = new Timer { Interval = 100 };
 			timer.Tick += delegate
 			{
-				var open = new List<Form>();
-				foreach (Form f in Application.OpenForms)
-					if (f.Modal)
-						open.Add(f);
-				foreach (Form f in open)
+				Form top = null;
+				bool boxes = false;
+				foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
 				{
 					FieldInfo box = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 					if (box != null)
 					{
+						boxes = true;
 						texts.Add((string)box.GetValue(f));
-						f.Close();
+						if (button == null || !Click(f, button))
+							f.Close();
 					}
-					else if (busy)
-						continue;
-					else if (fill != null && !seen.Contains(f))
-					{
-						seen.Add(f);
-						busy = true;
-						try { fill(f); }
-						finally { busy = false; }
-					}
-					else
-					{
-						texts.Add(Texts(f));
-						f.Close();
-					}
+					else if (f.Modal)
+						top = f;
+				}
+				if (boxes || top == null)
+					return;
+				if (used < fills.Length)
+					fills[used++](top);
+				else
+				{
+					texts.Add(Texts(top));
+					top.Close();
 				}
 			};
 			timer.Start();
@@ -134,23 +143,27 @@ namespace Tests.Projects
 			return delegate(Form f)
 			{
 				foreach (Control c in f.Controls)
-					if (c.GetType() == typeof(ComboBox))
-					{
+					if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
 						c.Text = path;
-						break;
-					}
 				Click(f, "Open", "Save");
 			};
 		}
 
-		public static void Click(Control parent, params string[] texts)
+		/// <summary>Clicks the first button (anywhere in the form) labelled with one of the texts.</summary>
+		public static bool Click(Control parent, params string[] texts)
 		{
 			foreach (Control c in parent.Controls)
-				if (c is Button && Array.IndexOf(texts, c.Text) >= 0)
+			{
+				if (c is Button && Array.IndexOf(texts, c.Text.Replace("&", "")) >= 0)
 				{
-					((Button)c).PerformClick();
-					return;
+					Button button = (Button)c;
+					button.BeginInvoke((MethodInvoker)button.PerformClick);
+					return true;
 				}
+				if (Click(c, texts))
+					return true;
+			}
+			return false;
 		}
 
 		static string Texts(Control c)

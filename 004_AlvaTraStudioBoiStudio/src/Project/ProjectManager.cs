@@ -2019,7 +2019,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			if (path.ToLower().StartsWith(this.ProjectFolder.ToLower()))
 			{
 				relPath = path.Substring(this.ProjectFolder.Length);
-				if (relPath.StartsWith(@"\"))
+				if (relPath.StartsWith(Path.DirectorySeparatorChar.ToString()))
 				{
 					relPath = relPath.Substring(1);
 				}

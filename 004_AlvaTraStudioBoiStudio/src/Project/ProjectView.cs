@@ -526,7 +526,8 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			if (list.Count > 0)
 			{
 				ProjectDataObject obj = new ProjectDataObject("Cut", list);
-				Clipboard.SetDataObject(obj);
+				// Wrapped in a DataObject, so Mono's clipboard keeps it under its type too.
+				Clipboard.SetDataObject(new DataObject(obj));
 			}
 		}
 
@@ -552,7 +553,8 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			if (list.Count > 0)
 			{
 				ProjectDataObject obj = new ProjectDataObject("Copy", list);
-				Clipboard.SetDataObject(obj);
+				// Wrapped in a DataObject, so Mono's clipboard keeps it under its type too.
+				Clipboard.SetDataObject(new DataObject(obj));
 			}
 		}
 
@@ -1109,7 +1111,12 @@ namespace AlvaTra.Studio.BoiStudio.Project
 								// A nonzero wParam ends the label edit without saving the text.
 								// The message is posted rather than sent, so it is handled after
 								// this event has returned.
-								PostMessage(m_treeView.Handle, TVM_ENDEDITLABELNOW, IntPtr.Zero, new IntPtr(1));
+								// user32 exists on Windows only; elsewhere the cancelled edit below
+								// already ends it without the typed text.
+								if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+								{
+									PostMessage(m_treeView.Handle, TVM_ENDEDITLABELNOW, IntPtr.Zero, new IntPtr(1));
+								}
 							}
 						}
 					}
