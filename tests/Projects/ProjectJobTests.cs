@@ -168,19 +168,19 @@ namespace Tests.Projects
 			string file = MakeProject("Shop");
 			Manager.FileName = file;
 			Manager.Open();
-			Assert.True(Studio.CanExit());
+			Assert.True(App.CanExit());
 			Assert.False(Manager.IsProjectOpen);
 			var options = new DataPersister("Options_Environment_Project");
 			options.SetValue("LoadLastProject", "False");
-			Studio.PreStartApp();
+			App.PreStartApp();
 			Assert.False(Manager.IsProjectOpen);
 			options.SetValue("LoadLastProject", "True");
-			Studio.PreStartApp();
+			App.PreStartApp();
 			Assert.Equal(file, Manager.FileName);
 
-			Assert.True(Studio.CanExit());
+			Assert.True(App.CanExit());
 			File.Delete(file);
-			var texts = Dialogs.Answer(() => Studio.PreStartApp());
+			var texts = Dialogs.Answer(() => App.PreStartApp());
 			Assert.Contains("cannot be opened and will be removed", Assert.Single(texts));
 			Assert.False(Manager.IsProjectOpen);
 			options.SetValue("LoadLastProject", "False");

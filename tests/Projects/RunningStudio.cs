@@ -18,13 +18,13 @@ namespace Tests.Projects
 	/// </summary>
 	public static class RunningStudio
 	{
-		public static BoiStudio Studio;
+		public static BoiStudio App;
 		public static ProjectManager Manager;
 		public static readonly string Bin = Path.GetDirectoryName(typeof(RunningStudio).Assembly.Location);
 
 		public static void Start()
 		{
-			if (Studio != null)
+			if (App != null)
 				return;
 			// the framework tests' configuration goes first: the managers are singletons
 			Tests.Framework.Studio.Load();
@@ -34,15 +34,15 @@ namespace Tests.Projects
 			WorkBench workbench = WorkBench.GetInstance();
 			Dialogs.Answer(delegate
 			{
-				Studio = new BoiStudio(null);
-				typeof(WorkBench).GetField("m_controller", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(workbench, Studio);
-				Studio.Initialize(workbench);
+				App = new BoiStudio(null);
+				typeof(WorkBench).GetField("m_controller", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(workbench, App);
+				App.Initialize(workbench);
 				workbench.Show();
 				// as WorkBench.Run shows the visible pads when no layout is stored
 				workbench.ShowPad("Properties");
 				Pump();
 			});
-			Manager = (ProjectManager)typeof(BoiStudio).GetField("m_projectManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Studio);
+			Manager = (ProjectManager)typeof(BoiStudio).GetField("m_projectManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(App);
 		}
 
 		public static ProjectView Explorer
