@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using AlvaTra.Studio.BoiStudio.Project;
 using AlvaTra.Studio.Framework;
+using AlvaTra.Studio.Framework.Commands;
 using AlvaTra.Studio.Framework.Properties;
 using Xunit;
 using static Tests.Projects.RunningStudio;
@@ -232,6 +233,103 @@ namespace Tests.Projects
 			Assert.Contains("has been changed, do you want to reload it?", Assert.Single(texts));
 			Assert.Equal("Changed", Manager.ProjectName);
 			Assert.Equal("Changed", Tree.Nodes[0].Text);
+		}
+	
+		[Fact]
+		public void TheRefusingLicenceKeepsTheProjectEditsDisabled()
+		{
+			Select("Shop");
+			foreach (string id in new[] { "NewFolder", "AddNewItem", "AddExistingItem" })
+			{
+				Command(id).TriggerUpdate();
+				Assert.False(Command(id).Enabled, id);
+			}
+			Select("a.qcd");
+			Command("IncludeExclude").TriggerUpdate();
+			Assert.False(Command("IncludeExclude").Enabled);
+		}
+
+		// Behind the licence gate: the handlers, as a test calls them.
+
+		[Fact]
+		public void NewFolderMakesAFreshlyNamedIncludedFolderToRename()
+		{
+			for (int i = 0; i < 2; i++)
+			{
+				Select("Defs");
+				Command("NewFolder").TriggerClick();
+			}
+			Assert.True(Directory.Exists(At("Defs", "NewFolder")));
+			ProjectExplorerNode node = Node("NewFolder2");
+			Assert.True(node.IsEditing);
+			node.EndEdit(true);
+			Assert.NotNull(Manager.Get(At("Defs", "NewFolder2")));
+		}
+
+		static Action<Form> NewItem(string template, string name)
+		{
+			return f =>
+			{
+				foreach (ListViewItem item in Get<ListView>(f, "templateList").Items)
+					item.Selected = item.Text == template;
+				Get<TextBox>(f, "fileName").Text = name;
+				Dialogs.Click(f, "Open");
+			};
+		}
+
+		[Theory]
+		[InlineData("Query Content Description File", "q", "q.qcd", "<QCD />")]
+		[InlineData("Document Content Description File", "d", "d.dcd", "<DCD />")]
+		[InlineData("Text File", "t.txt", "t.txt", "")]
+		public void AddNewItemMakesTheFileOfItsTemplateInTheFolderAndIncludesIt(string template, string name, string file, string content)
+		{
+			Select("a.qcd");
+			Assert.Empty(Dialogs.Answer(() => Command("AddNewItem").TriggerClick(), NewItem(template, name)));
+			Assert.Equal(content, File.ReadAllText(At(file)).Trim());
+			Assert.NotNull(Manager.Get(At(file)));
+			Assert.Same(Node(file), Tree.SelNode);
+		}
+
+		[Fact]
+		public void AddNewItemKeepsAnExistingFileUnlessToldToReplaceIt()
+		{
+			Select("Shop");
+			var texts = Dialogs.Answer(() => Command("AddNewItem").TriggerClick(), "No", NewItem("Query Content Description File", "a.qcd"));
+			Assert.Contains("already exists", texts[0]);
+			Assert.Equal("<QCD/>", File.ReadAllText(At("a.qcd")));
+		}
+
+		[Fact]
+		public void AddExistingItemCopiesTheFileInAndIncludesItButNoProjectFile()
+		{
+			string outside = System.IO.Path.Combine(m_dir, "e.dcd");
+			File.WriteAllText(outside, "<DCD/>");
+			Select("Defs");
+			Assert.Empty(Dialogs.Answer(() => Command("AddExistingItem").TriggerClick(), Dialogs.File(outside)));
+			Assert.True(File.Exists(At("Defs", "e.dcd")));
+			Assert.NotNull(Manager.Get(At("Defs", "e.dcd")));
+			Assert.True(Tree.IsTreeNodeSelected(Node("e.dcd")));
+
+			var texts = Dialogs.Answer(() => Command("AddExistingItem").TriggerClick(), Dialogs.File(Manager.FileName));
+			Assert.Contains("Project Files cannot be added", texts[0]);
+		}
+
+		[Fact]
+		public void IncludeAndExcludeToggleTheProjectEntry()
+		{
+			Command("ShowAllFiles").TriggerClick();
+			Select("b.txt");
+			ICommand command = Command("IncludeExclude");
+			command.TriggerUpdate();
+			Assert.Equal("Include In Project", command.Label);
+			command.TriggerClick();
+			Assert.NotNull(Manager.Get(At("b.txt")));
+			Assert.Equal("default", Node("b.txt").State);
+			command.TriggerUpdate();
+			Assert.Equal("Exclude From Project", command.Label);
+			command.TriggerClick();
+			Assert.Null(Manager.Get(At("b.txt")));
+			Assert.Equal("Excluded", Node("b.txt").State);
 		}
 	}
 }

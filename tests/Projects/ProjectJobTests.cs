@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Microsoft.Win32;
+using AlvaTra.Studio.BoiStudio.Project;
 using AlvaTra.Studio.Framework;
 using AlvaTra.Studio.Framework.Commands;
 using Crownwood.Magic.Menus;
@@ -96,12 +97,18 @@ namespace Tests.Projects
 		}
 
 		[Fact]
-		public void OpenProjectRefusesAFileNoProjectPluginKnows()
+		public void OpenProjectRefusesAFileNoProjectPluginKnowsAndABrokenProjectFile()
 		{
 			string text = Path.Combine(m_dir, "notes.txt");
 			File.WriteAllText(text, "");
 			var texts = Dialogs.Answer(() => Command("OpenProject").TriggerClick(), Dialogs.File(text));
 			Assert.Contains("is not a valid project file", Assert.Single(texts));
+			Assert.False(Manager.IsProjectOpen);
+
+			string broken = Path.Combine(m_dir, "Broken.owjp");
+			File.WriteAllText(broken, "<project>");
+			texts = Dialogs.Answer(() => Command("OpenProject").TriggerClick(), Dialogs.File(broken));
+			Assert.Contains("Failed to open project file", Assert.Single(texts));
 			Assert.False(Manager.IsProjectOpen);
 		}
 
@@ -184,6 +191,76 @@ namespace Tests.Projects
 			Assert.Contains("cannot be opened and will be removed", Assert.Single(texts));
 			Assert.False(Manager.IsProjectOpen);
 			options.SetValue("LoadLastProject", "False");
+		}
+	
+		[Fact]
+		public void NewProjectRefusesABadOrTakenName()
+		{
+			Assert.Contains("Project name cannot have", NewProject("Java Project File", " Shop")[0]);
+			Assert.False(Manager.IsProjectOpen);
+			NewProject("Java Project File", "Shop");
+			Manager.DoClose(true);
+			Assert.Contains("already exists", NewProject("Java Project File", "Shop")[0]);
+			Assert.False(Manager.IsProjectOpen);
+		}
+
+		/// <summary>The plug-in of this name as the plug-in manager holds it, its template not yet loaded.</summary>
+		static IProject Unloaded(string name)
+		{
+			foreach (IProject project in AlvaTra.Studio.Framework.Plugins.PluginManager.GetInstance().GetProjects())
+				if (project.Name == name)
+				{
+					project.GetType().GetField("m_templateFile", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(project, null);
+					return project;
+				}
+			return null;
+		}
+
+		[Fact]
+		public void NewProjectMakesNoProjectWhenTheTemplateCannotLoad()
+		{
+			Unloaded(".NET Project File");
+			Registry.LocalMachine.DeleteSubKey(AssemblyFolders);
+			Assert.Contains("SSAIntegrationAssemblies does not exist", NewProject(".NET Project File", "Net")[0]);
+			Assert.False(Manager.IsProjectOpen);
+
+			Unloaded("Java Project File");
+			string template = Path.Combine(Bin, "AlvaTra.Studio.Project.Java.template");
+			File.Move(template, template + ".away");
+			try { Assert.Contains("Failed to load template file", NewProject("Java Project File", "Shop")[0]); }
+			finally { File.Move(template + ".away", template); }
+			Assert.False(Manager.IsProjectOpen);
+		}
+
+		[Fact]
+		public void OptionsKeepTheProjectLocationFromTheFolderBrowserAndTheLastProjectChoice()
+		{
+			string location = Path.Combine(m_dir, "Projects");
+			Directory.CreateDirectory(location);
+			ProjectEnvironmentPanel panel = null;
+			var texts = Dialogs.Answer(() => Command("Options").TriggerClick(), f =>
+			{
+				TreeView tree = Get<TreeView>(f, "optionTreeView");
+				foreach (TreeNode folder in tree.Nodes)
+					foreach (TreeNode node in folder.Nodes)
+						if (node.FullPath == @"Enviroment\Project")
+							tree.SelectedNode = node;
+				panel = (ProjectEnvironmentPanel)Find(f, typeof(ProjectEnvironmentPanel));
+				Get<TextBox>(panel, "txtbx_projectLocation").Text = location;
+				Get<CheckBox>(panel, "chkbx_LastProject").Checked = true;
+				Dialogs.Click(panel, "Browse...");
+			},
+			f => Dialogs.Click(f, "OK"),   // the folder browser, on the folder typed
+			f => Dialogs.Click(f, "OK"));
+			Assert.Empty(texts);
+			var options = new DataPersister("Options_Environment_Project");
+			Assert.Equal(location, options.GetValue("ProjectLocation"));
+			Assert.Equal("True", options.GetValue("LoadLastProject"));
+			options.SetValue("LoadLastProject", "False");
+
+			string proposed = null;
+			Dialogs.Answer(() => Command("NewProject").TriggerClick(), f => proposed = Get<TextBox>(f, "projectLocation").Text);
+			Assert.Equal(location, proposed);
 		}
 	}
 }

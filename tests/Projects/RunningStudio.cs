@@ -7,6 +7,7 @@ using AlvaTra.Studio.BoiStudio;
 using AlvaTra.Studio.BoiStudio.Project;
 using AlvaTra.Studio.Framework;
 using AlvaTra.Studio.Framework.Commands;
+using AlvaTra.Studio.Framework.Dialogs;
 
 namespace Tests.Projects
 {
@@ -32,6 +33,8 @@ namespace Tests.Projects
 			// Mono's file dialogs open on the desktop folder and refuse every name while it is missing
 			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
 			WorkBench workbench = WorkBench.GetInstance();
+			// the options dialog, made with the framework tests' configuration, found no Options command to hook
+			bool hookOptions = Command("Options") == null;
 			Dialogs.Answer(delegate
 			{
 				App = new BoiStudio(null);
@@ -42,6 +45,9 @@ namespace Tests.Projects
 				workbench.ShowPad("Properties");
 				Pump();
 			});
+			if (hookOptions)
+				Command("Options").Click += (Command.CommandHandler)Delegate.CreateDelegate(typeof(Command.CommandHandler),
+					OptionsDialog.GetInstance(), "ShowOptionsDialog");
 			Manager = (ProjectManager)typeof(BoiStudio).GetField("m_projectManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(App);
 		}
 

@@ -237,7 +237,8 @@ namespace AlvaTra.Studio.BoiStudio.Project
 		private bool IsValidName(string value)
 		{
 			bool isValidNameFlag = false;
-			string invalidChars = "~!@#$%^&*()+/\"";
+			// The directory separator is no invalid character where it is '/'.
+			string invalidChars = "~!@#$%^&*()+/\"".Replace(Path.DirectorySeparatorChar.ToString(), "");
 
 			if (value.IndexOfAny(invalidChars.ToCharArray()) == -1)
 				isValidNameFlag = true;
