@@ -811,7 +811,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 			XmlValidatingReader reader = null;
 			string	schemaFile = PluginManager.GetInstance().GetPluginDirectory() 
 				+ Path.DirectorySeparatorChar
-				+ Path.GetExtension(m_fileName).Substring(1)
+				+ Path.GetExtension(m_fileName).Substring(1).ToLower()
 				+ ".xsd";
 
 			if (!File.Exists(schemaFile))
@@ -840,9 +840,6 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 
 				// Specify validation
 				reader.ValidationType = ValidationType.Schema;
-
-				// Don't resolve external entities
-				reader.XmlResolver = null;
 
 				// Setup handler
 				reader.ValidationEventHandler += new ValidationEventHandler(ValidationHandler);

@@ -10,6 +10,7 @@ using AlvaTra.Studio.Framework;
 using AlvaTra.Studio.Framework.Items;
 using AlvaTra.Studio.Framework.Plugins;
 using AlvaTra.Studio.Framework.Dialogs;
+using AlvaTra.Studio.Framework.Properties;
 
 namespace AlvaTra.Studio.Editor.QcdDcdEditor.ASCIIView
 {

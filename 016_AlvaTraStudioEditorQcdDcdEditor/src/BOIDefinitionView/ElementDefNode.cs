@@ -258,9 +258,9 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
 			{
 				get
 				{
-					// Length only applies to the str type; for any other data type the getter
+					// Length only applies to the string type; for any other data type the getter
 					// returns empty, even if a Length attribute is still in the XML.
-					if (Datatype == DatatypeType.str)
+					if (Datatype == DatatypeType.@string)
 					{
 						string length = m_data.GetAttribute("Length");
 						// GetAttribute never returns null, so a missing Length already comes back
