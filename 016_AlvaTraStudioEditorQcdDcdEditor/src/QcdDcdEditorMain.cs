@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Collections;
 using System.Windows.Forms;
 using System.Xml;
@@ -22,7 +23,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 	/// Editor for one QCD/DCD file that holds a text view and a tree view, and forwards clipboard,
 	/// undo and search calls to whichever view is selected.
 	/// </summary>
-	public class QcdDcdEditorMain : UserControl, IEditor, IClipboardHandler, IUndoOperation, ISearch
+	public class QcdDcdEditorMain : UserControl, IEditor, IClipboardHandler, IUndoOperation, ISearch, IPrintable
 	{
 		#region Constants
 		private const int						TABSTOP = 4;
@@ -618,6 +619,20 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 		public bool CanSearch()
 		{
 			return (this.SelectedView as ISearch).CanSearch();
+		}
+		#endregion
+
+		#region IPrintable implementation
+		/// <summary>
+		/// The selected view's document; null when that view cannot print (the tree view).
+		/// </summary>
+		public PrintDocument PrintDocument
+		{
+			get
+			{
+				IPrintable view = this.SelectedView as IPrintable;
+				return view != null ? view.PrintDocument : null;
+			}
 		}
 		#endregion
 		#endregion

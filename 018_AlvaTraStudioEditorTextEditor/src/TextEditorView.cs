@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.IO;
 using System.Text;
@@ -18,7 +19,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
 	/// Control that wraps a RichTextBox and supplies clipboard, undo, search and go-to-line for a
 	/// TextEditorMain.
 	/// </summary>
-	public class TextEditorView : UserControl, IClipboardHandler, IUndoOperation, ISearch
+	public class TextEditorView : UserControl, IClipboardHandler, IUndoOperation, ISearch, IPrintable
 	{
 		private TextEditorMain m_editor;
 
@@ -406,6 +407,16 @@ namespace AlvaTra.Studio.Editor.TextEditor
 		public bool CanSearch()
 		{
 			return true;
+		}
+		#endregion
+
+		#region Print support
+		/// <summary>
+		/// Prints the text as it stands in the view.
+		/// </summary>
+		public PrintDocument PrintDocument
+		{
+			get { return new TextPrintDocument(Path.GetFileName(m_editor.FileName), richTextBox.Text, richTextBox.Font); }
 		}
 		#endregion
 

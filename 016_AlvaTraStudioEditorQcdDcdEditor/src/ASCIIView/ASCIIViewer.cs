@@ -4,6 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
+using System.Drawing.Printing;
 using ICSharpCode.TextEditor.Document;
 using ICSharpCode.TextEditor;
 using AlvaTra.Studio.Framework;
@@ -17,7 +18,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.ASCIIView
 	/// <summary>
 	/// This class implements the under lying code of an ASCII editor of a QCD file.
 	/// </summary>
-    public class ASCIIViewer : IQcdDcdEditorView, IClipboardHandler, IUndoOperation, ISearch
+    public class ASCIIViewer : IQcdDcdEditorView, IClipboardHandler, IUndoOperation, ISearch, IPrintable
 	{
         private const int TABSTOP = 4;
 
@@ -163,6 +164,14 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.ASCIIView
 		{
 			PropertiesManager.ShowProperties( null );
 		}
+
+        /// <summary>
+        /// Prints the text as it stands in the view.
+        /// </summary>
+        public PrintDocument PrintDocument
+        {
+            get { return new TextPrintDocument(Path.GetFileName(m_fileName), GetFileContents(), m_asciiEditControl.Font); }
+        }
 
 		public void ClearUndoStack()
 		{

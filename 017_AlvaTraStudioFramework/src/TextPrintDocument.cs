@@ -1,0 +1,54 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+
+namespace AlvaTra.Studio.Framework
+{
+	/// <summary>
+	/// Prints a text line by line in one font within the page margins, as many lines as fit on
+	/// each page. The text views hand it out as their IPrintable.PrintDocument.
+	/// </summary>
+	public class TextPrintDocument : PrintDocument
+	{
+		#region Constructors
+
+		public TextPrintDocument(string documentName, string text, Font font)
+		{
+			DocumentName = documentName;
+			m_lines = text.Replace("\r\n", "\n").Split('\n');
+			m_font = font;
+		}
+
+		#endregion
+
+		#region Methods
+
+		protected override void OnBeginPrint(PrintEventArgs e)
+		{
+			m_nextLine = 0;
+			base.OnBeginPrint(e);
+		}
+
+		protected override void OnPrintPage(PrintPageEventArgs e)
+		{
+			base.OnPrintPage(e);
+			float lineHeight = m_font.GetHeight(e.Graphics);
+			float y = e.MarginBounds.Top;
+			while (m_nextLine < m_lines.Length && y + lineHeight <= e.MarginBounds.Bottom)
+			{
+				e.Graphics.DrawString(m_lines[m_nextLine].Replace("\t", "    "), m_font, Brushes.Black, e.MarginBounds.Left, y);
+				y += lineHeight;
+				m_nextLine++;
+			}
+			e.HasMorePages = m_nextLine < m_lines.Length;
+		}
+
+		#endregion
+
+		#region Class Data
+		string[] m_lines;
+		Font m_font;
+		int m_nextLine;
+		#endregion
+	}
+}
