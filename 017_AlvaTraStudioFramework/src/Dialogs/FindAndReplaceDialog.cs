@@ -102,10 +102,11 @@ namespace AlvaTra.Studio.Framework.Dialogs
 				{
 					cb.SelectedIndex = 0;
 				}
-				else if (recordIndex < 0)
+				else
 				{
-					// Typed text that was not in the list is assigned again so the edit field
-					// still shows it.
+					// The text is assigned again so the edit field still shows it: typed text
+					// that was not in the list, and the top entry, whose removal above clears the
+					// edit field under Mono.
 					cb.Text = text;
 				}
 				while (cb.Items.Count > 20)
@@ -264,6 +265,8 @@ namespace AlvaTra.Studio.Framework.Dialogs
 		{
 			UpdateComboList(m_FindString);
 			UpdateComboList(m_ReplaceString);
+			// Under Mono the lists' updates leave the buttons disabled.
+			SetButtons();
 
 			string[]	val;
 
