@@ -1,0 +1,234 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using AlvaTra.Studio.Framework;
+using AlvaTra.Studio.Framework.Plugins;
+using AlvaTra.Studio.Framework.Properties;
+
+namespace Tests.Editors
+{
+	/// <summary>
+	/// Runs a test inside the running studio: BoiStudio.exe's Main in an application domain of its
+	/// own (as Tests.Studio starts it), the test on the studio's thread once its window shows, then
+	/// File ▸ Exit. Editors are opened as the studio opens them (PluginManager.GetEditor).
+	/// </summary>
+	public static class EditorStudio
+	{
+		public static readonly string Bin = Path.GetDirectoryName(typeof(EditorStudio).Assembly.Location);
+		public static readonly string Data = Path.Combine(Bin, "..", "tests", "Editors", "data");
+
+		/// <summary>The test must capture nothing: it runs in the studio's domain.</summary>
+		public static void Run(Action test)
+		{
+			string config = Path.Combine(Bin, "xunit", "xunit.console.xml");
+			string home = Path.Combine(Path.GetTempPath(), "edstudio-" + Guid.NewGuid().ToString("N"));
+			File.Copy(Path.Combine(Bin, "BoiStudio.xml"), config, true);
+			Directory.CreateDirectory(home);
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+			AppDomain domain = AppDomain.CreateDomain("studio", null, new AppDomainSetup { ApplicationBase = Bin });
+			string failure;
+			try
+			{
+				var runner = (StudioRunner)domain.CreateInstanceAndUnwrap(typeof(StudioRunner).Assembly.FullName, typeof(StudioRunner).FullName);
+				failure = runner.Run(Path.Combine(Bin, "BoiStudio.exe"), test);
+			}
+			finally
+			{
+				AppDomain.Unload(domain);
+				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+				File.Delete(config);
+				Directory.Delete(home, true);
+			}
+			if (failure != null)
+				throw new Xunit.Sdk.XunitException(failure);
+		}
+
+		public static WorkBench WorkBench
+		{
+			get { return WorkBench.GetInstance(); }
+		}
+
+		/// <summary>A copy of a sample (or of the given text) in a fresh folder.</summary>
+		public static string Copy(string sample, string name = null, string text = null)
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "edtests", Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			string path = Path.Combine(dir, name ?? sample);
+			File.WriteAllText(path, text ?? File.ReadAllText(Path.Combine(Data, sample)));
+			return path;
+		}
+
+		public static IEditor Open(string path)
+		{
+			IEditor editor = PluginManager.GetInstance().GetEditor(path);
+			editor.Open();
+			Application.DoEvents();
+			return editor;
+		}
+
+		/// <summary>Runs an action, handing each modal form that appears to handle, which closes it.</summary>
+		public static void Modal(Action action, Action<Form> handle)
+		{
+			var timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				foreach (Form f in new ArrayList(Application.OpenForms))
+					if (f.Modal && f.Visible)
+						handle(f);
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Stop(); timer.Dispose(); }
+		}
+
+		/// <summary>Types characters into a text control as the keyboard does.</summary>
+		public static void Type(Control control, string text)
+		{
+			foreach (char c in text)
+				Call(control, "OnKeyPress", new KeyPressEventArgs(c));
+		}
+
+		public static void Focus(Control control)
+		{
+			control.Focus();
+			Application.DoEvents();
+		}
+
+		public static Control Find(Control parent, string name)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				Control found = c.Name == name ? c : Find(c, name);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		public static void Click(Control parent, string button)
+		{
+			((Button)Find(parent, button)).PerformClick();
+		}
+
+		public static PropertiesManager Grid
+		{
+			get { return (PropertiesManager)typeof(PropertiesManager).GetField("s_instance", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
+		}
+
+		/// <summary>Changes a row of the Properties pad as the user does.</summary>
+		public static void EditProperty(string label, object value)
+		{
+			GridItem item = Grid.SelectedGridItem;
+			while (item.Parent != null)
+				item = item.Parent;
+			item = FindItem(item, label);
+			object old = item.Value;
+			item.PropertyDescriptor.SetValue(Grid.SelectedObject, value);
+			Call(Grid, "OnPropertyValueChanged", new PropertyValueChangedEventArgs(item, old));
+		}
+
+		static GridItem FindItem(GridItem parent, string label)
+		{
+			foreach (GridItem child in parent.GridItems)
+			{
+				GridItem found = child.Label == label ? child : FindItem(child, label);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		public static object Field(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (f != null)
+					return f.GetValue(o);
+			}
+			throw new MissingFieldException(o.GetType().Name, name);
+		}
+
+		public static object Call(object o, string name, params object[] args)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (m != null)
+					return m.Invoke(o, args);
+			}
+			throw new MissingMethodException(o.GetType().Name, name);
+		}
+
+		/// <summary>Prints a document onto a bitmap (this machine has no printer); returns its pages.</summary>
+		public static int PrintedPages(System.Drawing.Printing.PrintDocument doc, System.Drawing.Rectangle margins)
+		{
+			using (var bitmap = new System.Drawing.Bitmap(850, 1100))
+			using (var g = System.Drawing.Graphics.FromImage(bitmap))
+			{
+				Call(doc, "OnBeginPrint", new System.Drawing.Printing.PrintEventArgs());
+				int pages = 0;
+				System.Drawing.Printing.PrintPageEventArgs e;
+				do
+				{
+					e = new System.Drawing.Printing.PrintPageEventArgs(g, margins, new System.Drawing.Rectangle(0, 0, 850, 1100), null);
+					Call(doc, "OnPrintPage", e);
+					pages++;
+				} while (e.HasMorePages && pages < 100);
+				return pages;
+			}
+		}
+	}
+
+	/// <summary>Starts the studio in its domain and runs the test once the workbench shows.</summary>
+	public class StudioRunner : MarshalByRefObject
+	{
+		Action m_test;
+		string m_failure;
+		bool m_started;
+
+		public string Run(string exe, Action test)
+		{
+			m_test = test;
+			using (var timer = new Timer { Interval = 200 })
+			{
+				timer.Tick += Tick;
+				timer.Start();
+				AppDomain.CurrentDomain.ExecuteAssembly(exe);
+			}
+			return m_failure;
+		}
+
+		void Tick(object sender, EventArgs e)
+		{
+			// The licence stand-in refuses: its box comes before the window.
+			foreach (Form form in new ArrayList(Application.OpenForms))
+				if (form.Modal)
+					form.Close();
+			WorkBench workbench = WorkBench.GetInstance();
+			if (m_started || !workbench.Visible)
+				return;
+			m_started = true;
+			((Timer)sender).Stop();
+			// Mono fires no tick while a tick runs, so the test runs from outside it.
+			workbench.BeginInvoke(new MethodInvoker(Test));
+		}
+
+		void Test()
+		{
+			try
+			{
+				m_test();
+			}
+			catch (Exception e)
+			{
+				m_failure = e.ToString();
+			}
+			foreach (IEditor editor in WorkBench.GetInstance().GetEditors())
+				editor.Close(true);
+			AlvaTra.Studio.Framework.Commands.CommandManager.GetInstance().Get("Exit").TriggerClick();
+		}
+	}
+}
