@@ -245,7 +245,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
 		{ 
 			// hard to figure it out if full format is available
 			IDataObject obj = Clipboard.GetDataObject();
-			return obj.GetDataPresent(DataFormats.Text);
+			return obj != null && obj.GetDataPresent(DataFormats.Text);
 		}
 		public void Delete()
 		{

@@ -211,6 +211,8 @@ namespace Tests.Editors
 				QcdDcdEditorMain editor = Open(EditorStudio.Copy("sample.qcd"));
 				TextAreaControl text = TextArea(editor);
 				string original = text.Document.TextContent;
+				Clipboard.Clear();
+				Assert.False(editor.CanPaste());
 				editor.SelectAll();
 				Assert.Equal(original, text.Document.SelectedText);
 				text.Document.SetSelection(new ICSharpCode.TextEditor.Document.DefaultSelection(text.Document, 0, 5));

@@ -240,9 +240,8 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.ASCIIView
 		public bool CanPaste()
 		{
 			IDataObject data = Clipboard.GetDataObject();
-			// GetDataObject may return null when the clipboard is empty or cannot be read, and
-			// this line would then throw.
-			if ( data.GetDataPresent(DataFormats.Text ) )
+			// GetDataObject returns null when the clipboard is empty (Mono).
+			if ( data != null && data.GetDataPresent(DataFormats.Text ) )
 			{
 				return true;
 			}

@@ -279,7 +279,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
             XmlDocument newDoc = null;
             IDataObject data = Clipboard.GetDataObject();
 
-            if (data.GetDataPresent(acceptedType))
+            if (data != null && data.GetDataPresent(acceptedType))
             {
                 string contentAsString = (string)data.GetData(acceptedType);
 
