@@ -123,10 +123,8 @@ namespace Tests.Editors
 			GridItem item = Grid.SelectedGridItem;
 			while (item.Parent != null)
 				item = item.Parent;
-			item = FindItem(item, label);
-			object old = item.Value;
-			item.PropertyDescriptor.SetValue(Grid.SelectedObject, value);
-			Call(Grid, "OnPropertyValueChanged", new PropertyValueChangedEventArgs(item, old));
+			// The grid row's own setter, which the row's editor calls.
+			Call(FindItem(item, label), "SetValue", value, null);
 		}
 
 		static GridItem FindItem(GridItem parent, string label)

@@ -245,6 +245,9 @@ namespace Tests.Editors
 				Assert.True(grid.CanUndo());
 				grid.Undo();
 				Assert.Contains("Type=\"CustomerManager\"", tree.GetFileContents());
+				grid.Redo();
+				Assert.Contains("Type=\"Renamed\"", tree.GetFileContents());
+				grid.Undo();
 
 				ManagerDefContainerNode managers = SelectNode<ManagerDefContainerNode>(editor);
 				int count = managers.Nodes.Count;

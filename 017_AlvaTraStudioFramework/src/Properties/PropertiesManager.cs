@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
@@ -38,10 +39,34 @@ namespace AlvaTra.Studio.Framework.Properties
 
         private void PropertyChanged(object sender, PropertyValueChangedEventArgs args)  
         {
+            // Mono's grid passes the new value as the old one: the old one is the value shown before.
+            object oldValue = m_shownValues.Contains(args.ChangedItem.Label) ? m_shownValues[args.ChangedItem.Label] : args.OldValue;
+            KeepShownValues();
+
             // Can't do undo/redo here as this is called during the Undo/Redo
             // operation as well as during the ordinary operation.
             if (m_propChanged != null)
-                m_propChanged(args.ChangedItem.Label, args.OldValue, args.ChangedItem.Value);
+                m_propChanged(args.ChangedItem.Label, oldValue, args.ChangedItem.Value);
+        }
+
+        // the values shown, by label
+        Hashtable m_shownValues = new Hashtable();
+
+        protected override void OnSelectedObjectsChanged(EventArgs e)
+        {
+            base.OnSelectedObjectsChanged(e);
+            KeepShownValues();
+        }
+
+        private void KeepShownValues()
+        {
+            m_shownValues.Clear();
+            if (SelectedObject != null)
+                foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(SelectedObject))
+                {
+                    try { m_shownValues[property.DisplayName] = property.GetValue(SelectedObject); }
+                    catch (Exception) { }
+                }
         }
 
         /// <summary>
