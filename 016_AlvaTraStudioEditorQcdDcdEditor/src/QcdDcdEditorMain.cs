@@ -761,7 +761,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 						if (otherEditor != null)
 							otherEditor.Close(true);
 					}
-					m_fileName = dialog.FileName;
+					FileName = dialog.FileName;
 					m_dirWatcher.Path = Path.GetDirectoryName(m_fileName);
 					m_dirWatcher.Filter = Path.GetFileName(m_fileName);
 				}

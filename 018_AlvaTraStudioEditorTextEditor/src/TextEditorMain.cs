@@ -290,7 +290,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
                         }	
 
 						// switch to new file name
-						m_fileName = dlg.FileName;
+						FileName = dlg.FileName;
 						m_dirWatcher.Path = Path.GetDirectoryName(m_fileName);
 						m_dirWatcher.Filter = Path.GetFileName(m_fileName);
 					}
@@ -353,7 +353,9 @@ namespace AlvaTra.Studio.Editor.TextEditor
 				switch (dlg.ShowDialog())
 				{
 					case DialogResult.Yes:
-						Save();
+						// Closing is abandoned when the save fails or is cancelled.
+						if (!Save())
+							return;
 						break;
 					case DialogResult.Cancel:
 						return;
@@ -369,6 +371,9 @@ namespace AlvaTra.Studio.Editor.TextEditor
 			Application.Idle -= new EventHandler(OnIdle);
 
 			m_workbench.RemoveEditor(this);
+
+			// The view stops saving on SaveAll.
+			m_view.Dispose();
 		}
 
 		public Stream OpenRead()

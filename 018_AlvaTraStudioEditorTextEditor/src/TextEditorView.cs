@@ -25,7 +25,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
 
 		// controls
 		private System.ComponentModel.Container components = null;
-		private System.Windows.Forms.RichTextBox richTextBox;
+		private TextHistoryBox richTextBox;
 
 		// member variables
 		private FindAndReplaceDialog findReplaceDlg;
@@ -96,7 +96,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
 		/// </summary>
 		private void InitializeComponent()
 		{
-            this.richTextBox = new System.Windows.Forms.RichTextBox();
+            this.richTextBox = new TextHistoryBox();
             this.SuspendLayout();
             // 
             // richTextBox
@@ -393,13 +393,9 @@ namespace AlvaTra.Studio.Editor.TextEditor
 		}
 		public void GotoLine(int line, int column) 
 		{ 
-			int pos = 0;
-			// line is 1-based and each earlier line adds its length plus one newline. With lines
-			// "ab" and "cde", GotoLine(2, 1) gives 3 + 1 = 4, just after 'c'.
-			for (int i=0; i<line-1; i++)
-			{
-				pos += richTextBox.Lines[i].Length + 1;
-			}
+			// line is 1-based; the control counts its line breaks (\r\n under Mono) itself. With
+			// lines "ab" and "cde", GotoLine(2, 1) gives 3 + 1 = 4, just after 'c'.
+			int pos = richTextBox.GetFirstCharIndexFromLine(line - 1);
 			richTextBox.Select(pos + column, 0);
 			richTextBox.ScrollToCaret();
 		}

@@ -1,0 +1,137 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using AlvaTra.Studio.Editor.TextEditor;
+using AlvaTra.Studio.Framework;
+using AlvaTra.Studio.Framework.Commands;
+using AlvaTra.Studio.Framework.Dialogs;
+using Tests.Common;
+using Xunit;
+
+namespace Tests.Editors
+{
+	/// <summary>The text editor as the studio opens it.</summary>
+	[Collection("WorkBench")]
+	public class TextEditorTests
+	{
+		const string Text = "first line\r\nsecond Line\r\n\tthird line\r\n";
+
+		static TextEditorMain Open(string path)
+		{
+			return (TextEditorMain)EditorStudio.Open(path);
+		}
+
+		static TextEditorView View(TextEditorMain editor)
+		{
+			return (TextEditorView)EditorStudio.Field(editor, "m_view");
+		}
+
+		static RichTextBox Box(TextEditorMain editor)
+		{
+			return (RichTextBox)EditorStudio.Field(View(editor), "richTextBox");
+		}
+
+		[Fact]
+		public void OpenTypeUndoSaveAndClose()
+		{
+			EditorStudio.Run(() =>
+			{
+				string path = EditorStudio.Copy("notes.txt", text: Text);
+				TextEditorMain editor = Open(path);
+				RichTextBox box = Box(editor);
+				Assert.Same(editor, EditorStudio.WorkBench.SelectedEditor);
+				Assert.Equal(Text, box.Text);
+
+				box.Select(0, 0);
+				box.SelectedText = "new ";
+				Assert.True(editor.Dirty);
+				Assert.Equal("notes.txt*", editor.DisplayName);
+				View(editor).Undo();
+				Assert.Equal(Text, box.Text);
+				Assert.False(editor.Dirty);
+				View(editor).Redo();
+				Assert.Equal("new " + Text, box.Text);
+
+				Assert.True(editor.Save());
+				Assert.Equal("new " + Text, File.ReadAllText(path));
+				Assert.Equal(path, new DataPersister("RecentFiles").GetValue("File1"));
+				editor.Close();
+				Assert.Empty(EditorStudio.WorkBench.GetEditors());
+			});
+		}
+
+		[Fact]
+		public void ClosingADirtyEditorAsksToSave()
+		{
+			EditorStudio.Run(() =>
+			{
+				string path = EditorStudio.Copy("notes.txt", text: Text);
+				TextEditorMain editor = Open(path);
+				Box(editor).SelectedText = "x";
+				EditorStudio.Modal(() => editor.Close(), f => EditorStudio.Click(f, "button_Cancel"));
+				Assert.Contains(editor, EditorStudio.WorkBench.GetEditors().ToArray());
+				EditorStudio.Modal(() => editor.Close(), f => EditorStudio.Click(f, "button_Yes"));
+				Assert.Equal("x" + Text, File.ReadAllText(path));
+				Assert.Empty(EditorStudio.WorkBench.GetEditors());
+			});
+		}
+
+		[Fact]
+		public void FindReplaceGotoLineAndF3()
+		{
+			EditorStudio.Run(() =>
+			{
+				TextEditorMain editor = Open(EditorStudio.Copy("notes.txt", text: Text));
+				RichTextBox box = Box(editor);
+				Assert.Equal(4, editor.TotalNumberOfLines);
+				editor.GotoLine(3, 1);
+				Assert.Equal(3, editor.CurrentLineNumber);
+				Assert.Equal("third", editor.SelectedText);
+
+				box.Select(0, 0);
+				EditorStudio.Focus(box);
+				CommandManager.GetInstance().Get("Replace").TriggerClick();
+				FindAndReplaceDialog dialog = FindAndReplaceDialog.GetInstance();
+				Assert.True(dialog.Visible);
+				EditorStudio.Find(dialog, "m_FindString").Text = "line";
+				dialog.ReplacePattern = "row";
+				EditorStudio.Click(dialog, "btn_Find");
+				Assert.Equal(6, box.SelectionStart);
+				EditorStudio.Click(dialog, "btn_Replace");
+				Assert.StartsWith("first row\r\nsecond Line", box.Text);
+				Assert.Equal("Line", box.SelectedText);
+
+				// F3 finds the next one.
+				EditorStudio.Focus(box);
+				var f3 = Message.Create(IntPtr.Zero, 0x0101, (IntPtr)0x72, IntPtr.Zero);
+				Assert.True(dialog.PreFilterMessage(ref f3));
+				Assert.Equal("line", box.SelectedText);
+
+				// Replace All replaces from the caret on.
+				box.Select(0, 0);
+				var boxes = ModalBoxes.Run(() => EditorStudio.Click(dialog, "btn_ReplaceAll"));
+				Assert.Equal(new[] { "2 items replaced." }, boxes);
+				Assert.Equal("first row\r\nsecond row\r\n\tthird row\r\n", box.Text);
+				View(editor).Undo();
+				View(editor).Undo();
+				Assert.Equal("first row\r\nsecond Line\r\n\tthird line\r\n", box.Text);
+				dialog.Hide();
+				editor.Close(true);
+			});
+		}
+
+		[Fact]
+		public void PrintingTheFocusedEditorPrintsItsText()
+		{
+			EditorStudio.Run(() =>
+			{
+				TextEditorMain editor = Open(EditorStudio.Copy("notes.txt", text: Text));
+				EditorStudio.Focus(Box(editor));
+				var printable = (IPrintable)EditorStudio.WorkBench.GetFocusedControl();
+				int height = (int)(Box(editor).Font.GetHeight() * 2) + 1;
+				Assert.Equal(2, EditorStudio.PrintedPages(printable.PrintDocument, new System.Drawing.Rectangle(50, 50, 700, height)));
+				editor.Close();
+			});
+		}
+	}
+}
