@@ -238,9 +238,9 @@ namespace AlvaTra.Studio.Framework.Commands
 		}
 
 		/// <summary>
-		/// Stays 0 until the option is read, which means no numbered windows are shown.
+		/// The options' default until the option is stored.
 		/// </summary>
-		static int s_windowsItems = 0;
+		static int s_windowsItems = 10;
 		static int s_maxWindowsItems = 10;
 		static WindowsDialog s_windowsDialog = new WindowsDialog();
 
