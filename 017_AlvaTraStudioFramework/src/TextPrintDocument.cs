@@ -6,7 +6,7 @@ namespace AlvaTra.Studio.Framework
 {
 	/// <summary>
 	/// Prints a text line by line in one font within the page margins, as many lines as fit on
-	/// each page. The text views hand it out as their IPrintable.PrintDocument.
+	/// each page, wrapping long lines. The text views hand it out as their IPrintable.PrintDocument.
 	/// </summary>
 	public class TextPrintDocument : PrintDocument
 	{
@@ -32,12 +32,18 @@ namespace AlvaTra.Studio.Framework
 		protected override void OnPrintPage(PrintPageEventArgs e)
 		{
 			base.OnPrintPage(e);
-			float lineHeight = m_font.GetHeight(e.Graphics);
 			float y = e.MarginBounds.Top;
-			while (m_nextLine < m_lines.Length && y + lineHeight <= e.MarginBounds.Bottom)
+			while (m_nextLine < m_lines.Length)
 			{
-				e.Graphics.DrawString(m_lines[m_nextLine].Replace("\t", "    "), m_font, Brushes.Black, e.MarginBounds.Left, y);
-				y += lineHeight;
+				// A line longer than the page is wide wraps; a line taller than a page is cut.
+				string line = m_lines[m_nextLine].Replace("\t", "    ");
+				float height = Math.Max(m_font.GetHeight(e.Graphics), e.Graphics.MeasureString(line, m_font, e.MarginBounds.Width).Height);
+				if (y + height > e.MarginBounds.Bottom && y > e.MarginBounds.Top)
+				{
+					break;
+				}
+				e.Graphics.DrawString(line, m_font, Brushes.Black, new RectangleF(e.MarginBounds.Left, y, e.MarginBounds.Width, height));
+				y += height;
 				m_nextLine++;
 			}
 			e.HasMorePages = m_nextLine < m_lines.Length;

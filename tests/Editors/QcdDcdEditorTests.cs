@@ -385,7 +385,7 @@ namespace Tests.Editors
 				Application.DoEvents();
 				// File ▸ Print prints the focused control's document: 41 lines, 30 to a page.
 				var printable = (IPrintable)EditorStudio.WorkBench.GetFocusedControl();
-				int height = (int)(TextArea(editor).Font.GetHeight() * 30) + 1;
+				int height = (int)(TextArea(editor).Font.GetHeight() * 30.5);
 				Assert.Equal(2, EditorStudio.PrintedPages(printable.PrintDocument, new System.Drawing.Rectangle(50, 50, 700, height)));
 				editor.Close();
 			});

@@ -128,7 +128,7 @@ namespace Tests.Editors
 				TextEditorMain editor = Open(EditorStudio.Copy("notes.txt", text: Text));
 				EditorStudio.Focus(Box(editor));
 				var printable = (IPrintable)EditorStudio.WorkBench.GetFocusedControl();
-				int height = (int)(Box(editor).Font.GetHeight() * 2) + 1;
+				int height = (int)(Box(editor).Font.GetHeight() * 2.5);
 				Assert.Equal(2, EditorStudio.PrintedPages(printable.PrintDocument, new System.Drawing.Rectangle(50, 50, 700, height)));
 				editor.Close();
 			});
