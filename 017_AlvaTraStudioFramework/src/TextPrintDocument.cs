@@ -42,7 +42,7 @@ namespace AlvaTra.Studio.Framework
 				{
 					break;
 				}
-				e.Graphics.DrawString(line, m_font, Brushes.Black, new RectangleF(e.MarginBounds.Left, y, e.MarginBounds.Width, height));
+				e.Graphics.DrawString(line, m_font, Brushes.Black, new RectangleF(e.MarginBounds.Left, y, e.MarginBounds.Width, e.MarginBounds.Bottom - y));
 				y += height;
 				m_nextLine++;
 			}
