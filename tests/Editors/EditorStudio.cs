@@ -107,6 +107,17 @@ namespace Tests.Editors
 			return null;
 		}
 
+		public static T Find<T>(Control parent, Predicate<T> match) where T : Control
+		{
+			foreach (Control c in parent.Controls)
+			{
+				T found = c is T && match((T)c) ? (T)c : Find(c, match);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
 		public static void Click(Control parent, string button)
 		{
 			((Button)Find(parent, button)).PerformClick();

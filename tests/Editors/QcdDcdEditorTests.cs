@@ -103,6 +103,36 @@ namespace Tests.Editors
 		}
 
 		[Fact]
+		public void NewSaveAllThroughTheSaveDialogAndCloseAll()
+		{
+			EditorStudio.Run(() =>
+			{
+				// File ▸ New names the file in the current folder; Save All asks where to save it.
+				Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+				IEditor text = EditorStudio.Open(EditorStudio.Copy("notes.txt", text: "text"));
+				var editor = (QcdDcdEditorMain)AlvaTra.Studio.Framework.Plugins.PluginManager.GetInstance().GetEditor("QCDFile1.qcd");
+				editor.New();
+				Assert.Equal("<QCD />", TextView(editor).GetFileContents());
+				Assert.Equal("QCDFile1.qcd*", editor.DisplayName);
+				string path = Path.Combine(Path.GetDirectoryName(EditorStudio.Copy("sample.dcd")), "orders.qcd");
+				EditorStudio.Modal(() => CommandManager.GetInstance().Get("SaveAll").TriggerClick(), f =>
+				{
+					EditorStudio.Find<ComboBox>(f, c => c.Text == "QCDFile1.qcd").Text = path;
+					EditorStudio.Find<Button>(f, b => b.Text == "Save").PerformClick();
+				});
+				Assert.Equal("<QCD />", File.ReadAllText(path));
+				Assert.Equal(path, TreeView(editor).FileName);
+				Assert.Equal("orders.qcd", editor.DisplayName);
+
+				TextView(editor).ViewControl.Focus();
+				EditorStudio.Type(TextArea(editor).TextAreaPainter, " ");
+				EditorStudio.Modal(() => CommandManager.GetInstance().Get("CloseAllDocuments").TriggerClick(), f => EditorStudio.Click(f, "button_No"));
+				Assert.Empty(EditorStudio.WorkBench.GetEditors());
+				Assert.Equal("<QCD />", File.ReadAllText(path));
+			});
+		}
+
+		[Fact]
 		public void LinePositionAndGotoLineCountCrLfLinesFromOne()
 		{
 			EditorStudio.Run(() =>
