@@ -335,6 +335,57 @@ namespace Tests.Editors
 			});
 		}
 
+		static void Add(QcdDcdEditorMain editor, string command)
+		{
+			TreeView(editor).ViewControl.Focus();
+			Application.DoEvents();
+			CommandManager.GetInstance().Get(command).TriggerClick();
+		}
+
+		[Fact]
+		public void EveryKindOfNodeAddedPassesTheSchemaCheck()
+		{
+			EditorStudio.Run(() =>
+			{
+				QcdDcdEditorMain editor = Open(EditorStudio.Copy("sample.qcd"));
+				SelectNode<ManagerDefNode>(editor);
+				Add(editor, "AddQuery");
+				SelectNode<LayoutDefContainerNode>(editor);
+				Add(editor, "AddLayoutDef");
+				Add(editor, "AddLayout");
+				SelectNode<ElementDefContainerNode>(editor);
+				Add(editor, "AddSimpleDataDef");
+				SelectNode<ElementDefContainerNode>(editor);
+				Add(editor, "AddComplexDataDef");
+				Add(editor, "AddAttribute");
+				TreeView(editor).SelectedNode = Find<GroupNode>(((BOIViewerNode)TreeView(editor).SelectedNode.Parent).Nodes);
+				Add(editor, "AddGroup");
+				Add(editor, "AddElement");
+				SelectNode<AttributeDefContainerNode>(editor);
+				Add(editor, "AddAttributeDef");
+				SelectNode<QueryDefContainerNode>(editor);
+				EditorStudio.Modal(() => Add(editor, "AddQueryByDLLQueryDef"), f =>
+				{
+					EditorStudio.Find(f, "queryName").Text = "ByDll";
+					EditorStudio.Find(f, "dllName").Text = "orders.dll";
+					EditorStudio.Find(f, "methodName").Text = "Orders";
+					EditorStudio.Click(f, "okButton");
+				});
+				TreeView(editor).SelectedNode = Find<ParametersNode>(TreeView(editor).SelectedNode.Nodes);
+				Add(editor, "AddParameter");
+
+				string text = TreeView(editor).GetFileContents();
+				foreach (string added in new[] { "<Query>newQuery</Query>", "<LayoutDef Type=\"untitled\">", "<Layout Reference=\"True\">newLayout</Layout>",
+					"<ElementDef Type=\"untitled\" Model=\"Data\" Datatype=\"i4\" />", "<Attribute>newAttribute</Attribute>",
+					"<Element>newElementReference</Element>", "<AttributeDef Name=\"untitled\" Datatype=\"i4\" />", "Language=\"QueryByDLL\"",
+					"<Element Scope=\"In\">newParameter</Element>" })
+					Assert.Contains(added, text);
+				Assert.Empty(ModalBoxes.Run(() => Tabs(editor).SelectedIndex = 0));
+				Assert.Equal(0, Tabs(editor).SelectedIndex);
+				editor.Close(true);
+			});
+		}
+
 		[Fact]
 		public void TreeCopyPastesOnlyWhereTheNodeMayGo()
 		{
