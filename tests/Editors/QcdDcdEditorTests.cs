@@ -80,7 +80,16 @@ namespace Tests.Editors
 				Assert.Equal(original, TextView(editor).GetFileContents());
 				Assert.False(editor.CanUndo());
 
+				// With nothing to undo, Edit ▸ Undo is disabled and Undo changes nothing.
 				TextAreaControl text = TextArea(editor);
+				EditorStudio.Focus(text.TextAreaPainter);
+				ICommand undo = CommandManager.GetInstance().Get("Undo");
+				undo.TriggerUpdate();
+				Assert.False(undo.Enabled);
+				editor.Undo();
+				Assert.Equal(original, text.Document.TextContent);
+				Assert.False(editor.Dirty);
+
 				text.Document.Caret.Offset = 0;
 				EditorStudio.Type(text.TextAreaPainter, "x");
 				Assert.True(editor.Dirty);
