@@ -18,6 +18,7 @@ namespace Tests.Editors
 	{
 		public static readonly string Bin = Path.GetDirectoryName(typeof(EditorStudio).Assembly.Location);
 		public static readonly string Data = Path.Combine(Bin, "..", "tests", "Editors", "data");
+		static readonly string Files = Path.Combine(Path.GetTempPath(), "edtests");
 
 		/// <summary>The test must capture nothing: it runs in the studio's domain.</summary>
 		public static void Run(Action test)
@@ -40,6 +41,8 @@ namespace Tests.Editors
 				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
 				File.Delete(config);
 				Directory.Delete(home, true);
+				if (Directory.Exists(Files))
+					Directory.Delete(Files, true);
 			}
 			if (failure != null)
 				throw new Xunit.Sdk.XunitException(failure);
@@ -53,7 +56,7 @@ namespace Tests.Editors
 		/// <summary>A copy of a sample (or of the given text) in a fresh folder.</summary>
 		public static string Copy(string sample, string name = null, string text = null)
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "edtests", Guid.NewGuid().ToString("N"));
+			string dir = Path.Combine(Files, Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			string path = Path.Combine(dir, name ?? sample);
 			File.WriteAllText(path, text ?? File.ReadAllText(Path.Combine(Data, sample)));
