@@ -22,10 +22,11 @@ namespace AlvaTra.Studio.Framework.Importer
             UpperCase,
             LowerCase,
             Unchanged,
-            // The names the importers use: Upper capitalizes, the others leave the case as it is.
+            // The names the importers use: Upper and Letter capitalize ("t.a = :relatedA" in the table
+            // importer), the others leave the case as it is.
             Upper = UpperCase,
             Query = Unchanged,
-            Letter = Unchanged,
+            Letter = UpperCase,
             EagerLetterOrDigit = Unchanged,
             Alphabetic = Unchanged,
             UNDERSCORE = Unchanged
