@@ -52,6 +52,23 @@ namespace Tests.Editors
 				View(editor).Redo();
 				Assert.Equal("new " + Text, box.Text);
 
+				// The clipboard: Cut, Paste, Copy; Delete without a selection takes the next character.
+				TextEditorView view = View(editor);
+				box.Select(0, 4);
+				view.Cut();
+				Assert.Equal(Text, box.Text);
+				view.Paste();
+				Assert.Equal("new " + Text, box.Text);
+				box.Select(4, 5);
+				view.Copy();
+				Assert.Equal("first", Clipboard.GetText());
+				Assert.True(view.CanPaste());
+				box.Select(0, 0);
+				view.Delete();
+				Assert.Equal("ew " + Text, box.Text);
+				view.Undo();
+				Assert.Equal("new " + Text, box.Text);
+
 				Assert.True(editor.Save());
 				Assert.Equal("new " + Text, File.ReadAllText(path));
 				Assert.Equal(path, new DataPersister("RecentFiles").GetValue("File1"));
