@@ -4,19 +4,21 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
+using System.Drawing.Printing;
 using ICSharpCode.TextEditor.Document;
 using ICSharpCode.TextEditor;
 using AlvaTra.Studio.Framework;
 using AlvaTra.Studio.Framework.Items;
 using AlvaTra.Studio.Framework.Plugins;
 using AlvaTra.Studio.Framework.Dialogs;
+using AlvaTra.Studio.Framework.Properties;
 
 namespace AlvaTra.Studio.Editor.QcdDcdEditor.ASCIIView
 {
 	/// <summary>
 	/// This class implements the under lying code of an ASCII editor of a QCD file.
 	/// </summary>
-    public class ASCIIViewer : IQcdDcdEditorView, IClipboardHandler, IUndoOperation, ISearch
+    public class ASCIIViewer : IQcdDcdEditorView, IClipboardHandler, IUndoOperation, ISearch, IPrintable
 	{
         private const int TABSTOP = 4;
 
@@ -163,6 +165,14 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.ASCIIView
 			PropertiesManager.ShowProperties( null );
 		}
 
+        /// <summary>
+        /// Prints the text as it stands in the view.
+        /// </summary>
+        public PrintDocument PrintDocument
+        {
+            get { return new TextPrintDocument(Path.GetFileName(m_fileName), GetFileContents(), m_asciiEditControl.Font); }
+        }
+
 		public void ClearUndoStack()
 		{
 			m_asciiEditControl.Document.UndoStack.ClearAll();
@@ -230,9 +240,8 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.ASCIIView
 		public bool CanPaste()
 		{
 			IDataObject data = Clipboard.GetDataObject();
-			// GetDataObject may return null when the clipboard is empty or cannot be read, and
-			// this line would then throw.
-			if ( data.GetDataPresent(DataFormats.Text ) )
+			// GetDataObject returns null when the clipboard is empty (Mono).
+			if ( data != null && data.GetDataPresent(DataFormats.Text ) )
 			{
 				return true;
 			}
