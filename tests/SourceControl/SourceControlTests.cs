@@ -141,6 +141,22 @@ namespace Tests.SourceControl
 		}
 
 		[Fact]
+		public void ACheckedInFileTakesNoEditsUntilCheckedOut()
+		{
+			string qcd = Path.Combine(Path.GetDirectoryName(m_project), "Q.qcd");
+			Manager.OpenFile(qcd);
+			object view = ((System.Collections.IList)Field(WorkBench.GetInstance().GetEditor(qcd), "m_views"))[0];
+			var text = (ICSharpCode.TextEditor.TextAreaControl)view.GetType().GetProperty("ViewControl").GetValue(view);
+			string stored = text.Document.TextContent;
+			Call(text.TextAreaPainter, "OnKeyPress", new KeyPressEventArgs('x'));
+			Assert.Equal(stored, text.Document.TextContent);
+			m_file = qcd;
+			Job("Checkout");
+			Call(text.TextAreaPainter, "OnKeyPress", new KeyPressEventArgs('x'));
+			Assert.Equal("x" + stored, text.Document.TextContent);
+		}
+
+		[Fact]
 		public void OptionsPanelListsTheInstalledProviderAndItsAdvancedOptions()
 		{
 			var panel = new SourceControlPanel();
