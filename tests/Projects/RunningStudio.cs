@@ -108,6 +108,7 @@ namespace Tests.Projects
 		public static List<string> Answer(Action action, string button, params Action<Form>[] fills)
 		{
 			var texts = new List<string>();
+			var handled = new List<Form>();
 			int used = 0;
 			var timer = new Timer { Interval = 100 };
 			timer.Tick += delegate
@@ -129,6 +130,8 @@ namespace Tests.Projects
 				}
 				if (boxes || top == null)
 					return;
+				if (!handled.Contains(top))
+					handled.Add(top);
 				if (used < fills.Length)
 					fills[used++](top);
 				else
@@ -139,7 +142,15 @@ namespace Tests.Projects
 			};
 			timer.Start();
 			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+				// The studio leaves its dialogs to the finalizer, which under Mono fails when the test
+				// domain unloads (their fonts are finalized first) and stalls the unload.
+				foreach (Form f in handled)
+					f.Dispose();
+			}
 			return texts;
 		}
 
