@@ -145,15 +145,23 @@ namespace Tests.SourceControl
 		{
 			string qcd = Path.Combine(Path.GetDirectoryName(m_project), "Q.qcd");
 			Manager.OpenFile(qcd);
-			object view = ((System.Collections.IList)Field(WorkBench.GetInstance().GetEditor(qcd), "m_views"))[0];
-			var text = (ICSharpCode.TextEditor.TextAreaControl)view.GetType().GetProperty("ViewControl").GetValue(view);
-			string stored = text.Document.TextContent;
-			Call(text.TextAreaPainter, "OnKeyPress", new KeyPressEventArgs('x'));
-			Assert.Equal(stored, text.Document.TextContent);
-			m_file = qcd;
-			Job("Checkout");
-			Call(text.TextAreaPainter, "OnKeyPress", new KeyPressEventArgs('x'));
-			Assert.Equal("x" + stored, text.Document.TextContent);
+			IEditor editor = WorkBench.GetInstance().GetEditor(qcd);
+			try
+			{
+				object view = ((System.Collections.IList)Field(editor, "m_views"))[0];
+				var text = (ICSharpCode.TextEditor.TextAreaControl)view.GetType().GetProperty("ViewControl").GetValue(view);
+				string stored = text.Document.TextContent;
+				Call(text.TextAreaPainter, "OnKeyPress", new KeyPressEventArgs('x'));
+				Assert.Equal(stored, text.Document.TextContent);
+				m_file = qcd;
+				Job("Checkout");
+				Call(text.TextAreaPainter, "OnKeyPress", new KeyPressEventArgs('x'));
+				Assert.Equal("x" + stored, text.Document.TextContent);
+			}
+			finally
+			{
+				editor.Close(true);
+			}
 		}
 
 		[Fact]

@@ -82,6 +82,7 @@ namespace Tests.SourceControl
 		public static List<string> Modal(Action action, Action<Form> handle = null)
 		{
 			var texts = new List<string>();
+			var handled = new List<Form>();
 			var timer = new Timer { Interval = 100 };
 			timer.Tick += delegate
 			{
@@ -96,11 +97,20 @@ namespace Tests.SourceControl
 						handle(f);
 					if (f.Visible)
 						f.Close();
+					if (!handled.Contains(f))
+						handled.Add(f);
 				}
 			};
 			timer.Start();
 			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+				// Left to the finalizer, a dialog would stall the test domain's unload under Mono.
+				foreach (Form f in handled)
+					f.Dispose();
+			}
 			return texts;
 		}
 	}
