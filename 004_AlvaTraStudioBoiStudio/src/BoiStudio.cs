@@ -262,8 +262,10 @@ namespace AlvaTra.Studio.BoiStudio
 
 		private void ExitStudio(ICommand cmd)
 		{
-			if (this.CanExit())
-				Application.Exit();
+			// Closing the window asks CanExit once, in its Closing handler. Application.Exit raises
+			// Closing as well, and that second CanExit, after the project was closed, recorded no
+			// last project.
+			((Form)m_workbench).Close();
 		}
 
 		#endregion

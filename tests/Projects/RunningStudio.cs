@@ -116,6 +116,8 @@ namespace Tests.Projects
 				bool boxes = false;
 				foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
 				{
+					// Mono's form finalizer lays out the owner, which fails once the domain unloads
+					GC.SuppressFinalize(f);
 					FieldInfo box = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 					if (box != null)
 					{

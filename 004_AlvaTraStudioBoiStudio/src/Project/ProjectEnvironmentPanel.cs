@@ -128,7 +128,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			// 
 			this.lbl_LastProject.Location = new System.Drawing.Point(48, 104);
 			this.lbl_LastProject.Name = "lbl_LastProject";
-			this.lbl_LastProject.Size = new System.Drawing.Size(192, 16);
+			this.lbl_LastProject.Size = new System.Drawing.Size(300, 16);
 			this.lbl_LastProject.TabIndex = 6;
 			this.lbl_LastProject.Text = "Open Last Loaded Project at Startup";
 			// 
