@@ -216,7 +216,7 @@ namespace Tests.Projects
 		}
 
 		[Fact]
-		public void AChangeOnDiskIsOfferedForReloadOnceTheExplorerHasTheFocus()
+		public void AChangeOnDiskIsOfferedForReloadWhenTheExplorerHasTheFocus()
 		{
 			string file = Manager.FileName;
 			var pad = (PropertiesManager)Find(WorkBench.GetInstance(), typeof(PropertiesManager));
@@ -233,6 +233,17 @@ namespace Tests.Projects
 			Assert.Contains("has been changed, do you want to reload it?", Assert.Single(texts));
 			Assert.Equal("Changed", Manager.ProjectName);
 			Assert.Equal("Changed", Tree.Nodes[0].Text);
+
+			// with the focus in the explorer the question comes at once
+			Tree.Focus();
+			texts = Dialogs.Answer(() =>
+			{
+				File.WriteAllText(file, File.ReadAllText(file).Replace("name=\"Changed\"", "name=\"Again\""));
+				for (watch.Restart(); watch.ElapsedMilliseconds < 2000; System.Threading.Thread.Sleep(50))
+					Application.DoEvents();
+			}, "No");
+			Assert.Contains("has been changed", texts[0]);
+			Assert.Equal("Changed", Manager.ProjectName);
 		}
 	
 		[Fact]

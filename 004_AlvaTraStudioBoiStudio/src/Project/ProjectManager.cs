@@ -100,6 +100,8 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			// The handler is attached between BeginInit and EndInit. Events still start only when
 			// a project sets Path and EnableRaisingEvents.
 			m_dirWatcher.BeginInit();
+			// Changes are raised on the view's thread, so a prompt at once is shown there too.
+			m_dirWatcher.SynchronizingObject = projectView;
 			m_dirWatcher.Changed += new FileSystemEventHandler(DirWatcher_Changed);
 			m_dirWatcher.EndInit();
 		}
