@@ -8,6 +8,7 @@ using Microsoft.Win32;
 using AlvaTra.Studio.BoiStudio.Project;
 using AlvaTra.Studio.Framework;
 using AlvaTra.Studio.Framework.Commands;
+using AlvaTra.Studio.Framework.Dialogs.Panels;
 using Crownwood.Magic.Menus;
 using Xunit;
 using static Tests.Projects.RunningStudio;
@@ -233,7 +234,7 @@ namespace Tests.Projects
 		}
 
 		[Fact]
-		public void OptionsKeepTheProjectLocationFromTheFolderBrowserAndTheLastProjectChoice()
+		public void OptionsKeepTheRecentProjectsCountAndTheProjectLocationAndLastProjectChoice()
 		{
 			string location = Path.Combine(m_dir, "Projects");
 			Directory.CreateDirectory(location);
@@ -241,10 +242,9 @@ namespace Tests.Projects
 			var texts = Dialogs.Answer(() => Command("Options").TriggerClick(), f =>
 			{
 				TreeView tree = Get<TreeView>(f, "optionTreeView");
-				foreach (TreeNode folder in tree.Nodes)
-					foreach (TreeNode node in folder.Nodes)
-						if (node.FullPath == @"Enviroment\Project")
-							tree.SelectedNode = node;
+				tree.SelectedNode = tree.Nodes[0].Nodes[0];
+				Get<NumericUpDown>(Find(f, typeof(GeneralEnvironmentPanel)), "spnbx_RecentProjects").Value = 2;
+				tree.SelectedNode = tree.Nodes[0].Nodes[1];
 				panel = (ProjectEnvironmentPanel)Find(f, typeof(ProjectEnvironmentPanel));
 				Get<TextBox>(panel, "txtbx_projectLocation").Text = location;
 				Get<CheckBox>(panel, "chkbx_LastProject").Checked = true;
@@ -253,6 +253,12 @@ namespace Tests.Projects
 			f => Dialogs.Click(f, "OK"),   // the folder browser, on the folder typed
 			f => Dialogs.Click(f, "OK"));
 			Assert.Empty(texts);
+			var general = new DataPersister("Options_Environment_General");
+			Assert.Equal("2", general.GetValue("RecentProjects"));
+			var recent = (RecentProjectsCommand)Command("RecentProjects");
+			Assert.Equal(2, Get<int>(recent, "NO_OF_RECENT_PROJECTS"));
+			general.SetValue("RecentProjects", "4");
+			recent.UpdateOptions();
 			var options = new DataPersister("Options_Environment_Project");
 			Assert.Equal(location, options.GetValue("ProjectLocation"));
 			Assert.Equal("True", options.GetValue("LoadLastProject"));
