@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Collections;
 using System.Windows.Forms;
 using System.Xml;
@@ -22,7 +23,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 	/// Editor for one QCD/DCD file that holds a text view and a tree view, and forwards clipboard,
 	/// undo and search calls to whichever view is selected.
 	/// </summary>
-	public class QcdDcdEditorMain : UserControl, IEditor, IClipboardHandler, IUndoOperation, ISearch
+	public class QcdDcdEditorMain : UserControl, IEditor, IClipboardHandler, IUndoOperation, ISearch, IPrintable
 	{
 		#region Constants
 		private const int						TABSTOP = 4;
@@ -620,6 +621,20 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 			return (this.SelectedView as ISearch).CanSearch();
 		}
 		#endregion
+
+		#region IPrintable implementation
+		/// <summary>
+		/// The selected view's document; null when that view cannot print (the tree view).
+		/// </summary>
+		public PrintDocument PrintDocument
+		{
+			get
+			{
+				IPrintable view = this.SelectedView as IPrintable;
+				return view != null ? view.PrintDocument : null;
+			}
+		}
+		#endregion
 		#endregion
 
 		#region Private methods
@@ -746,7 +761,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 						if (otherEditor != null)
 							otherEditor.Close(true);
 					}
-					m_fileName = dialog.FileName;
+					FileName = dialog.FileName;
 					m_dirWatcher.Path = Path.GetDirectoryName(m_fileName);
 					m_dirWatcher.Filter = Path.GetFileName(m_fileName);
 				}
@@ -811,7 +826,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 			XmlValidatingReader reader = null;
 			string	schemaFile = PluginManager.GetInstance().GetPluginDirectory() 
 				+ Path.DirectorySeparatorChar
-				+ Path.GetExtension(m_fileName).Substring(1)
+				+ Path.GetExtension(m_fileName).Substring(1).ToLower()
 				+ ".xsd";
 
 			if (!File.Exists(schemaFile))
@@ -840,9 +855,6 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 
 				// Specify validation
 				reader.ValidationType = ValidationType.Schema;
-
-				// Don't resolve external entities
-				reader.XmlResolver = null;
 
 				// Setup handler
 				reader.ValidationEventHandler += new ValidationEventHandler(ValidationHandler);

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.IO;
 using System.Text;
@@ -18,13 +19,13 @@ namespace AlvaTra.Studio.Editor.TextEditor
 	/// Control that wraps a RichTextBox and supplies clipboard, undo, search and go-to-line for a
 	/// TextEditorMain.
 	/// </summary>
-	public class TextEditorView : UserControl, IClipboardHandler, IUndoOperation, ISearch
+	public class TextEditorView : UserControl, IClipboardHandler, IUndoOperation, ISearch, IPrintable
 	{
 		private TextEditorMain m_editor;
 
 		// controls
 		private System.ComponentModel.Container components = null;
-		private System.Windows.Forms.RichTextBox richTextBox;
+		private TextHistoryBox richTextBox;
 
 		// member variables
 		private FindAndReplaceDialog findReplaceDlg;
@@ -95,7 +96,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
 		/// </summary>
 		private void InitializeComponent()
 		{
-            this.richTextBox = new System.Windows.Forms.RichTextBox();
+            this.richTextBox = new TextHistoryBox();
             this.SuspendLayout();
             // 
             // richTextBox
@@ -244,7 +245,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
 		{ 
 			// hard to figure it out if full format is available
 			IDataObject obj = Clipboard.GetDataObject();
-			return obj.GetDataPresent(DataFormats.Text);
+			return obj != null && obj.GetDataPresent(DataFormats.Text);
 		}
 		public void Delete()
 		{
@@ -392,13 +393,9 @@ namespace AlvaTra.Studio.Editor.TextEditor
 		}
 		public void GotoLine(int line, int column) 
 		{ 
-			int pos = 0;
-			// line is 1-based and each earlier line adds its length plus one newline. With lines
-			// "ab" and "cde", GotoLine(2, 1) gives 3 + 1 = 4, just after 'c'.
-			for (int i=0; i<line-1; i++)
-			{
-				pos += richTextBox.Lines[i].Length + 1;
-			}
+			// line is 1-based; the control counts its line breaks (\r\n under Mono) itself. With
+			// lines "ab" and "cde", GotoLine(2, 1) gives 3 + 1 = 4, just after 'c'.
+			int pos = richTextBox.GetFirstCharIndexFromLine(line - 1);
 			richTextBox.Select(pos + column, 0);
 			richTextBox.ScrollToCaret();
 		}
@@ -406,6 +403,16 @@ namespace AlvaTra.Studio.Editor.TextEditor
 		public bool CanSearch()
 		{
 			return true;
+		}
+		#endregion
+
+		#region Print support
+		/// <summary>
+		/// Prints the text as it stands in the view.
+		/// </summary>
+		public PrintDocument PrintDocument
+		{
+			get { return new TextPrintDocument(Path.GetFileName(m_editor.FileName), richTextBox.Text, richTextBox.Font); }
 		}
 		#endregion
 
