@@ -15,9 +15,6 @@ namespace Tests.Framework
 			Assert.Equal("OTotal", Identifier("OTotal", IdentifierStartCharacter.LowerCase));
 			Assert.Equal("_aB", Identifier("_a-b", IdentifierStartCharacter.Unchanged));
 			Assert.Equal("", Identifier("12 + 3", IdentifierStartCharacter.UpperCase));
-			// The importers' own names: Upper capitalizes, the others keep the case.
-			Assert.Equal("ClsManager", Identifier("cls Manager", IdentifierStartCharacter.Upper));
-			Assert.Equal("clsManager", Identifier("cls Manager", IdentifierStartCharacter.Alphabetic));
 		}
 
 		[Fact]

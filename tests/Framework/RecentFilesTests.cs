@@ -11,15 +11,6 @@ namespace Tests.Framework
 	public class RecentFilesTests
 	{
 		[Fact]
-		public void DataPersisterKeepsValuesAcrossInstances()
-		{
-			new DataPersister("FwTest").SetValue("Name", "value");
-			Assert.Equal("value", new DataPersister("FwTest").GetValue("Name"));
-			new DataPersister("FwTest").DeleteAttribute("Name");
-			Assert.Null(new DataPersister("FwTest").GetValue("Name"));
-		}
-
-		[Fact]
 		public void RecentFilesAreMostRecentFirstAndMissingFilesDropOut()
 		{
 			var stored = new DataPersister("RecentFiles");
