@@ -420,6 +420,12 @@ namespace ICSharpCode.TextEditor
 			return base.IsInputKey(keyData);
 		}
 
+		/// <summary>The text area takes every character typed, so none goes to a mnemonic.</summary>
+		protected override bool IsInputChar(char charCode)
+		{
+			return true;
+		}
+
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
 			base.OnKeyDown(e);
