@@ -10,13 +10,14 @@ namespace Tests.Build
 {
 	/// <summary>
 	/// Project ▸ Build and Cancel Build, called behind the licence gate through their handlers, on a Java
-	/// project: the studio's installation folder (the test runner's) gets the bundled-Ant stand-in, JAVA_HOME a
-	/// folder whose bin holds javac.exe (this machine's javac) and java.
+	/// project (Build also on a .NET project): the studio's installation folder (the test runner's) gets the
+	/// bundled-Ant stand-in, JAVA_HOME a folder whose bin holds javac.exe (this machine's javac) and java.
 	/// </summary>
 	[Collection("WorkBench")]
 	public class BuildTests : IDisposable
 	{
 		static readonly string Ant = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "ant");
+		const string AssemblyFolders = @"SOFTWARE\Microsoft\.NETFramework\AssemblyFolders\SSAIntegrationAssemblies";
 		readonly string m_javaHome = NewFolder();
 		string m_project;
 		bool? m_success;
@@ -36,6 +37,7 @@ namespace Tests.Build
 		{
 			ProcessManager.GetInstance().OnProcessComplete -= Completed;
 			Environment.SetEnvironmentVariable("JAVA_HOME", null);
+			Microsoft.Win32.Registry.LocalMachine.DeleteSubKey(AssemblyFolders, false);
 			Manager.DoClose(true);
 			Environment.CurrentDirectory = Bin;
 			Shell("rm -rf '" + Ant + "' '" + m_javaHome + "' '" + Path.GetDirectoryName(m_project) + "'");
@@ -76,6 +78,28 @@ namespace Tests.Build
 			Assert.Contains("compile:", Output);
 			Assert.Contains("BUILD SUCCESSFUL", Output);
 			Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(m_project), "obj", "Hello.class")));
+		}
+
+		[Fact]
+		public void BuildCompilesADotNetProjectAgainstTheRuntimeAndReportsItsErrors()
+		{
+			// libpath is taken from the registry key, which names bin/, the runtime's folder.
+			Microsoft.Win32.Registry.LocalMachine.CreateSubKey(AssemblyFolders).SetValue("", Bin);
+			string java = m_project;
+			m_project = OpenProject("DotNet", ".ownp", "Orders", new[] {
+				"Order.cs", "public class Order : OpenWorld.Adapter.Boi.BusinessObject\n{\n\tpublic Order(OpenWorld.Adapter.Boi.BusinessObject bo) : base(bo)\n\t{\n\t}\n}\n",
+				"Lines.cs", "class Lines\n{\n}\n" });
+			Shell("rm -rf '" + Path.GetDirectoryName(java) + "'");
+			Assert.Empty(Run("Build"));
+			Assert.True(m_success, Output);
+			Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(m_project), "obj", "Orders.dll")));
+
+			File.WriteAllText(Path.Combine(Path.GetDirectoryName(m_project), "Lines.cs"), "class Lines\n{\n\tint count = ;\n}\n");
+			m_success = null;
+			Assert.Empty(Run("Build"));
+			Assert.False(m_success);
+			Assert.Matches(@"Lines\.cs\(3,\d+\): error CS\d+", Output);
+			Assert.Contains("BUILD FAILED", Output);
 		}
 
 		[Fact]

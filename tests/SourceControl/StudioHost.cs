@@ -13,7 +13,7 @@ namespace Tests.SourceControl
 {
 	/// <summary>
 	/// The studio running in the test process (RunningStudio), with the file-based source-control provider
-	/// registered (HKLM, a fresh registry in tests/run); opens Java projects as the studio does.
+	/// registered (HKLM, a fresh registry in tests/run); opens projects as the studio does.
 	/// </summary>
 	public static class StudioHost
 	{
@@ -46,14 +46,20 @@ namespace Tests.SourceControl
 		/// <summary>A Java project (the plug-in's template) holding the given files (name, text), opened; its file.</summary>
 		public static string OpenProject(string name, params string[] files)
 		{
+			return OpenProject("Java", ".owjp", name, files);
+		}
+
+		/// <summary>A project of the named plug-in's template and file extension, as above.</summary>
+		public static string OpenProject(string plugin, string extension, string name, string[] files)
+		{
 			string dir = NewFolder(), list = "";
 			for (int i = 0; i < files.Length; i += 2)
 			{
 				File.WriteAllText(Path.Combine(dir, files[i]), files[i + 1]);
 				list += "<file path='" + files[i] + "' type='File'/>";
 			}
-			string project = Path.Combine(dir, name + ".owjp");
-			File.WriteAllText(project, File.ReadAllText(Path.Combine(Bin, "AlvaTra.Studio.Project.Java.template"))
+			string project = Path.Combine(dir, name + extension);
+			File.WriteAllText(project, File.ReadAllText(Path.Combine(Bin, "AlvaTra.Studio.Project." + plugin + ".template"))
 				.Replace("<project name=\"\"", "<project name=\"" + name + "\"").Replace("<target name=\"projectFiles\">", "<target name=\"projectFiles\">" + list));
 			Manager.DoClose(true);
 			Call(Manager, "OpenProject", project);
