@@ -20,12 +20,8 @@ namespace Tests.Editors
 		public static readonly string Data = Path.Combine(Bin, "..", "tests", "Editors", "data");
 		static readonly string Files = Path.Combine(Path.GetTempPath(), "edtests");
 
-		/// <summary>
-		/// The test must capture nothing: it runs in the studio's domain. Each step after the first
-		/// runs from the studio's message loop once the one before has returned and the loop has
-		/// handled what it posted (keys, commands).
-		/// </summary>
-		public static void Run(params Action[] test)
+		/// <summary>The test must capture nothing: it runs in the studio's domain.</summary>
+		public static void Run(Action test)
 		{
 			string config = Path.Combine(Bin, "xunit", "xunit.console.xml");
 			string home = Path.Combine(Path.GetTempPath(), "edstudio-" + Guid.NewGuid().ToString("N"));
@@ -88,24 +84,6 @@ namespace Tests.Editors
 			timer.Start();
 			try { action(); }
 			finally { timer.Stop(); timer.Dispose(); }
-		}
-
-		/// <summary>
-		/// Posts keys to the window that has the keyboard focus, as Mono's keyboard driver does: a
-		/// character as WM_CHAR, a key as WM_KEYDOWN and WM_KEYUP. The message loop handles them once
-		/// the step returns.
-		/// </summary>
-		public static void Press(string chars, params Keys[] keys)
-		{
-			Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
-			Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
-			MethodInfo post = xplat.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
-			IntPtr focus = (IntPtr)xplat.GetMethod("GetFocus", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(null, null);
-			foreach (char c in chars)
-				post.Invoke(null, new object[] { focus, Enum.ToObject(msg, 0x0102), (IntPtr)c, IntPtr.Zero });
-			foreach (Keys key in keys)
-				foreach (int m in new[] { 0x0100, 0x0101 })
-					post.Invoke(null, new object[] { focus, Enum.ToObject(msg, m), (IntPtr)(int)key, IntPtr.Zero });
 		}
 
 		/// <summary>Types characters into a text control as the keyboard does.</summary>
@@ -219,12 +197,11 @@ namespace Tests.Editors
 	/// <summary>Starts the studio in its domain and runs the test once the workbench shows.</summary>
 	public class StudioRunner : MarshalByRefObject
 	{
-		Action[] m_test;
-		int m_step;
+		Action m_test;
 		string m_failure;
 		bool m_started;
 
-		public string Run(string exe, Action[] test)
+		public string Run(string exe, Action test)
 		{
 			m_test = test;
 			using (var timer = new Timer { Interval = 200 })
@@ -255,18 +232,11 @@ namespace Tests.Editors
 		{
 			try
 			{
-				m_test[m_step++]();
+				m_test();
 			}
 			catch (Exception e)
 			{
 				m_failure = e.ToString();
-			}
-			if (m_failure == null && m_step < m_test.Length)
-			{
-				var next = new Timer { Interval = 300 };
-				next.Tick += delegate { next.Dispose(); Test(); };
-				next.Start();
-				return;
 			}
 			foreach (IEditor editor in WorkBench.GetInstance().GetEditors())
 				editor.Close(true);

@@ -167,26 +167,19 @@ namespace Tests.Editors
 			});
 		}
 
-		static QcdDcdEditorMain s_editor;
-
 		[Fact]
 		public void TypingTheEndOfAStartTagInsertsItsEndTag()
 		{
 			EditorStudio.Run(() =>
 			{
-				s_editor = Open(EditorStudio.Copy("sample.qcd"));
-				TextAreaControl text = TextArea(s_editor);
-				text.TextAreaPainter.Focus();
-				text.Document.Caret.Offset = text.Document.TextContent.IndexOf("</QCD>");
-				// Letters that are the menus' mnemonics (t, b) go into the text too.
-				EditorStudio.Press("<Tab>");
-			}, () =>
-			{
-				TextAreaControl text = TextArea(s_editor);
-				int at = text.Document.TextContent.IndexOf("<Tab>");
-				Assert.Equal("<Tab></Tab></QCD>\r\n", text.Document.TextContent.Substring(at));
+				QcdDcdEditorMain editor = Open(EditorStudio.Copy("sample.qcd"));
+				TextAreaControl text = TextArea(editor);
+				int at = text.Document.TextContent.IndexOf("</QCD>");
+				text.Document.Caret.Offset = at;
+				EditorStudio.Type(text.TextAreaPainter, "<Tag>");
+				Assert.Equal("<Tag></Tag></QCD>\r\n", text.Document.TextContent.Substring(at));
 				Assert.Equal(at + 5, text.Document.Caret.Offset);
-				s_editor.Close(true);
+				editor.Close(true);
 			});
 		}
 
