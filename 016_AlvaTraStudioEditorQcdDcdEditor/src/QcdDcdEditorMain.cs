@@ -121,6 +121,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 
 			// Setup watcher for changes of the file on disk
 			m_dirWatcher.BeginInit();
+			m_dirWatcher.SynchronizingObject = this;
 			m_dirWatcher.Changed += new FileSystemEventHandler(DirWatcher_Changed);
 			m_dirWatcher.EndInit();
 
@@ -342,7 +343,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 		}
 
 		/// <summary>
-		/// This runs on the watcher's thread, so a prompt is shown at once only when the editor has
+		/// This runs on the editor's thread; a prompt is shown at once only when the editor has
 		/// focus.
 		/// </summary>
 		private void DirWatcher_Changed(object sender, FileSystemEventArgs e)

@@ -38,6 +38,8 @@ namespace AlvaTra.Studio.Editor.TextEditor
 			m_workbench = WorkBench.GetInstance();
 			
 			m_dirWatcher.BeginInit();
+			// Changes are raised on the view's thread, so a prompt at once is shown there too.
+			m_dirWatcher.SynchronizingObject = m_view;
 			m_dirWatcher.Changed += new FileSystemEventHandler(DirWatcher_Changed);
 			m_dirWatcher.EndInit();
 
