@@ -361,6 +361,8 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 				"File Change Notification", 
 				MessageBoxButtons.YesNo,
 				MessageBoxIcon.Question);
+			// Changes seen while the question was open are answered with it
+			m_fileOnDiskModified = false;
 			
 			if (result == DialogResult.Yes)
 			{

@@ -151,7 +151,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
 		private void PromptForReload()
 		{
 			// Cleared before the prompt so one outside change is answered once, whatever the user
-			// chooses.
+			// chooses, and again after it: changes seen while it was open are answered with it.
 			m_fileOnDiskModified = false;
 
 			DialogResult result = MessageBox.Show(
@@ -159,6 +159,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
 				"File Change Notification",
 				MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
+			m_fileOnDiskModified = false;
 
 			if (result == DialogResult.Yes)
 			{

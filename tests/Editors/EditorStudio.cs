@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -84,6 +85,38 @@ namespace Tests.Editors
 			timer.Start();
 			try { action(); }
 			finally { timer.Stop(); timer.Dispose(); }
+		}
+
+		/// <summary>
+		/// Writes a file from outside while a control of its editor has the focus, runs the studio's
+		/// messages and idle time for three seconds, the watcher's events with them, and gives the
+		/// control the focus again.
+		/// </summary>
+		public static void ChangeOnDisk(Control focus, string path, string text)
+		{
+			// Idle time asks the clipboard's owner whether Paste may be enabled; this studio takes
+			// it from an earlier test's, which nobody pumps and which would keep the idle waiting.
+			Clipboard.SetText(text);
+			Focus(focus);
+			File.WriteAllText(path, text);
+			for (var watch = System.Diagnostics.Stopwatch.StartNew(); watch.ElapsedMilliseconds < 3000; System.Threading.Thread.Sleep(20))
+			{
+				Application.DoEvents();
+				Application.RaiseIdle(EventArgs.Empty);
+			}
+			// the user goes on in the editor
+			Focus(focus);
+			Application.RaiseIdle(EventArgs.Empty);
+		}
+
+		/// <summary>A handler for Modal: keeps a message box's text and clicks the button given.</summary>
+		public static Action<Form> Answer(List<string> texts, string button)
+		{
+			return delegate(Form f)
+			{
+				texts.Add((string)Field(f, "msgbox_text"));
+				Find<Button>(f, b => b.Text.Replace("&", "") == button).PerformClick();
+			};
 		}
 
 		/// <summary>Types characters into a text control as the keyboard does.</summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using AlvaTra.Studio.Editor.QcdDcdEditor;
@@ -197,6 +198,31 @@ namespace Tests.Editors
 				Assert.Contains(boxes, b => b.Contains("more recent changes"));
 				Assert.Equal(changed, text.Document.TextContent);
 				Assert.False(editor.Dirty);
+				editor.Close();
+			});
+		}
+
+		[Fact]
+		public void AChangeOnDiskIsOfferedForReloadOnceWhileTheEditorHasTheFocus()
+		{
+			EditorStudio.Run(() =>
+			{
+				string path = EditorStudio.Copy("sample.qcd");
+				QcdDcdEditorMain editor = Open(path);
+				TextAreaControl text = TextArea(editor);
+				string original = File.ReadAllText(path);
+				string changed = original.Replace("Customer queries", "Changed outside");
+				string question = "The file " + path + " has been changed, do you want to reload it?";
+				var boxes = new List<string>();
+				EditorStudio.Modal(() => EditorStudio.ChangeOnDisk(text.TextAreaPainter, path, changed), EditorStudio.Answer(boxes, "Yes"));
+				Assert.Equal(new[] { question }, boxes);
+				Assert.Equal(changed, text.Document.TextContent);
+				Assert.False(editor.Dirty);
+
+				boxes.Clear();
+				EditorStudio.Modal(() => EditorStudio.ChangeOnDisk(text.TextAreaPainter, path, original), EditorStudio.Answer(boxes, "No"));
+				Assert.Equal(new[] { question }, boxes);
+				Assert.Equal(changed, text.Document.TextContent);
 				editor.Close();
 			});
 		}

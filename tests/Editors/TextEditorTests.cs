@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using AlvaTra.Studio.Editor.TextEditor;
@@ -90,6 +91,29 @@ namespace Tests.Editors
 				EditorStudio.Modal(() => editor.Close(), f => EditorStudio.Click(f, "button_Yes"));
 				Assert.Equal("x" + Text, File.ReadAllText(path));
 				Assert.Empty(EditorStudio.WorkBench.GetEditors());
+			});
+		}
+
+		[Fact]
+		public void AChangeOnDiskIsOfferedForReloadOnceWhileTheEditorHasTheFocus()
+		{
+			EditorStudio.Run(() =>
+			{
+				string path = EditorStudio.Copy("notes.txt", text: Text);
+				TextEditorMain editor = Open(path);
+				RichTextBox box = Box(editor);
+				string question = "The file " + path + " has been changed, do you want to reload it?";
+				var boxes = new List<string>();
+				EditorStudio.Modal(() => EditorStudio.ChangeOnDisk(box, path, "version 2\r\n"), EditorStudio.Answer(boxes, "Yes"));
+				Assert.Equal(new[] { question }, boxes);
+				Assert.Equal("version 2\r\n", box.Text);
+				Assert.False(editor.Dirty);
+
+				boxes.Clear();
+				EditorStudio.Modal(() => EditorStudio.ChangeOnDisk(box, path, "version 3\r\n"), EditorStudio.Answer(boxes, "No"));
+				Assert.Equal(new[] { question }, boxes);
+				Assert.Equal("version 2\r\n", box.Text);
+				editor.Close();
 			});
 		}
 
