@@ -38,6 +38,8 @@ namespace AlvaTra.Studio.Editor.TextEditor
 			m_workbench = WorkBench.GetInstance();
 			
 			m_dirWatcher.BeginInit();
+			// Changes are raised on the view's thread, so a prompt at once is shown there too.
+			m_dirWatcher.SynchronizingObject = m_view;
 			m_dirWatcher.Changed += new FileSystemEventHandler(DirWatcher_Changed);
 			m_dirWatcher.EndInit();
 
@@ -149,7 +151,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
 		private void PromptForReload()
 		{
 			// Cleared before the prompt so one outside change is answered once, whatever the user
-			// chooses.
+			// chooses, and again after it: changes seen while it was open are answered with it.
 			m_fileOnDiskModified = false;
 
 			DialogResult result = MessageBox.Show(
@@ -157,6 +159,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
 				"File Change Notification",
 				MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question);
+			m_fileOnDiskModified = false;
 
 			if (result == DialogResult.Yes)
 			{
