@@ -1137,6 +1137,25 @@ namespace AlvaTra.Studio.Framework
 					cmd.TriggerUpdate();
 				}
 			}
+
+			// Mono hands the focus back to this form after a dialog only through the window
+			// manager, which not every one does; give it to the control that had it here.
+			if ( ActiveControl != null && !ContainsFocus && !OtherFormHasFocus() )
+			{
+				ActiveControl.Focus();
+			}
+		}
+
+		private bool OtherFormHasFocus()
+		{
+			foreach ( Form form in Application.OpenForms )
+			{
+				if ( form != this && form.Visible && ( form.Modal || form.ContainsFocus ) )
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		private void tabControl_ClosePressed(object sender, EventArgs e)

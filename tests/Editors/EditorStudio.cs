@@ -21,8 +21,12 @@ namespace Tests.Editors
 		public static readonly string Data = Path.Combine(Bin, "..", "tests", "Editors", "data");
 		static readonly string Files = Path.Combine(Path.GetTempPath(), "edtests");
 
-		/// <summary>The test must capture nothing: it runs in the studio's domain.</summary>
-		public static void Run(Action test)
+		/// <summary>
+		/// The test must capture nothing: it runs in the studio's domain. Each step after the first
+		/// runs from the studio's message loop once the one before has returned and the loop has
+		/// handled what it posted (keys, commands) and gone idle.
+		/// </summary>
+		public static void Run(params Action[] test)
 		{
 			string config = Path.Combine(Bin, "xunit", "xunit.console.xml");
 			string home = Path.Combine(Path.GetTempPath(), "edstudio-" + Guid.NewGuid().ToString("N"));
@@ -94,9 +98,6 @@ namespace Tests.Editors
 		/// </summary>
 		public static void ChangeOnDisk(Control focus, string path, string text)
 		{
-			// Idle time asks the clipboard's owner whether Paste may be enabled; this studio takes
-			// it from an earlier test's, which nobody pumps and which would keep the idle waiting.
-			Clipboard.SetText(text);
 			Focus(focus);
 			File.WriteAllText(path, text);
 			for (var watch = System.Diagnostics.Stopwatch.StartNew(); watch.ElapsedMilliseconds < 3000; System.Threading.Thread.Sleep(20))
@@ -117,6 +118,61 @@ namespace Tests.Editors
 				texts.Add((string)Field(f, "msgbox_text"));
 				Find<Button>(f, b => b.Text.Replace("&", "") == button).PerformClick();
 			};
+		}
+
+		/// <summary>
+		/// Posts keys to the window that has the keyboard focus, as Mono's keyboard driver does: a
+		/// character as WM_CHAR, a key as WM_KEYDOWN and WM_KEYUP. The message loop handles them once
+		/// the step returns.
+		/// </summary>
+		public static void Press(string chars, params Keys[] keys)
+		{
+			Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+			Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+			MethodInfo post = xplat.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+			IntPtr focus = (IntPtr)xplat.GetMethod("GetFocus", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(null, null);
+			foreach (char c in chars)
+				post.Invoke(null, new object[] { focus, Enum.ToObject(msg, 0x0102), (IntPtr)c, IntPtr.Zero });
+			foreach (Keys key in keys)
+				foreach (int m in new[] { 0x0100, 0x0101 })
+					post.Invoke(null, new object[] { focus, Enum.ToObject(msg, m), (IntPtr)(int)key, IntPtr.Zero });
+		}
+
+		/// <summary>
+		/// Chooses a command from the menu bar as the mouse does: the menu opens, which updates its
+		/// commands, and the item is clicked unless it is grey.
+		/// </summary>
+		public static void Menu(string menu, string item)
+		{
+			foreach (ToolStripMenuItem top in Find<MenuStrip>(WorkBench, m => true).Items)
+				if (top.Text.Replace("&", "") == menu)
+				{
+					top.ShowDropDown();
+					foreach (ToolStripItem i in top.DropDownItems)
+						if (i.Text.Replace("&", "") == item)
+						{
+							if (!i.Enabled)
+							{
+								top.HideDropDown();
+								throw new InvalidOperationException(menu + " > " + item + " is grey");
+							}
+							i.PerformClick();
+							return;
+						}
+				}
+			throw new ArgumentException(menu + " > " + item);
+		}
+
+		/// <summary>Edit ▸ Go To with the line typed and Enter pressed.</summary>
+		public static void GoTo(string line)
+		{
+			bool typed = false;
+			Modal(() => Menu("Edit", "Go To..."), f =>
+			{
+				if (!typed)
+					Press(line, Keys.Return);
+				typed = true;
+			});
 		}
 
 		/// <summary>Types characters into a text control as the keyboard does.</summary>
@@ -230,11 +286,12 @@ namespace Tests.Editors
 	/// <summary>Starts the studio in its domain and runs the test once the workbench shows.</summary>
 	public class StudioRunner : MarshalByRefObject
 	{
-		Action m_test;
+		Action[] m_test;
+		int m_step;
 		string m_failure;
 		bool m_started;
 
-		public string Run(string exe, Action test)
+		public string Run(string exe, Action[] test)
 		{
 			m_test = test;
 			using (var timer = new Timer { Interval = 200 })
@@ -265,11 +322,22 @@ namespace Tests.Editors
 		{
 			try
 			{
-				m_test();
+				// Idle time asks the clipboard's owner whether Paste may be enabled; this studio takes
+				// it from an earlier test's, which nobody pumps and which would keep the idle waiting.
+				if (m_step == 0)
+					Clipboard.SetText(" ");
+				m_test[m_step++]();
 			}
 			catch (Exception e)
 			{
 				m_failure = e.ToString();
+			}
+			if (m_failure == null && m_step < m_test.Length)
+			{
+				var next = new Timer { Interval = 300 };
+				next.Tick += delegate { next.Dispose(); WorkBench.GetInstance().BeginInvoke(new MethodInvoker(Test)); };
+				next.Start();
+				return;
 			}
 			foreach (IEditor editor in WorkBench.GetInstance().GetEditors())
 				editor.Close(true);

@@ -142,12 +142,14 @@ namespace Tests.Editors
 			});
 		}
 
+		static QcdDcdEditorMain s_editor;
+
 		[Fact]
 		public void LinePositionAndGotoLineCountCrLfLinesFromOne()
 		{
 			EditorStudio.Run(() =>
 			{
-				QcdDcdEditorMain editor = Open(EditorStudio.Copy("sample.qcd"));
+				QcdDcdEditorMain editor = s_editor = Open(EditorStudio.Copy("sample.qcd"));
 				ASCIIViewer view = TextView(editor);
 				Assert.Equal(41, editor.TotalNumberOfLines);
 				editor.GotoLine(3, 2);
@@ -155,16 +157,21 @@ namespace Tests.Editors
 				Assert.Equal("Line:     3  Col:   3", view.LinePositionInfo);
 				Assert.Equal('C', TextArea(editor).Document.GetCharAt(TextArea(editor).Document.Caret.Offset));
 
-				// Edit ▸ Go To asks for the line of the focused editor.
 				TextArea(editor).TextAreaPainter.Focus();
-				Application.DoEvents();
-				EditorStudio.Modal(() => CommandManager.GetInstance().Get("GotoLine").TriggerClick(), f =>
-				{
-					((NumericUpDown)EditorStudio.Field(f, "m_lineNumber")).Value = 8;
-					((Button)EditorStudio.Field(f, "m_ok")).PerformClick();
-				});
-				Assert.Equal(8, editor.CurrentLineNumber);
-				editor.Close();
+			}, () =>
+			{
+				// Edit ▸ Go To asks for the line of the focused editor.
+				EditorStudio.GoTo("8");
+				Assert.Equal(8, s_editor.CurrentLineNumber);
+			}, () =>
+			{
+				// what is typed next goes to that line
+				EditorStudio.Press("bx");
+			}, () =>
+			{
+				TextAreaControl text = TextArea(s_editor);
+				Assert.StartsWith("bx", text.Document.TextContent.Split('\n')[7]);
+				s_editor.Close(true);
 			});
 		}
 
@@ -173,14 +180,19 @@ namespace Tests.Editors
 		{
 			EditorStudio.Run(() =>
 			{
-				QcdDcdEditorMain editor = Open(EditorStudio.Copy("sample.qcd"));
-				TextAreaControl text = TextArea(editor);
-				int at = text.Document.TextContent.IndexOf("</QCD>");
-				text.Document.Caret.Offset = at;
-				EditorStudio.Type(text.TextAreaPainter, "<Tag>");
-				Assert.Equal("<Tag></Tag></QCD>\r\n", text.Document.TextContent.Substring(at));
+				s_editor = Open(EditorStudio.Copy("sample.qcd"));
+				TextAreaControl text = TextArea(s_editor);
+				text.TextAreaPainter.Focus();
+				text.Document.Caret.Offset = text.Document.TextContent.IndexOf("</QCD>");
+				// Letters that are the menus' mnemonics (t, b) go into the text too.
+				EditorStudio.Press("<Tab>");
+			}, () =>
+			{
+				TextAreaControl text = TextArea(s_editor);
+				int at = text.Document.TextContent.IndexOf("<Tab>");
+				Assert.Equal("<Tab></Tab></QCD>\r\n", text.Document.TextContent.Substring(at));
 				Assert.Equal(at + 5, text.Document.Caret.Offset);
-				editor.Close(true);
+				s_editor.Close(true);
 			});
 		}
 
@@ -496,14 +508,23 @@ namespace Tests.Editors
 		{
 			EditorStudio.Run(() =>
 			{
-				QcdDcdEditorMain editor = Open(EditorStudio.Copy("sample.qcd"));
-				TextArea(editor).TextAreaPainter.Focus();
+				s_editor = Open(EditorStudio.Copy("sample.qcd"));
+				TextArea(s_editor).TextAreaPainter.Focus();
 				Application.DoEvents();
+			}, () =>
+			{
+				// a dialog before: the editor has the focus again after it
+				EditorStudio.GoTo("2");
+			}, () =>
+			{
 				// File ▸ Print prints the focused control's document: 41 lines, 30 to a page.
 				var printable = (IPrintable)EditorStudio.WorkBench.GetFocusedControl();
-				int height = (int)(TextArea(editor).Font.GetHeight() * 30.5);
+				int height = (int)(TextArea(s_editor).Font.GetHeight() * 30.5);
 				Assert.Equal(2, EditorStudio.PrintedPages(printable.PrintDocument, new System.Drawing.Rectangle(50, 50, 700, height)));
-				editor.Close();
+				var texts = new System.Collections.Generic.List<string>();
+				EditorStudio.Modal(() => EditorStudio.Menu("File", "Print..."), f => { texts.Add(f.Text); f.Close(); });
+				Assert.Equal("Print", Assert.Single(texts));
+				s_editor.Close();
 			});
 		}
 	}

@@ -117,21 +117,18 @@ namespace Tests.Editors
 			});
 		}
 
+		static TextEditorMain s_editor;
+
 		[Fact]
 		public void FindReplaceGotoLineAndF3()
 		{
 			EditorStudio.Run(() =>
 			{
-				TextEditorMain editor = Open(EditorStudio.Copy("notes.txt", text: Text));
-				RichTextBox box = Box(editor);
-				Assert.Equal(4, editor.TotalNumberOfLines);
-				editor.GotoLine(3, 1);
-				Assert.Equal(3, editor.CurrentLineNumber);
-				Assert.Equal("third", editor.SelectedText);
-
-				box.Select(0, 0);
+				s_editor = Open(EditorStudio.Copy("notes.txt", text: Text));
+				RichTextBox box = Box(s_editor);
 				EditorStudio.Focus(box);
-				CommandManager.GetInstance().Get("Replace").TriggerClick();
+				box.Select(0, 0);
+				EditorStudio.Menu("Edit", "Replace...");
 				FindAndReplaceDialog dialog = FindAndReplaceDialog.GetInstance();
 				Assert.True(dialog.Visible);
 				EditorStudio.Find(dialog, "m_FindString").Text = "line";
@@ -141,23 +138,42 @@ namespace Tests.Editors
 				EditorStudio.Click(dialog, "btn_Replace");
 				Assert.StartsWith("first row\r\nsecond Line", box.Text);
 				Assert.Equal("Line", box.SelectedText);
-
-				// F3 finds the next one.
-				EditorStudio.Focus(box);
-				var f3 = Message.Create(IntPtr.Zero, 0x0101, (IntPtr)0x72, IntPtr.Zero);
-				Assert.True(dialog.PreFilterMessage(ref f3));
+				EditorStudio.Click(dialog, "btn_Close");
+			}, () =>
+			{
+				// the editor has the keys again: F3 finds the next one
+				EditorStudio.Press("", Keys.F3);
+			}, () =>
+			{
+				RichTextBox box = Box(s_editor);
 				Assert.Equal("line", box.SelectedText);
 
 				// Replace All replaces from the caret on.
+				EditorStudio.Menu("Edit", "Replace...");
 				box.Select(0, 0);
+				FindAndReplaceDialog dialog = FindAndReplaceDialog.GetInstance();
 				var boxes = ModalBoxes.Run(() => EditorStudio.Click(dialog, "btn_ReplaceAll"));
 				Assert.Equal(new[] { "2 items replaced." }, boxes);
 				Assert.Equal("first row\r\nsecond row\r\n\tthird row\r\n", box.Text);
-				View(editor).Undo();
-				View(editor).Undo();
+				View(s_editor).Undo();
+				View(s_editor).Undo();
 				Assert.Equal("first row\r\nsecond Line\r\n\tthird line\r\n", box.Text);
-				dialog.Hide();
-				editor.Close(true);
+				EditorStudio.Click(dialog, "btn_Close");
+			}, () =>
+			{
+				Assert.Equal(4, s_editor.TotalNumberOfLines);
+				s_editor.GotoLine(3, 1);
+				Assert.Equal("third", s_editor.SelectedText);
+				EditorStudio.GoTo("3");
+				Assert.Equal(3, s_editor.CurrentLineNumber);
+			}, () =>
+			{
+				// what is typed next goes to that line
+				EditorStudio.Press("x");
+			}, () =>
+			{
+				Assert.Equal("first row\r\nsecond Line\r\nx\tthird line\r\n", Box(s_editor).Text);
+				s_editor.Close(true);
 			});
 		}
 
@@ -166,12 +182,21 @@ namespace Tests.Editors
 		{
 			EditorStudio.Run(() =>
 			{
-				TextEditorMain editor = Open(EditorStudio.Copy("notes.txt", text: Text));
-				EditorStudio.Focus(Box(editor));
+				s_editor = Open(EditorStudio.Copy("notes.txt", text: Text));
+				EditorStudio.Focus(Box(s_editor));
+			}, () =>
+			{
+				// a dialog before: the editor has the focus again after it
+				EditorStudio.GoTo("2");
+			}, () =>
+			{
 				var printable = (IPrintable)EditorStudio.WorkBench.GetFocusedControl();
-				int height = (int)(Box(editor).Font.GetHeight() * 2.5);
+				int height = (int)(Box(s_editor).Font.GetHeight() * 2.5);
 				Assert.Equal(2, EditorStudio.PrintedPages(printable.PrintDocument, new System.Drawing.Rectangle(50, 50, 700, height)));
-				editor.Close();
+				var texts = new List<string>();
+				EditorStudio.Modal(() => EditorStudio.Menu("File", "Print..."), f => { texts.Add(f.Text); f.Close(); });
+				Assert.Equal("Print", Assert.Single(texts));
+				s_editor.Close();
 			});
 		}
 	}

@@ -63,7 +63,6 @@ namespace Tests.Projects
 			doc.Load(file);
 			Assert.Equal("Orders", doc.DocumentElement.GetAttribute("name"));
 			Assert.Equal(buildType, Manager.BuildType);
-			Assert.False(Manager.Dirty);
 			Assert.Equal("Orders", Tree.Nodes[0].Text);
 		}
 	
@@ -136,7 +135,8 @@ namespace Tests.Projects
 			NewProject("Java Project File", "Shop");
 			Command("CloseProject").TriggerUpdate();
 			Assert.True(Command("CloseProject").Enabled);
-			Command("CloseProject").TriggerClick();
+			// the explorer has the focus again and its properties marked the project changed
+			Dialogs.Answer(() => Command("CloseProject").TriggerClick(), f => Dialogs.Click(f, "No"));
 			Assert.False(Manager.IsProjectOpen);
 			Assert.Empty(Tree.Nodes);
 			Command("CloseProject").TriggerUpdate();

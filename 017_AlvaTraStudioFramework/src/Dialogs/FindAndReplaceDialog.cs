@@ -511,5 +511,18 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			}
 			Hide();
 		}
+		/// <summary>
+		/// Each showing puts the focus in the text to find, selected, as activating the dialog does on
+		/// Windows; Mono activates a form shown again only through the window manager.
+		/// </summary>
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			if (Visible)
+			{
+				m_FindString.Focus();
+				m_FindString.SelectAll();
+			}
+		}
 	}
 }

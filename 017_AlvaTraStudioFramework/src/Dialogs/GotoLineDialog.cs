@@ -87,6 +87,20 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			}
 		}
 
+		/// <summary>
+		/// The number is selected for each showing, so the line typed replaces it; Mono focuses it
+		/// again only when the window manager activates the dialog.
+		/// </summary>
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			if (Visible)
+			{
+				m_lineNumber.Focus();
+				m_lineNumber.Select(0, m_lineNumber.Text.Length);
+			}
+		}
+
 		#endregion
 
 		#region Class Data
