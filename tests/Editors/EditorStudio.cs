@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -108,16 +107,6 @@ namespace Tests.Editors
 			// the user goes on in the editor
 			Focus(focus);
 			Application.RaiseIdle(EventArgs.Empty);
-		}
-
-		/// <summary>A handler for Modal: keeps a message box's text and clicks the button given.</summary>
-		public static Action<Form> Answer(List<string> texts, string button)
-		{
-			return delegate(Form f)
-			{
-				texts.Add((string)Field(f, "msgbox_text"));
-				Find<Button>(f, b => b.Text.Replace("&", "") == button).PerformClick();
-			};
 		}
 
 		/// <summary>

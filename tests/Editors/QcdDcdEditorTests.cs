@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using AlvaTra.Studio.Editor.QcdDcdEditor;
@@ -225,14 +224,12 @@ namespace Tests.Editors
 				string original = File.ReadAllText(path);
 				string changed = original.Replace("Customer queries", "Changed outside");
 				string question = "The file " + path + " has been changed, do you want to reload it?";
-				var boxes = new List<string>();
-				EditorStudio.Modal(() => EditorStudio.ChangeOnDisk(text.TextAreaPainter, path, changed), EditorStudio.Answer(boxes, "Yes"));
+				var boxes = Tests.Projects.Dialogs.Answer(() => EditorStudio.ChangeOnDisk(text.TextAreaPainter, path, changed), "Yes");
 				Assert.Equal(new[] { question }, boxes);
 				Assert.Equal(changed, text.Document.TextContent);
 				Assert.False(editor.Dirty);
 
-				boxes.Clear();
-				EditorStudio.Modal(() => EditorStudio.ChangeOnDisk(text.TextAreaPainter, path, original), EditorStudio.Answer(boxes, "No"));
+				boxes = Tests.Projects.Dialogs.Answer(() => EditorStudio.ChangeOnDisk(text.TextAreaPainter, path, original), "No");
 				Assert.Equal(new[] { question }, boxes);
 				Assert.Equal(changed, text.Document.TextContent);
 				editor.Close();
@@ -521,9 +518,7 @@ namespace Tests.Editors
 				var printable = (IPrintable)EditorStudio.WorkBench.GetFocusedControl();
 				int height = (int)(TextArea(s_editor).Font.GetHeight() * 30.5);
 				Assert.Equal(2, EditorStudio.PrintedPages(printable.PrintDocument, new System.Drawing.Rectangle(50, 50, 700, height)));
-				var texts = new System.Collections.Generic.List<string>();
-				EditorStudio.Modal(() => EditorStudio.Menu("File", "Print..."), f => { texts.Add(f.Text); f.Close(); });
-				Assert.Equal("Print", Assert.Single(texts));
+				Assert.Equal(new[] { "Print" }, ModalBoxes.Run(() => EditorStudio.Menu("File", "Print...")));
 				s_editor.Close();
 			});
 		}

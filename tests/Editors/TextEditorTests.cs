@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using AlvaTra.Studio.Editor.TextEditor;
@@ -103,14 +102,12 @@ namespace Tests.Editors
 				TextEditorMain editor = Open(path);
 				RichTextBox box = Box(editor);
 				string question = "The file " + path + " has been changed, do you want to reload it?";
-				var boxes = new List<string>();
-				EditorStudio.Modal(() => EditorStudio.ChangeOnDisk(box, path, "version 2\r\n"), EditorStudio.Answer(boxes, "Yes"));
+				var boxes = Tests.Projects.Dialogs.Answer(() => EditorStudio.ChangeOnDisk(box, path, "version 2\r\n"), "Yes");
 				Assert.Equal(new[] { question }, boxes);
 				Assert.Equal("version 2\r\n", box.Text);
 				Assert.False(editor.Dirty);
 
-				boxes.Clear();
-				EditorStudio.Modal(() => EditorStudio.ChangeOnDisk(box, path, "version 3\r\n"), EditorStudio.Answer(boxes, "No"));
+				boxes = Tests.Projects.Dialogs.Answer(() => EditorStudio.ChangeOnDisk(box, path, "version 3\r\n"), "No");
 				Assert.Equal(new[] { question }, boxes);
 				Assert.Equal("version 2\r\n", box.Text);
 				editor.Close();
@@ -193,9 +190,7 @@ namespace Tests.Editors
 				var printable = (IPrintable)EditorStudio.WorkBench.GetFocusedControl();
 				int height = (int)(Box(s_editor).Font.GetHeight() * 2.5);
 				Assert.Equal(2, EditorStudio.PrintedPages(printable.PrintDocument, new System.Drawing.Rectangle(50, 50, 700, height)));
-				var texts = new List<string>();
-				EditorStudio.Modal(() => EditorStudio.Menu("File", "Print..."), f => { texts.Add(f.Text); f.Close(); });
-				Assert.Equal("Print", Assert.Single(texts));
+				Assert.Equal(new[] { "Print" }, ModalBoxes.Run(() => EditorStudio.Menu("File", "Print...")));
 				s_editor.Close();
 			});
 		}
