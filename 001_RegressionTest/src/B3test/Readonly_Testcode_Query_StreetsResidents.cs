@@ -23,7 +23,7 @@ namespace B3test
 		}
 	
 		/// <summary>
-		/// Runs the single-street check end to end; a BoiException here is printed but not counted
+		/// Runs the single-street check end to end; a BoiException here is printed and counted
 		/// as a failure.
 		/// </summary>
 		public static void test_StreetsAndResidents()
@@ -50,6 +50,7 @@ namespace B3test
 			{
 				Console.WriteLine("BoiException in test_StreetsAndResidents");
 				Console.WriteLine(boie.Message);
+				failure();
 			}
 		}
 
