@@ -1379,6 +1379,7 @@ public class Testcode_Function:Testutils
 			// Retrieve the return value of the function
 			rt.getCopyarraystruct();
 
+			bool ok = true;
 			// Check the both structures are equal
 			for ( i1 = 0; i1 < 10; i1++ ) 
 			{
@@ -1396,60 +1397,60 @@ public class Testcode_Function:Testutils
 
 				if (o1.get_long1_() != o2.get_long1_()) 
 				{
- 					endTest ( false );
+ 					ok = false;
 					log_PrintLn ( "data error long1" );
 				}
 				if (o1.get_double1_() != o2.get_double1_()) 
 				{
-					endTest ( false );
+					ok = false;
 					log_PrintLn ( "data error double1" );
 				}
 				string s1 = o1.get_string1_();
 				string s2 = o2.get_string1_();
 				if (!s1.Equals(s2) ) 
 				{
-					endTest ( false );
+					ok = false;
 					log_PrintLn ( "data error string1");
 				}
 				if (!o1.get_date1_().Equals(o2.get_date1_())) 
 				{
-					endTest ( false );
+					ok = false;
 					log_PrintLn ( "data error date1");
 				}
 				if (!o1.get_datetime1_().Equals(o2.get_datetime1_())) 
 				{
-					endTest ( false );
+					ok = false;
 					log_PrintLn ( "data error datetime1");
 				}
 				if (o1.get_long2_() != o2.get_long2_() ) 
 				{
-					endTest ( false );
+					ok = false;
 					log_PrintLn ( "data error long2");
 				}
 				if (o1.get_double2_() != o2.get_double2_()) 
 				{
-					endTest ( false );
+					ok = false;
 					log_PrintLn ( "data error double2");
 				}
 				s1 = o1.get_string2_();
 				s2 = o2.get_string2_();
 				if (!s1.Equals(s2)) 
 				{
-					endTest ( false );
+					ok = false;
 					log_PrintLn ( "data error string2");
 				}
 				if (!o1.get_date2_().Equals(o2.get_date2_())) 
 				{
-					endTest ( false );
+					ok = false;
 					log_PrintLn ( "data error date2");
 				}
 				if (!o1.get_datetime2_().Equals(o2.get_datetime2_())) 
 				{
-					endTest ( false );
+					ok = false;
 					log_PrintLn ( "data error datetime2");
 				}
 			}
-			endTest ( true );
+			endTest ( ok );
 		}
 		catch ( BoiException bx )
 		{
@@ -1603,6 +1604,7 @@ public class Testcode_Function:Testutils
 	public static void test_datatypetest ( basicTypeManager simpleManager )
 	{
 		startTest ( "DLL func with a BO that has elements and attributes of all types" );
+		bool passed = true;
 		try
 		{	
 			// create the client side BO
@@ -1646,7 +1648,7 @@ public class Testcode_Function:Testutils
 			if ( bool_i4 )
 			{
 				log_PrintLn ( "Error in return value of has_i4_attribute(). Expected[false]Obtained[true]" );
-				endTest ( false );
+				passed = false;
 			}
 
 			bool bool_string =  dt.has_string_attribute();
@@ -1654,7 +1656,7 @@ public class Testcode_Function:Testutils
 			if ( ! bool_string ) 
 			{
 				log_PrintLn ( "Error in return value of has_string_attribute(). Expected[true]Obtained[false]" );
-				endTest ( false );
+				passed = false;
 			}
 		
 			string rt_string_att = dt.get_string_attribute(); 
@@ -1663,7 +1665,7 @@ public class Testcode_Function:Testutils
 			if ( ! (rt_string_att).Equals ( ele_att.get_string_attribute() ) ) 
 			{
 				log_PrintLn ( "Data error in 'string attribute' Expected["+ele_att.get_string_attribute() + "]Obtained["+ rt_string_att + "]");
-				endTest ( false );
+				passed = false;
 			}
 			string rt_string_ele = dt.get_string_test(); 
 
@@ -1673,28 +1675,29 @@ public class Testcode_Function:Testutils
 				log_PrintLn ( "Data error in 'string element' Expected[" + 
 					ele_att.get_string_test() + "]Obtained["  +
 					rt_string_ele + "]");
-				endTest ( false );
+				passed = false;
 			}    
 		}
 		catch ( BoiApplicationException bx )
 		{
 			log_Print ( bx.Message);
 			log_PrintLn ( "BoiApplicationException" );
-			endTest ( false );
+			passed = false;
 		}
 		catch ( BoiException bx )
 		{
 			log_Print ( bx.Message);
 			log_PrintLn ( "BoiException"  );
-			endTest ( false );
+			passed = false;
 		}
       
-		endTest ( true );
+		endTest ( passed );
 	}
 
 	public static void test_dllargsreturn ( basicTypeManager simpleManager )
 	{
 		startTest ( "Invoke a DLL function with no arguments" );
+		bool passed = true;
 		try
 		{	
 			//invoke the function with no args nor return
@@ -1704,19 +1707,20 @@ public class Testcode_Function:Testutils
 		{
 			log_Print ( bx.Message);
 			log_PrintLn ( "BoiApplicationException" );
-			endTest ( false );
+			passed = false;
 		}
 		catch ( BoiException bx )
 		{
 			log_Print ( bx.Message);
 			log_PrintLn ( "BoiException"  );
-			endTest ( false );
+			passed = false;
 		}
-		// Runs after the try as well, so a caught exception is followed by a second endTest call.
-		endTest ( true );
+		// Runs after the try, so the outcome is reported once.
+		endTest ( passed );
 
 		//call a function without Scope attribute on parameters
 		startTest ( "DLL function where parameters do not have the Scope attribute" );
+		passed = true;
 		try
 		{	
 			int int1 = 1234; 
@@ -1731,20 +1735,20 @@ public class Testcode_Function:Testutils
 			// check data values
 			if(!(copyshort == 0 && (int1 == int2)))
 			{
-				endTest ( false );
+				passed = false;
 			}
 		}
 		catch ( BoiApplicationException bx )
 		{
 			log_Print ( bx.Message);
-			endTest ( false );
+			passed = false;
 		}
 		catch ( BoiException bx )
 		{
 			log_Print ( bx.Message);
-			endTest ( false );
+			passed = false;
 		}
-		endTest ( true );
+		endTest ( passed );
 	}
 
 
