@@ -254,13 +254,19 @@ namespace B3test
 			    resident2 = street.getResidentsAt(1);
 			    if ((resident1 != null) && (resident2 != null))
 			    {
-				// If either resident has the wrong street code, nothing is printed and failure()
-				// is not called.
+				// If either resident has the wrong street code, an error is printed and failure()
+				// is called.
 				if ((resident1.getStreetCode() == MAX_RECORDS-1) &&
 				    (resident2.getStreetCode() == MAX_RECORDS-1))
 				 Console.
 				    WriteLine(
 					"Records received correctly = OK");
+				else
+				{
+				    Console.WriteLine(
+					"Error, streetcodes do not match");
+				    failure();
+				}
 			    } // both residents not null
 			    else
 			    {
