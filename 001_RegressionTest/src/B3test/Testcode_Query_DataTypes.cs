@@ -342,8 +342,9 @@ namespace B3test
                             else {
                                 System.Console.WriteLine("Not all records were updated properly");
                                 correct = false;
-                                // An update mismatch only logs and stops the loop, without calling
-                                // failure(). An insert mismatch below does call failure().
+                                // An update mismatch logs, calls failure() and stops the loop, the
+                                // same as an insert mismatch below.
+                                failure();
                                 break;
                             }
                         }
