@@ -292,7 +292,7 @@ namespace B3test
 				long lastFailure = 0;
 				try 
 				{
-					for (int mcnt = 0; mcnt < l_numberManagers; mcnt++)
+					for (int mcnt = 0; mcnt < managers.Count; mcnt++)
 					{
 						basicTypeManager simpleManager = (basicTypeManager) managers[mcnt];
 						Testutils.log_Print("initializing Manager " + (mcnt+1));
@@ -327,7 +327,7 @@ namespace B3test
 				}
 				// Runs only up to lastFailure, so a manager whose initialize threw is skipped here
 				// and is not closed below.
-				for (int mcnt = 0; mcnt < lastFailure+1; mcnt++)
+				for (int mcnt = 0; mcnt < lastFailure+1 && mcnt < managers.Count; mcnt++)
 				{
 					try 
 					{
@@ -354,7 +354,7 @@ namespace B3test
 				Console.WriteLine("");
 				Console.WriteLine("Closing All the managers");
 				// Any exception from close is not caught and ends the test.
-				for (int mcnt = 0; mcnt < lastFailure+1; mcnt++)
+				for (int mcnt = 0; mcnt < lastFailure+1 && mcnt < managers.Count; mcnt++)
 				{
 					basicTypeManager simpleManager = (basicTypeManager) managers[mcnt];
 					Console.WriteLine("closing Manager "+(mcnt+1));
