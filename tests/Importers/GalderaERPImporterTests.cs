@@ -94,6 +94,13 @@ namespace Tests.Importers
 			Assert.Equal("select tdsls040.* from tdsls040 where tdsls040.cuno = :relatedCustomer",
 				Texts(qcd, "/QCD/QueryDef[@Type='_SalesOrders_by_Customers_']/QueryText"));
 			Assert.Equal("SalesOrders", Texts(qcd, "/QCD/LayoutDef[@Id='Customers_containing_SalesOrders']/Layout[@Query='_SalesOrders_by_Customers_'][@Reference='True']"));
+
+			// the wizard's Import again (after Back), on the same importer: the tables import afresh
+			m_tables.ResetList();
+			m_tables.AddToList("tdsls040");
+			m_tables.ImportTables(true);
+			Assert.Equal("Import succeeded.\r\n    3 tables imported", m_tables.GetSummaryText("table", "tables"));
+			Assert.Equal("list show SalesOrders_by_Customers", Texts(Load("CustomersManager.qcd"), "/QCD/ManagerDef[@Type='CustomersManager']/Query"));
 		}
 
 		[Fact]

@@ -135,6 +135,8 @@ namespace AlvaTra.Studio.Importer.GalderaERP
 		public void ImportTables(bool importReferences) {
 			m_succeeded.Clear();
 			m_failed.Clear();
+			m_tables.Clear();
+			m_tableAssociations.Clear();
 			m_cancelled = false;
 
 			int tableCount = m_tableList.Count;
