@@ -568,7 +568,7 @@ namespace AlvaTra.Studio.BoiStudio
 
 				if( focus is IPrintable )
 				{
-					using( PrintDocument doc = ((IPrintable) focus).PrintDocument)
+					PrintDocument doc = ((IPrintable) focus).PrintDocument;
 					{
 						if (doc != null)
 						{
@@ -577,8 +577,8 @@ namespace AlvaTra.Studio.BoiStudio
 							PrintPreviewDialog dialog = new PrintPreviewDialog();
 							dialog.TopMost		= true;
 							dialog.Document		= doc;
-							// The preview is shown non-modally and on top, while the using block
-							// disposes the document as soon as Show returns.
+							// The preview is shown non-modally and on top, and keeps the document
+							// for as long as it is open.
 							dialog.Show();
 						}
 						else
