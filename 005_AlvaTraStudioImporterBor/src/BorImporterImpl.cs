@@ -1144,7 +1144,7 @@ namespace AlvaTra.Studio.Importer.Bor
 					// attribute's own name.
 					if (attributeNS.Equals("xs"))
 					{
-						m_memberInfo.Add(new MemberInfo(attributeName, attributeNS, false, false, cardMin, "1", type, ""));
+						m_memberInfo.Add(new MemberInfo(name, name, false, false, cardMin, "1", type, ""));
 					}
 					else
 					{

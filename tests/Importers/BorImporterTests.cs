@@ -82,6 +82,8 @@ namespace Tests.Importers
 			Assert.Equal("Generated 'CustomerManager.qcd'", m_importer.SucceededList["http://www.galdera.example/bor/Customer"]);
 			XmlElement manager = (XmlElement)Load("CustomerManager.qcd").SelectSingleNode("/QCD/ManagerDef[@Type='CustomerManager']");
 			Assert.False(manager.HasAttribute("JavaPackage"));
+			// an attribute of a built-in type keeps its own name
+			Assert.Equal("region", ((XmlElement)Load("CustomerManager.qcd").SelectSingleNode("/QCD/AttributeDef[@Id='region']")).GetAttribute("Name"));
 		}
 
 		[Fact]
