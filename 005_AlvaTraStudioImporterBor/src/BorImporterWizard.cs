@@ -849,10 +849,11 @@ namespace AlvaTra.Studio.Importer.Bor
           Activation activation = busComponent.getActivation();
           // The authentication fields are enabled only when the bus component has an activation.
           groupBoxAuthentication.Enabled = (activation != null);
-          labelDefaultUserName.Visible = busComponent.hasDefaultUserName();
+          bool hasDefaultUserName = busComponent.hasDefaultUserName();
+          labelDefaultUserName.Visible = hasDefaultUserName;
           // enable next button
           EnableNextButton(comboBoxBusComponents.SelectedItem != null 
-            && (activation == null || labelDefaultUserName.Visible || textBoxUserName.Text != ""));
+            && (activation == null || hasDefaultUserName || textBoxUserName.Text != ""));
           return;
         }
 				catch (Exception ex)

@@ -867,8 +867,9 @@ namespace AlvaTra.Studio.Importer.GalderaERP
 					BusComponent busComponent = m_directory.getBusComponent(busCompId);
 					Activation activation = busComponent.getActivation();
 					groupBoxAuthentication.Enabled = (activation != null);
-					labelDefaultUserName.Visible = busComponent.hasDefaultUserName();
-					EnableNextButton(activation == null || labelDefaultUserName.Visible || textBoxUserName.Text != "");
+					bool hasDefaultUserName = busComponent.hasDefaultUserName();
+					labelDefaultUserName.Visible = hasDefaultUserName;
+					EnableNextButton(activation == null || hasDefaultUserName || textBoxUserName.Text != "");
 					return;
 				}
 				catch (Exception ex)

@@ -604,10 +604,11 @@ namespace AlvaTra.Studio.Importer.COM {
 					BusComponent busComp = m_directory.getBusComponent(busCompName);
 					Activation activation = busComp.getActivation();
 					groupBoxAuthentication.Enabled = (activation != null);
-					labelDefaultUserName.Visible = busComp.hasDefaultUserName();
+					bool hasDefaultUserName = busComp.hasDefaultUserName();
+					labelDefaultUserName.Visible = hasDefaultUserName;
 					// Next needs a selection, plus either no activation, a configured default
 					// user, or a typed user name.
-					EnableNextButton((comboBoxBusComponents.SelectedItem != null) && ((activation == null) || (labelDefaultUserName.Visible || textBoxUserName.Text != "")));
+					EnableNextButton((comboBoxBusComponents.SelectedItem != null) && ((activation == null) || (hasDefaultUserName || textBoxUserName.Text != "")));
 				} catch (Exception exception) {
 					ErrorDialog.Show("Retrieve bus component " + busCompName + " failed", null, MessageBoxIcon.Error, exception);
 					groupBoxAuthentication.Enabled = false;

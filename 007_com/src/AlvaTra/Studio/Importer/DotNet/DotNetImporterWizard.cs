@@ -662,11 +662,12 @@ namespace AlvaTra.Studio.Importer.DotNet
 
 					// Enable and disable the labelDefaultUserName dependent on
 					// whether the BusComponent has an Activation section and has been configured to have no default User Name
-					this.labelDefaultUserName.Visible = busComponent.hasDefaultUserName();
+					bool hasDefaultUserName = busComponent.hasDefaultUserName();
+					this.labelDefaultUserName.Visible = hasDefaultUserName;
 
 					// Enable next button depending on User Name if Authentication is needed
 					EnableNextButton(comboBoxBusComponents.SelectedItem != null &&
-										(activation == null || labelDefaultUserName.Visible || textBoxUserName.Text != ""));
+										(activation == null || hasDefaultUserName || textBoxUserName.Text != ""));
 				}
 				catch(Exception ex)
 				{

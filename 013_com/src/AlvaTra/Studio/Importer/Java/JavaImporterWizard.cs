@@ -633,12 +633,13 @@ namespace AlvaTra.Studio.Importer.Java
 					Activation activation = busComp.getActivation();
 					
 					groupBoxAuthentication.Enabled = ( activation != null );
-					labelDefaultUserName.Visible = busComp.hasDefaultUserName();
+					bool hasDefaultUserName = busComp.hasDefaultUserName();
+					labelDefaultUserName.Visible = hasDefaultUserName;
 
 					// Next needs authentication to be unnecessary, covered by a default user name,
 					// or given by a typed user name.
 					EnableNextButton( comboBoxBusComponents.SelectedItem != null && 
-						( activation == null || labelDefaultUserName.Visible || textBoxUserName.Text != "" ) );
+						( activation == null || hasDefaultUserName || textBoxUserName.Text != "" ) );
 				}
 				catch ( System.Exception ex )
 				{
