@@ -16,7 +16,7 @@ namespace com.solralio.importer.dotnet
         {
             // Expects root, then a wrapper, then one element per cache; a missing level throws a
             // null reference.
-            XmlNodeList lstAssemblies = input.FirstChild.FirstChild.ChildNodes;
+            XmlNodeList lstAssemblies = input.DocumentElement.FirstChild.ChildNodes;
             for (int i = 0; i < lstAssemblies.Count; i++)
             {
                 System.Xml.XmlNode nAssemblies = lstAssemblies.Item(i);

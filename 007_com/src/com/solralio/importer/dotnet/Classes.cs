@@ -12,7 +12,7 @@ namespace com.solralio.importer.dotnet
 
         public Classes(XmlDocument input)
         {
-            XmlNodeList lstClasses = input.FirstChild.FirstChild.ChildNodes;
+            XmlNodeList lstClasses = input.DocumentElement.FirstChild.ChildNodes;
             for (int i = 0; i < lstClasses.Count; i++)
             {
                 System.Xml.XmlNode nClasses = lstClasses.Item(i);

@@ -79,7 +79,7 @@ namespace com.solralio.importer.dotnet
         {
             
             // Expects root, then a wrapper, then one element per method.
-            XmlNodeList lstMethodsDef = input.FirstChild.FirstChild.ChildNodes;
+            XmlNodeList lstMethodsDef = input.DocumentElement.FirstChild.ChildNodes;
 
             for (int i = 0; i < lstMethodsDef.Count; i++)
             {
