@@ -77,12 +77,13 @@ namespace Tests.LaunchTools
 			Environment.SetEnvironmentVariable("CLASSPATH", classes + ":");
 			Register(Jre, "1.8", Path.Combine(m_dir, "jh"));
 
-			RunMain(exe, "-Dtool=yes", "--", "first", "second");
+			// An argument with a space reaches the class whole.
+			RunMain(exe, "-Dtool=yes", "--", "first", "second one");
 
 			for (int i = 0; i < 300 && !File.Exists(output); i++)
 				System.Threading.Thread.Sleep(100);
 			System.Threading.Thread.Sleep(200);
-			Assert.Equal(javaClass + " yes first,second", File.ReadAllText(output));
+			Assert.Equal(javaClass + " yes first,second one", File.ReadAllText(output));
 		}
 
 		[Fact]
