@@ -60,6 +60,11 @@ namespace Tests.Importers
 			Assert.NotNull(qcd.SelectSingleNode("/QCD/ElementDef[@Id='number' and @Datatype='i4' and @ReadOnly='True']"));
 			Assert.NotNull(qcd.SelectSingleNode("/QCD/ElementDef[@Id='quantity' and @Datatype='r8' and not(@ReadOnly)]"));
 			Assert.NotNull(qcd.SelectSingleNode("/QCD/ElementDef[@Id='since' and @Datatype='dateTime']"));
+			// a line refers back to its order: one definition of Order, referenced from the line
+			Assert.Single(qcd.SelectNodes("/QCD/ElementDef[@Id='Order']"));
+			Assert.NotNull(qcd.SelectSingleNode("/QCD/ElementDef[@Id='OrderLine']/Group/Element[.='Order']"));
+			// a business object parameter refers to the object's definition
+			Assert.Equal("Order", qcd.SelectSingleNode("/QCD/QueryDef[@Type='cancel']/Parameters/Element").InnerText);
 		}
 
 		[Fact]

@@ -294,6 +294,7 @@ namespace AlvaTra.Studio.Importer.Java
 			{
 				string javaDT = parameter.getDatatype();
 				elem = CreateBusinessObjectElement(doc, javaDT);
+				xmlDT = elem.InnerText;
 			}
 			else
 			{
@@ -398,6 +399,9 @@ namespace AlvaTra.Studio.Importer.Java
 				elementDef.SetAttribute("Id", xmlName);
 				elementDef.SetAttribute("Type", xmlName);
 				elementDef.SetAttribute("Model", "Elements");
+				// The definition is appended before its members are processed, so a recursive
+				// reference finds it already present.
+				doc.DocumentElement.AppendChild(elementDef);
 
 				// The member info is fetched only while the ElementDef is being created. This call
 				// can throw, which fails the import of the whole class.
@@ -430,10 +434,6 @@ namespace AlvaTra.Studio.Importer.Java
 						group.AppendChild(memberElem);
 					}
 				}
-				// The definition is appended after its members have been processed. Nested
-				// business object definitions are therefore placed in the document before the
-				// object that contains them.
-				doc.DocumentElement.AppendChild(elementDef);
 			}
 			var element = doc.CreateElement("Element");
 			element.InnerText = xmlName;
