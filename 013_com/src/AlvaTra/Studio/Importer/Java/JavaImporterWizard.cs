@@ -587,7 +587,8 @@ namespace AlvaTra.Studio.Importer.Java
 					Cursor.Current = Cursors.Default;
 					// Returning to the package page should keep Next enabled for a remembered
 					// package name, so the button follows the text instead of staying disabled.
-					EnableNextButton( textBoxPackage.Text.Length > 0 );
+					if ( wc.SelectedIndex == 1 )
+						EnableNextButton( textBoxPackage.Text.Length > 0 );
 				}
 				else if ( wp == wizardPageSelect )
 				{
@@ -668,7 +669,8 @@ namespace AlvaTra.Studio.Importer.Java
 
 		private void textBoxPackage_TextChanged(object sender, System.EventArgs e)
 		{
-			EnableNextButton( textBoxPackage.Text.Length > 0 );
+			if ( wizardControl.SelectedIndex == 1 )
+				EnableNextButton( textBoxPackage.Text.Length > 0 );
 		}
 
 		private void listBoxClasses_SelectedIndexChanged(object sender, System.EventArgs e)
