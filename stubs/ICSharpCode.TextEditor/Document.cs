@@ -61,6 +61,11 @@ namespace ICSharpCode.TextEditor.Document
 			get { return m_length + m_delimiterLength; }
 		}
 
+		public int DelimiterLength
+		{
+			get { return m_delimiterLength; }
+		}
+
 		/// <summary>Length without the delimiter.</summary>
 		internal int Length
 		{

@@ -48,7 +48,8 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.ASCIIView
 			}
 
 			// A line of only tabs and spaces takes the level of the line above it.
-			if (i + 1  == thisLine.TotalLength) {
+			if (i + 1  == thisLine.TotalLength ||
+				(thisLine.DelimiterLength == 2 && i + 2 == thisLine.TotalLength)) {
 				// Completely blank line => same indenting level as previous line
 				return CalculateFoldLevel (document, --lineNumber);
 			}
