@@ -191,6 +191,12 @@ namespace Tests.Editors
 				int at = text.Document.TextContent.IndexOf("<Tab>");
 				Assert.Equal("<Tab></Tab></QCD>\r\n", text.Document.TextContent.Substring(at));
 				Assert.Equal(at + 5, text.Document.Caret.Offset);
+				// the end of a comment is no start tag
+				text.Document.Caret.Offset = 0;
+				EditorStudio.Press("<!-- x -->");
+			}, () =>
+			{
+				Assert.StartsWith("<!-- x --><?xml", TextArea(s_editor).Document.TextContent);
 				s_editor.Close(true);
 			});
 		}

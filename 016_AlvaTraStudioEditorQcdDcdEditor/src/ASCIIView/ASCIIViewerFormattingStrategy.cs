@@ -42,7 +42,8 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.ASCIIView
                 startTagName = tempStr.ToString().Trim();
                 // An end tag such as "/Group" or a self-closing tag such as "Group/" needs no end
                 // tag added.
-                if (startTagName.StartsWith("/") || startTagName.EndsWith("/"))       // closing or self closing tag
+                if (startTagName.StartsWith("/") || startTagName.EndsWith("/")       // closing or self closing tag
+                    || startTagName.EndsWith("?") || startTagName.EndsWith("!"))     // declaration, processing instruction or comment
                     break;
                 validXml = true;
                 try
