@@ -521,10 +521,13 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
         public bool CanAddLayout()
         {
             bool returnValue = true;
-            // The cast in this foreach throws if Data contains any non-element child, such as a
-            // comment or text.
-            foreach (XmlElement child in this.Data.ChildNodes)
+            // Non-element children, such as comments or text, are skipped.
+            foreach (XmlNode child in this.Data.ChildNodes)
             {
+                if (!(child is XmlElement))
+                {
+                    continue;
+                }
                 switch (child.LocalName)
                 {
                     case "Layout":
