@@ -60,6 +60,13 @@ namespace AlvaTra.Studio.Framework
 
     private void OnTimedEvent(object sender, ElapsedEventArgs e)
     {
+      StatusBar bar= Parent;
+      if (bar!=null && bar.InvokeRequired)
+      {
+        if (bar.IsHandleCreated)
+          bar.BeginInvoke(new ElapsedEventHandler(OnTimedEvent), new object[] {sender, e});
+        return;
+      }
       m_currentImage++;
       // Wraps so that leftPos in DrawItem never points past the strip.
       if (m_currentImage>=m_nrImages)
