@@ -230,9 +230,9 @@ namespace AlvaTra.Studio.Framework.Commands
 			button.ToolTip = m_description;
 
 			// State
-			button.Enabled = Enabled;
+			button.Enabled = Enabled && Visible;
 			button.Checked = Checked;
-			button.Visible = Visible;
+			button.Visible = true;
 
 			// Hook event handlers
 			button.Click += new EventHandler(ClickHandler);
