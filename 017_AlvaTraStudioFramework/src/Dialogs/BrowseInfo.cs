@@ -17,6 +17,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
         public int       flags;
         [MarshalAs( UnmanagedType.FunctionPtr)] public BrowseCallBackProc callback;
         public IntPtr  lparam;
+        public int       image;
     }
     
 }
