@@ -96,17 +96,16 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			{
 				cb.Items.Remove(text);
 				cb.Items.Insert(0, text);
-				// An index above 0 now points at a shifted entry, so the selection moves to the
+				// A selected entry has been removed or shifted, so the selection moves to the
 				// new top item.
-				if (recordIndex > 0)
+				if (recordIndex >= 0)
 				{
 					cb.SelectedIndex = 0;
 				}
 				else
 				{
-					// The text is assigned again so the edit field still shows it: typed text
-					// that was not in the list, and the top entry, whose removal above clears the
-					// edit field under Mono.
+					// Typed text that was not in the list is assigned again so the edit field
+					// still shows it.
 					cb.Text = text;
 				}
 				while (cb.Items.Count > 20)
