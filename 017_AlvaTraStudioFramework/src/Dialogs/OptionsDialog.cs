@@ -233,7 +233,7 @@ namespace AlvaTra.Studio.Framework.Dialogs {
       // coordinates.
       TreeNode node = optionTreeView.GetNodeAt( optionTreeView.PointToClient( Control.MousePosition ) );
 
-      if(node == optionTreeView.SelectedNode)
+      if(node != null && node == optionTreeView.SelectedNode)
       {
         if(optionTreeView.SelectedNode.IsExpanded)
         {
