@@ -216,6 +216,12 @@ namespace AlvaTra.Studio.Framework
 		/// <param name="destinationDir">The full path of the parent destination folder.</param>
 		private static void CopyDirectory(string sourceDir, string destinationDir)
 		{
+			// A folder cannot be copied into itself or one of its own subfolders
+			string fullSource = Path.GetFullPath(sourceDir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+			string fullDestination = Path.GetFullPath(destinationDir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+			if (fullDestination.StartsWith(fullSource, StringComparison.OrdinalIgnoreCase))
+				throw new IOException("Cannot copy a folder into one of its own subfolders.");
+
 			// Create the destination folder
 			Directory.CreateDirectory(destinationDir);
 

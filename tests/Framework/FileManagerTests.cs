@@ -46,6 +46,16 @@ namespace Tests.Framework
 		}
 
 		[Fact]
+		public void AFolderCopiedIntoItsOwnSubfolderIsRefused()
+		{
+			string copied = "";
+			var shown = ModalBoxes.Run(() => copied = FileManager.Copy(Path.Combine(m_dir, "src"), Path.Combine(m_dir, "src", "sub")));
+			Assert.Null(copied);
+			Assert.Single(shown);
+			Assert.False(Directory.Exists(Path.Combine(m_dir, "src", "sub", "src")));
+		}
+
+		[Fact]
 		public void AFailedRenameIsReportedAndReturnsFalse()
 		{
 			bool renamed = true;
