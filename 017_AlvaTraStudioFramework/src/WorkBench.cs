@@ -273,7 +273,7 @@ namespace AlvaTra.Studio.Framework
 		/// </summary>
 		public static void AddMenus(MenuCommandCollection parent, XmlElement element)
 		{
-			foreach (XmlElement child in element.ChildNodes)
+			foreach (XmlElement child in element.SelectNodes("*"))
 			{
 				switch (child.Name)
 				{
@@ -307,7 +307,7 @@ namespace AlvaTra.Studio.Framework
 		{
 			XmlElement bar = (XmlElement)configFile.SelectSingleNode("/StudioConfiguration/MainToolBar");
 
-			foreach (XmlElement child in bar.ChildNodes)
+			foreach (XmlElement child in bar.SelectNodes("*"))
 			{
 				switch (child.Name)
 				{

@@ -89,7 +89,7 @@ namespace AlvaTra.Studio.Framework.Commands
             System.Windows.Forms.Shortcut shortcut = System.Windows.Forms.Shortcut.None;
             int imageIndex = -1;
 
-            foreach (XmlElement childElement in element.ChildNodes)
+            foreach (XmlElement childElement in element.SelectNodes("*"))
             {
                 switch (childElement.Name)
                 {

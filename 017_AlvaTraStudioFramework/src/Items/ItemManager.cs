@@ -149,7 +149,7 @@ namespace AlvaTra.Studio.Framework.Items
             // can be overlaid.
             int defaultImageIndex = -1;
 
-            foreach (XmlElement childElement in itemElement.ChildNodes)
+            foreach (XmlElement childElement in itemElement.SelectNodes("*"))
             {
                 switch (childElement.Name)
                 {
@@ -194,7 +194,7 @@ namespace AlvaTra.Studio.Framework.Items
                             // Only States that come after the Icon element in the file can be
                             // overlaid, since defaultImageIndex is still -1 before it. A State
                             // icon that failed to load also has index -1.
-                            if (overlay && defaultImageIndex != -1)
+                            if (overlay && defaultImageIndex != -1 && stateImageIndex != -1)
                             {
                                 // We need to overlay this images on top
                                 // of the default image
@@ -445,7 +445,7 @@ namespace AlvaTra.Studio.Framework.Items
 
         private static void AddPopupMenus(MenuCommandCollection parent, XmlElement element)
         {
-            foreach (XmlElement childElement in element.ChildNodes)
+            foreach (XmlElement childElement in element.SelectNodes("*"))
             {
                 switch (childElement.Name)
                 {
