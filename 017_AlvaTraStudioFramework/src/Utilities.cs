@@ -98,16 +98,19 @@ namespace AlvaTra.Studio.Framework
 			try
 			{
 				executeObject.Start();
-				executeObject.WaitForExit();
 				StreamReader stdout = executeObject.StandardOutput;
-				while(stdout.Peek() > -1)
-				{
-					output += stdout.ReadLine() + "\r\n";
-				}
 				StreamReader stderr = executeObject.StandardError;
-				while(stderr.Peek() > -1)
+				System.Threading.Tasks.Task<string> stderrText = stderr.ReadToEndAsync();
+				string line;
+				while((line = stdout.ReadLine()) != null)
 				{
-					output += stderr.ReadLine() + "\r\n";
+					output += line + "\r\n";
+				}
+				executeObject.WaitForExit();
+				StringReader stderrLines = new StringReader(stderrText.Result);
+				while((line = stderrLines.ReadLine()) != null)
+				{
+					output += line + "\r\n";
 				}
 				stdout.Close();
 				stderr.Close();
