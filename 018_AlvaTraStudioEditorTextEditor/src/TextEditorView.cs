@@ -490,7 +490,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
 			if (findReplaceDlg.SearchPattern.Length > 0)
 			{
 				bool bStatus = true;
-				RichTextBoxFinds mode = GetSearchMode();
+				RichTextBoxFinds mode = GetSearchMode() & ~RichTextBoxFinds.Reverse;
 				string strSearch = findReplaceDlg.SearchPattern;
 				string strReplace = findReplaceDlg.ReplacePattern;
 			

@@ -145,10 +145,11 @@ namespace Tests.Editors
 				RichTextBox box = Box(s_editor);
 				Assert.Equal("line", box.SelectedText);
 
-				// Replace All replaces from the caret on.
+				// Replace All replaces from the caret on, also with Search up checked.
 				EditorStudio.Menu("Edit", "Replace...");
 				box.Select(0, 0);
 				FindAndReplaceDialog dialog = FindAndReplaceDialog.GetInstance();
+				((CheckBox)EditorStudio.Find(dialog, "m_bSearchUp")).Checked = true;
 				var boxes = ModalBoxes.Run(() => EditorStudio.Click(dialog, "btn_ReplaceAll"));
 				Assert.Equal(new[] { "2 items replaced." }, boxes);
 				Assert.Equal("first row\r\nsecond row\r\n\tthird row\r\n", box.Text);
