@@ -1,5 +1,5 @@
 // Stand-in for the document model of the text editor library (ICSharpCode.TextEditor.Document):
-// text, lines, caret, selection and undo of one text area, written from its callers in 016 ASCIIView.
+// text, lines, caret, selection and undo of one text area, written from its callers in the QCD/DCD editor's ASCIIView.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

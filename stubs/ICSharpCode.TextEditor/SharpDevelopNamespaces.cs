@@ -1,4 +1,4 @@
-// Stand-in for two namespaces of the editor library that 016's BOIDefinitionView files import
+// Stand-in for two namespaces of the editor library that the QCD/DCD editor's BOIDefinitionView files import
 // without using anything from them; they only have to exist.
 namespace ICSharpCode.SharpDevelop.Internal.ObjectModel
 {

@@ -1,5 +1,5 @@
 // Stand-in for the highlighting, folding and formatting strategies of the text editor library
-// (ICSharpCode.TextEditor.Document), written from their callers in 016 ASCIIView.
+// (ICSharpCode.TextEditor.Document), written from their callers in the QCD/DCD editor's ASCIIView.
 using System;
 using System.Collections;
 using System.Drawing;

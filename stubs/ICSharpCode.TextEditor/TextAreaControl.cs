@@ -1,5 +1,5 @@
 // Stand-in for the text area control of the text editor library (ICSharpCode.TextEditor), written
-// from its callers in 016 ASCIIView: a scrolling, editable, coloured text view of one document.
+// from its callers in the QCD/DCD editor's ASCIIView: a scrolling, editable, coloured text view of one document.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
 // Stand-in for the undo stack of the text editor library (ICSharpCode.SharpDevelop.Internal.Undo),
-// written from its callers in 016 (BOIDefinitionView/Undo, BOIDefinitionViewer, ASCIIView).
+// written from its callers in the QCD/DCD editor (BOIDefinitionView/Undo, BOIDefinitionViewer, ASCIIView).
 using System.Collections;
 
 namespace ICSharpCode.SharpDevelop.Internal.Undo

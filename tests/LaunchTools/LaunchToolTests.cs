@@ -73,7 +73,7 @@ namespace Tests.LaunchTools
 
 			string output = Path.Combine(m_dir, "out.txt");
 			Environment.SetEnvironmentVariable("LAUNCH_OUT", output);
-			// 011 appends ";..\java\jh.jar" to CLASSPATH; a trailing ':' keeps the own entry whole under Mono.
+			// TestToolLaunchTool appends ";..\java\jh.jar" to CLASSPATH; a trailing ':' keeps the own entry whole under Mono.
 			Environment.SetEnvironmentVariable("CLASSPATH", classes + ":");
 			Register(Jre, "1.8", Path.Combine(m_dir, "jh"));
 
