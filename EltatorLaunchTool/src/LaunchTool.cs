@@ -19,17 +19,17 @@ namespace LaunchTool
 
       ProcessStartInfo psi = new ProcessStartInfo();
       psi.Arguments = Argument.Replace("%CLASSPATH%", cp);
-      bool pass = true;
+      bool javaArgs = true;
       foreach(string s in args)
       {
 	// The first "--" switches to appending. Every "--" is dropped, a later one too.
 	if(s == "--")
-	  pass = false;
+	  javaArgs = false;
 	else
 	{
           // Arguments before "--" go in front of the class name and the rest go after it. Each one
           // is prepended, so "a b" ends up as "b a" before the class name.
-          if(pass)
+          if(javaArgs)
 	    psi.Arguments = Quote(s) + " " + psi.Arguments;
           else
 	    psi.Arguments = psi.Arguments + " " + Quote(s);
@@ -38,11 +38,11 @@ namespace LaunchTool
 
       // The runtime key is tried before the development kit key, so an installed JRE wins when
       // both exist.
-      RegistryKey keyJRE = Registry.LocalMachine.OpenSubKey(REG_JRE);
-      if (keyJRE == null)
+      RegistryKey javaRootKey = Registry.LocalMachine.OpenSubKey(REG_JRE);
+      if (javaRootKey == null)
       {
-        keyJRE = Registry.LocalMachine.OpenSubKey(REG_JDK);
-        if(keyJRE == null)
+        javaRootKey = Registry.LocalMachine.OpenSubKey(REG_JDK);
+        if(javaRootKey == null)
 	{
           ShowError("Java not installed - Unable to locate JRE or JDK");
 	  return;
@@ -50,33 +50,33 @@ namespace LaunchTool
       }
 
       // CurrentVersion names the per-version subkey that holds JavaHome.
-      string subkeyName = (string)keyJRE.GetValue("CurrentVersion");
+      string subkeyName = (string)javaRootKey.GetValue("CurrentVersion");
       if(subkeyName == null)
       {
         ShowError("Java not installed - Unknown Java version");
-	keyJRE.Close();
+	javaRootKey.Close();
 	return;
       }
 
-      RegistryKey subkey = keyJRE.OpenSubKey(subkeyName);
+      RegistryKey subkey = javaRootKey.OpenSubKey(subkeyName);
       if (subkey == null)
       {
         ShowError("Java not installed - Unable to locate key for version " + subkeyName);
-	keyJRE.Close();
+	javaRootKey.Close();
 	return;
       }
 
-      string javaKey = (string)subkey.GetValue("JavaHome");
-      keyJRE.Close();
+      string javaHome = (string)subkey.GetValue("JavaHome");
+      javaRootKey.Close();
       subkey.Close();
 
-      if(javaKey == null || !Directory.Exists(javaKey))
+      if(javaHome == null || !Directory.Exists(javaHome))
       {
         ShowError("Java not installed - Unable to locate JavaHome directory");
 	return;
       }
 
-      psi.FileName = Path.Combine(javaKey, @"bin\javaw.exe");
+      psi.FileName = Path.Combine(javaHome, @"bin\javaw.exe");
       if(!File.Exists(psi.FileName))
       {
         ShowError("Java not installed - Unable to locate javaw.exe");

@@ -41,38 +41,38 @@ namespace LaunchTool
 			}
 			
 			// Open the Java key in the registry
-			RegistryKey jHome = Registry.LocalMachine.OpenSubKey(REG_JRE);
+			RegistryKey javaKey = Registry.LocalMachine.OpenSubKey(REG_JRE);
 			// The runtime key wins over the development kit key; the kit is only tried when no
 			// runtime key exists.
-			if (jHome == null) {
-				jHome = Registry.LocalMachine.OpenSubKey(REG_JDK);
-				if (jHome == null) {
+			if (javaKey == null) {
+				javaKey = Registry.LocalMachine.OpenSubKey(REG_JDK);
+				if (javaKey == null) {
 					ShowError("Java not installed - Unable to locate JRE or JDK");
 					return;
 				}
 			}
 			
 			// Retrieve the CurrentVersion from the registry
-			String version = (String) jHome.GetValue("CurrentVersion");
+			String version = (String) javaKey.GetValue("CurrentVersion");
 			// Without CurrentVersion there is no subkey to read JavaHome from.
 			if (version == null) {
 				ShowError("Java not installed - Unknown Java version");
-				jHome.Close();
+				javaKey.Close();
 				return;
 			}
 			
 			// Get the key corresponding with the CurrentVersion
-			RegistryKey jSubKey = jHome.OpenSubKey(version);
+			RegistryKey jSubKey = javaKey.OpenSubKey(version);
 			if (jSubKey == null) {
 				ShowError("Java not installed - Unable to locate key for version " + version);
-				jHome.Close();
+				javaKey.Close();
 				return;
 			}
 
 			String javaHome = (String)jSubKey.GetValue("JavaHome");
 
 			// Flush and close keys			
-			jHome.Close();
+			javaKey.Close();
 			jSubKey.Close();
 
 			// Check that the javaHome directory exists

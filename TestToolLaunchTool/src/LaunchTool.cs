@@ -43,13 +43,13 @@ namespace LaunchTool
 
             // The runtime key is checked first; the development kit is used only when no runtime
             // key exists.
-            RegistryKey _JDK = Registry.LocalMachine.OpenSubKey(LaunchTool.REG_JRE);
+            RegistryKey _JavaKey = Registry.LocalMachine.OpenSubKey(LaunchTool.REG_JRE);
 
-            if (_JDK == null)
+            if (_JavaKey == null)
             {
-                _JDK = Registry.LocalMachine.OpenSubKey(LaunchTool.REG_JDK);
+                _JavaKey = Registry.LocalMachine.OpenSubKey(LaunchTool.REG_JDK);
 
-                if (_JDK == null)
+                if (_JavaKey == null)
                 {
                     ShowError("Java not installed - Unable to locate JRE or JDK");
 
@@ -57,34 +57,34 @@ namespace LaunchTool
                 }
             }
 
-            string _VersionKey = (string)_JDK.GetValue("CurrentVersion");
+            string _VersionKey = (string)_JavaKey.GetValue("CurrentVersion");
 
 
             if (_VersionKey == null)
             {
                 ShowError("Java not installed - Unknown Java version");
 
-                _JDK.Close();
+                _JavaKey.Close();
 
                 return;
             }
 
             // CurrentVersion names a subkey, so both keys stay open until JavaHome has been read.
-            RegistryKey _VersionJDK  = _JDK.OpenSubKey(_VersionKey);
+            RegistryKey _VersionSubKey  = _JavaKey.OpenSubKey(_VersionKey);
 
-            if (_VersionJDK == null)
+            if (_VersionSubKey == null)
             {
                 ShowError("Java not installed - Unable to locate key for version " + _VersionKey);
 
-                _JDK.Close();
+                _JavaKey.Close();
 
                 return;
             }
 
-            string _JavaHome = (string)_VersionJDK.GetValue("JavaHome");
+            string _JavaHome = (string)_VersionSubKey.GetValue("JavaHome");
 
-            _JDK.Close();
-            _VersionJDK.Close();
+            _JavaKey.Close();
+            _VersionSubKey.Close();
             
             if(_JavaHome == null || !Directory.Exists(_JavaHome))
             {

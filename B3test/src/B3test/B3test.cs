@@ -277,10 +277,9 @@ class B3test
 
 		// -- Test Case finished ------
 		// -- Show skipped tests ------
-		bool testSkipped = s_skippedTests.Count == 0;
+		bool testComplete = s_skippedTests.Count == 0;
 		Console.WriteLine(" ");
-		// True when nothing was skipped; the name describes the opposite.
-		if (testSkipped)
+		if (testComplete)
 		{
 			Console.WriteLine("The test is complete");
 		}

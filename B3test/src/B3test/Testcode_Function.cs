@@ -1730,10 +1730,10 @@ public class Testcode_Function:Testutils
 			int2 = rt.getInt2();
 
 			// Retrieve the return value of the function
-			int copyshort = rt.getCopyint();
+			int copyint = rt.getCopyint();
 
 			// check data values
-			if(!(copyshort == 0 && (int1 == int2)))
+			if(!(copyint == 0 && (int1 == int2)))
 			{
 				passed = false;
 			}

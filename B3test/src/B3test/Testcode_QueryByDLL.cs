@@ -157,9 +157,8 @@ namespace B3test
 		    Residents		resident1, resident2;
 		    int			streetcode;
 		    int			noOfResidents;
-		    // Despite its name, a value of 0 means every street code matched and 1 means at least
-		    // one did not.
-		    int			recordsOk = 0;
+		    // 0 means every street code matched and 1 means at least one did not.
+		    int			recordsWrong = 0;
 
 		    QueryByDLLManager m = new QueryByDLLManager();
 		    m.initialize(B3test.server_comp);
@@ -182,14 +181,14 @@ namespace B3test
 			if (resident1 != null)
 			    if (streetcode != resident1.getStreetCode())
 			    {
-			    	recordsOk = 1;
+			    	recordsWrong = 1;
 				Console.WriteLine(
 				    "Streetcodes do not match");
 			    }
 			if (resident2 != null)
 			    if (streetcode != resident2.getStreetCode())
 			    {
-			    	recordsOk = 1;
+			    	recordsWrong = 1;
 				Console.WriteLine(
 				    "Streetcodes do not match");
 			    }
@@ -205,7 +204,7 @@ namespace B3test
 					loop_Residents);
 			failure();
 		    }
-		    else if (recordsOk != 0)
+		    else if (recordsWrong != 0)
 		    {
 			Console.WriteLine("one or more streetcodes do not " +
 					  			"match");

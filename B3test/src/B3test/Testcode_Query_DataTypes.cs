@@ -765,7 +765,7 @@ namespace B3test
         }
 
         public static void addMoreRecordsPerformance(b3TestManager testManager, DataTypesManager typesManager) {
-            double nsynchronized = 0;
+            double recordsAdded = 0;
 
             System.Console.WriteLine("");
             System.Console.WriteLine("");
@@ -797,7 +797,7 @@ namespace B3test
                     Testutils.log_PrintCounter(iKey);
                     // After the loop this holds the last key, which equals MAX_RECORDS and so
                     // equals the number of records added.
-                    nsynchronized = iKey;
+                    recordsAdded = iKey;
                 }
                 // The clock starts after all records have been added on the client, so only the
                 // single synchronize is timed.
@@ -808,8 +808,8 @@ namespace B3test
 
                 DateTime dateTimeAfter = System.DateTime.Now;
                 TimeSpan elapsedTime = new TimeSpan(dateTimeAfter.Ticks - ticksBefore);
-                System.Console.WriteLine(nsynchronized + " records in one call took " + elapsedTime.TotalMilliseconds + " msec to synchronize");
-                System.Console.WriteLine("This results in " + nsynchronized / elapsedTime.TotalSeconds + " records/sec");
+                System.Console.WriteLine(recordsAdded + " records in one call took " + elapsedTime.TotalMilliseconds + " msec to synchronize");
+                System.Console.WriteLine("This results in " + recordsAdded / elapsedTime.TotalSeconds + " records/sec");
                 System.Console.WriteLine("no of data Bytes send = " + (50*MAX_RECORDS) + " Bytes");
                 System.Console.WriteLine("This results in " + (50*MAX_RECORDS) / elapsedTime.TotalSeconds + " Bytes/sec");
                 System.Console.WriteLine("inserted withouterrors");

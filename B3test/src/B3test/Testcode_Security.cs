@@ -289,7 +289,7 @@ namespace B3test
 				long t1;
 				// Stays 0 if the first initialize throws, so manager 1 is still called and closed
 				// afterwards.
-				long lastFailure = 0;
+				long lastCompleted = 0;
 				try 
 				{
 					for (int mcnt = 0; mcnt < managers.Count; mcnt++)
@@ -307,7 +307,7 @@ namespace B3test
 						copybytereturnobj = simpleManager.copybyte(100);
 						// Set only after the call returns, so it holds the last manager that
 						// completed; a throw leaves it on the previous one.
-						lastFailure = mcnt;
+						lastCompleted = mcnt;
 						if (copybytereturnobj != null) 
 						{
 							Console.WriteLine("Ok ");
@@ -325,9 +325,9 @@ namespace B3test
 					Console.WriteLine("Error initializing Manager " );
 					Console.WriteLine("error:" + be.Message);
 				}
-				// Runs only up to lastFailure, so a manager whose initialize threw is skipped here
+				// Runs only up to lastCompleted, so a manager whose initialize threw is skipped here
 				// and is not closed below.
-				for (int mcnt = 0; mcnt < lastFailure+1 && mcnt < managers.Count; mcnt++)
+				for (int mcnt = 0; mcnt < lastCompleted+1 && mcnt < managers.Count; mcnt++)
 				{
 					try 
 					{
@@ -354,7 +354,7 @@ namespace B3test
 				Console.WriteLine("");
 				Console.WriteLine("Closing All the managers");
 				// Any exception from close is not caught and ends the test.
-				for (int mcnt = 0; mcnt < lastFailure+1 && mcnt < managers.Count; mcnt++)
+				for (int mcnt = 0; mcnt < lastCompleted+1 && mcnt < managers.Count; mcnt++)
 				{
 					basicTypeManager simpleManager = (basicTypeManager) managers[mcnt];
 					Console.WriteLine("closing Manager "+(mcnt+1));
