@@ -513,59 +513,59 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 		#region IClipboardHandler implementation
 		public void Cut()
 		{
-			(this.SelectedView as IClipboardHandler).Cut();
+			this.SelectedView.Cut();
 		}
 
 		public void Copy()
 		{
-			(this.SelectedView as IClipboardHandler).Copy();
+			this.SelectedView.Copy();
 		}
 
 		public void Paste()
 		{
-			(this.SelectedView as IClipboardHandler).Paste();
+			this.SelectedView.Paste();
 		}
 
 		public bool CanCopy()
 		{
-			return (this.SelectedView as IClipboardHandler).CanCopy();
+			return this.SelectedView.CanCopy();
 		}
 
 		public bool CanPaste()
 		{
-			return (this.SelectedView as IClipboardHandler).CanPaste();
+			return this.SelectedView.CanPaste();
 		}
 
 		public void Delete()
 		{
-			(this.SelectedView as IClipboardHandler).Delete();
+			this.SelectedView.Delete();
 		}
 
 		public void SelectAll()
 		{
-			(this.SelectedView as IClipboardHandler).SelectAll();
+			this.SelectedView.SelectAll();
 		}
 		#endregion
 
 		#region IUndoOperation implementation
 		public void Undo()
 		{
-			(this.SelectedView as IUndoOperation).Undo();
+			this.SelectedView.Undo();
 		}
 
 		public bool CanUndo()
 		{
-			return (this.SelectedView as IUndoOperation).CanUndo();
+			return this.SelectedView.CanUndo();
 		}
 
 		public void Redo()
 		{
-			(this.SelectedView as IUndoOperation).Redo();
+			this.SelectedView.Redo();
 		}
 
 		public bool CanRedo()
 		{
-			return (this.SelectedView as IUndoOperation).CanRedo();
+			return this.SelectedView.CanRedo();
 		}
 		#endregion
 
@@ -574,30 +574,30 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 		{
 			get
 			{
-				return (this.SelectedView as ISearch).SelectedText;
+				return this.SelectedView.SelectedText;
 			}
 		}
 
 		public void Find()
 		{
-			(this.SelectedView as ISearch).Find();
+			this.SelectedView.Find();
 		}
 
 		public void Replace()
 		{
-			(this.SelectedView as ISearch).Replace();
+			this.SelectedView.Replace();
 		}
 
 		public void ReplaceAll()
 		{
-			(this.SelectedView as ISearch).ReplaceAll();
+			this.SelectedView.ReplaceAll();
 		}
 
 		public int CurrentLineNumber
 		{
 			get
 			{
-				return (this.SelectedView as ISearch).CurrentLineNumber;
+				return this.SelectedView.CurrentLineNumber;
 			}
 		}
 
@@ -605,23 +605,23 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 		{
 			get
 			{
-				return (this.SelectedView as ISearch).TotalNumberOfLines;
+				return this.SelectedView.TotalNumberOfLines;
 			}
 		}
 
 		public void GotoLine(int line)
 		{
-			(this.SelectedView as ISearch).GotoLine(line);
+			this.SelectedView.GotoLine(line);
 		}
 
 		public void GotoLine(int line, int column)
 		{
-			(this.SelectedView as ISearch).GotoLine(line, column);
+			this.SelectedView.GotoLine(line, column);
 		}
 
 		public bool CanSearch()
 		{
-			return (this.SelectedView as ISearch).CanSearch();
+			return this.SelectedView.CanSearch();
 		}
 		#endregion
 
@@ -1087,13 +1087,13 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 				else if (m_previouslySelectedView != null)
 				{
 					// Sync file contents
-					FileContents = ((IQcdDcdEditorView)m_previouslySelectedView).GetFileContents();
+					FileContents = m_previouslySelectedView.GetFileContents();
 
 					// Tell new view to show properties
 					SelectedView.ShowProperties();
 				}
 				// Update properties window
-				m_workbench.LinePositionInfo = (SelectedView as IQcdDcdEditorView).LinePositionInfo;
+				m_workbench.LinePositionInfo = SelectedView.LinePositionInfo;
 			}
 		}
 
@@ -1109,7 +1109,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 			this.SelectedView.ShowProperties();
 			
 			// There's only ever one property window, update it on each quote change for convenience;
-			m_workbench.LinePositionInfo = (SelectedView as IQcdDcdEditorView).LinePositionInfo;
+			m_workbench.LinePositionInfo = SelectedView.LinePositionInfo;
 		}
 
 		private void QcdDcdEditorMain_Leave(object sender, System.EventArgs e)

@@ -1378,10 +1378,10 @@ namespace AlvaTra.Studio.Importer.Bor
 							case "xs:appinfo":
 								break;
 							case "xs:documentation":
-								doc = AddLineToDoc(handleAnnotation((XmlElement) child, true), doc);
+								doc = AddLineToDoc(handleAnnotation(child, true), doc);
 								break;
 							case "xs:annotation":
-								doc = AddLineToDoc(handleAnnotation((XmlElement) child, false), doc);
+								doc = AddLineToDoc(handleAnnotation(child, false), doc);
 								break;
 							default:
 								break;

@@ -65,7 +65,7 @@ namespace AlvaTra.Studio.Importer.Bor
     /// <param name="folderPath">the folder path</param>
     public BorImporterWizard(BorImporter BorImporter, string folderPath)
     {
-      Form workBench = (Form) WorkBench.GetInstance();
+      Form workBench = WorkBench.GetInstance();
       workBench.Cursor = Cursors.WaitCursor;
 
       m_BorImporter = new BorImporterImpl(BorImporter);

@@ -22,7 +22,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
     public enum GroupTypeOccurs
     {
         /// <summary>
-        /// GroupNode treats None as "attribute absent" and relies on it being 0.
+        /// GroupNode treats None as "attribute absent".
         /// </summary>
         None,
         Required,

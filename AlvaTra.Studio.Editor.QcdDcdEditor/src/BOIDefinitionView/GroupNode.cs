@@ -70,7 +70,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
                         case "Group":
                             groupChild = new GroupNode(m_controllingView);
                             groupChild.SetData((XmlElement)node);
-                            this.Nodes.Add((TreeNode)groupChild);
+                            this.Nodes.Add(groupChild);
                             break;
 
                         case "Element":
@@ -78,7 +78,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
                             // false, false.
                             elementChild = new ElementNode(m_controllingView, QueryDefTypeLanguage.None, false, false);
                             elementChild.SetData((XmlElement)node);
-                            this.Nodes.Add((TreeNode)elementChild);
+                            this.Nodes.Add(elementChild);
                             break;
                     }
                 }
@@ -99,7 +99,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
                     AddNewElementNode(node);
                     break;
                 case "Group":
-                    AddNewGroupNode((XmlElement)node);
+                    AddNewGroupNode(node);
                     break;
                 default:
                     throw (new Exception("This method (GroupNode.Paste()) was called incorrect"));
@@ -111,7 +111,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
             Text = "Group";
             // None is the first member (value 0) and shows as plain "Group"; any other value is
             // added in brackets, for example "Group (Optional)".
-            if ((int)m_properties.Occurs != 0)
+            if (m_properties.Occurs != GroupTypeOccurs.None)
                  Text = Text + " (" + m_properties.Occurs + ")";
             }
 

@@ -79,7 +79,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
 				{
 					layoutChild = new LayoutNode(m_controllingView, false);
 					layoutChild.SetData((XmlElement)node);
-					this.Nodes.Add((TreeNode)layoutChild);
+					this.Nodes.Add(layoutChild);
 				}
 			}
 		}

@@ -63,7 +63,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
                 {
                     child = new ElementNode(m_controllingView, m_language, true, false);
                     child.SetData((XmlElement)node);
-                    this.Nodes.Add((TreeNode)child);
+                    this.Nodes.Add(child);
                 }
             }
         }
@@ -144,7 +144,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
                 XmlElement childElement = (XmlElement)Data.ChildNodes[index];
                 ElementNode childBoiNode = new ElementNode(m_controllingView, m_language, true, false);
                 childBoiNode.SetData(childElement);
-                this.Nodes.Add((TreeNode)childBoiNode);
+                this.Nodes.Add(childBoiNode);
             }
         }
 

@@ -223,7 +223,7 @@ namespace AlvaTra.Studio.Framework.Commands
 			// Set "standard" image
 			if (m_imageIndex >= 0)
 			{
-				button.Image = (Image)imageList.Images[m_imageIndex];
+				button.Image = imageList.Images[m_imageIndex];
 			}
 
 			// Tooltip description for button

@@ -23,32 +23,32 @@ namespace B3test
 		static private float 	_floatVal 	= (float) 41.22;
 		static private int 	_intVal 	= 7988608;
 		static private uint 	_uintVal 	= 13777216;
-		static private short 	_shortVal 	= (short) 23455;
+		static private short 	_shortVal 	= 23455;
 		/// <summary>
 		/// 53455 is above short.MaxValue, so this value only checks ui2 if it stays unsigned all
 		/// the way through.
 		/// </summary>
-		static private ushort 	_ushortVal 	= (ushort) 53455;
+		static private ushort 	_ushortVal 	= 53455;
 		/// <summary>
 		/// The same sbyte is used for the enumeration and i1 members, so both checks read against
 		/// this one value.
 		/// </summary>
-		static private sbyte 	_byteVal 	= (sbyte) 102;
+		static private sbyte 	_byteVal 	= 102;
 		/// <summary>
 		/// 245 is above sbyte.MaxValue and exercises the unsigned byte path.
 		/// </summary>
-		static private byte 	_ubyteVal 	= (byte) 245;
+		static private byte 	_ubyteVal 	= 245;
 		static private bool 	_boolVal 	= true;
 		/// <summary>
 		/// 1947483650 is still below int.MaxValue (2147483647), so i8 is never checked with a value
 		/// that needs more than 32 bits.
 		/// </summary>
-		static private long 	_longVal 	= (long) 1947483650L;
+		static private long 	_longVal 	= 1947483650L;
 		/// <summary>
 		/// 3832343454 is above uint.MaxValue (4294967295 is the limit, so it fits in 32 bits
 		/// unsigned) but above int.MaxValue.
 		/// </summary>
-		static private ulong _ulongVal = (ulong) 3832343454L;
+		static private ulong _ulongVal = 3832343454L;
 		/// <summary>
 		/// Date, time and tz values are plain strings and are compared as strings, so any
 		/// reformatting on the way back fails the check.

@@ -219,7 +219,7 @@ public class Testcode_Function:Testutils
 							log_PrintCounter ( dllcalls );
 							
 							//-------------------------
-							Manager.longreturninout( (System.Int32) 200); 
+							Manager.longreturninout(200); 
 							dllcalls++;							
 							log_PrintCounter ( dllcalls );
 							
@@ -322,8 +322,8 @@ public class Testcode_Function:Testutils
 		try
 		{
 			// Create the client-parameters
-			sbyte byte1 = (sbyte) 100;
-			sbyte byte2 = (sbyte) 0;
+			sbyte byte1 = 100;
+			sbyte byte2 = 0;
 			long copybyte;
 
 			// Do the DLL-call on the server
@@ -400,8 +400,8 @@ public class Testcode_Function:Testutils
 		try
 		{
 			// Create the client-parameters
-			Int16 short1 = (Int16) 1234;
-			Int16 short2 = (Int16) 0;
+			Int16 short1 = 1234;
+			Int16 short2 = 0;
 			long  copyshort;
 
 			// Do the DLL-call on the server
@@ -896,7 +896,7 @@ public class Testcode_Function:Testutils
 		try
 		{
 			// Create the client-parameters
-			sbyte byte1 =  (sbyte) 50; 
+			sbyte byte1 = 50; 
 			sbyte bytereturninout;
 			
 			// Do the DLL-call on the server
@@ -970,11 +970,11 @@ public class Testcode_Function:Testutils
 		try
 		{
 			// Create the client-parameters
-			Int16 short1 = (Int16) 1234; 
+			Int16 short1 = 1234; 
 			Int16 shortreturninout;
 
 			// Do the DLL-call on the server
-			shortreturninoutreturn rt = Manager.shortreturninout ( (System.Int16) short1 );
+			shortreturninoutreturn rt = Manager.shortreturninout (short1);
 
 			// Retrieve the out-parameters
 			short1 = rt.get_short(); 
@@ -1007,11 +1007,11 @@ public class Testcode_Function:Testutils
 		try
 		{	
 			// Create the client-parameters
-			Int32 long1 = (Int32) 1234; 
+			Int32 long1 = 1234; 
 			Int32 longreturninout;
 
 			// Do the DLL-call on the server
-			longreturninoutreturn rt = Manager.longreturninout ( (System.Int32) long1 );
+			longreturninoutreturn rt = Manager.longreturninout (long1);
 
 			// Retrieve the out-parameters
 			long1 = rt.get_long(); 
@@ -1159,7 +1159,7 @@ public class Testcode_Function:Testutils
 			string stringreturninout;
 
 			// Do the DLL-call on the server
-			stringreturninoutreturn rt = Manager.stringreturninout ( (System.String) string1 );
+			stringreturninoutreturn rt = Manager.stringreturninout (string1);
 
 			// Retrieve the out-parameters
 			string1 = rt.get_string(); 
@@ -1196,7 +1196,7 @@ public class Testcode_Function:Testutils
 			string datereturninout ;
 
 			// Do the DLL-call on the server
-			datereturninoutreturn rt = Manager.datereturninout ( (System.String) date1 );
+			datereturninoutreturn rt = Manager.datereturninout (date1);
 
 			// Retrieve the out-parameters
 			date1 = rt.get_date(); 
@@ -1357,7 +1357,7 @@ public class Testcode_Function:Testutils
 				_struct o = new _struct();
 				// Different types of values are pushed into the struct
 				o.set_long1_( i1);
-				o.set_double1_( (double) i1 );
+				o.set_double1_(i1);
 				o.set_string1_( "" + (i1));
 				o.set_date1_( ""+ new DateTime(i1));
 				o.set_datetime1_( new DateTime( i1 ));

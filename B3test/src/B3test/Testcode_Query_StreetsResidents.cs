@@ -372,7 +372,7 @@ namespace B3test
 				TimeSpan diff  = new TimeSpan(System.DateTime.Now.Ticks - synce);
 				// For example, 100 records in 0.5 s gives 200 records/sec. If the elapsed time is
 				// 0, the double division gives infinity instead of throwing.
-				rec_s = (double)MAX_RECORDS / diff.TotalSeconds;
+				rec_s = MAX_RECORDS / diff.TotalSeconds;
 
                 System.Console.WriteLine(MAX_RECORDS + " records in one call took " + diff.TotalMilliseconds + " msec to synchronize");
                 System.Console.WriteLine("This results in " + rec_s + " records/sec");
@@ -381,7 +381,7 @@ namespace B3test
                 System.Console.WriteLine("no of data Bytes send = " + (50 * MAX_RECORDS) + " Bytes");
                 // Bytes per millisecond equal kilobytes (1000 bytes) per second. For example, 5000
                 // bytes in 500 ms gives 10.
-                System.Console.WriteLine("This results in " + ((double)((double)(50 * MAX_RECORDS) / (double)diff.TotalMilliseconds)) + " KBytes/sec");
+                System.Console.WriteLine("This results in " + 50 * MAX_RECORDS / (double)diff.TotalMilliseconds + " KBytes/sec");
 				System.Console.WriteLine("inserted withouterrors");
 			}
 

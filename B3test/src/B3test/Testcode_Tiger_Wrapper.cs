@@ -45,7 +45,7 @@ namespace B3test
 			newObject.setStreetName("Fivelingo");
 
 			// Add the new business object.
-			manager.add((OpenWorld.Adapter.Boi.BusinessObject) newObject);
+			manager.add(newObject);
 
 			// Synchronize.
 			manager.synchronize();
@@ -85,7 +85,7 @@ namespace B3test
 			}
 
 			// Clean up
-			manager.remove((OpenWorld.Adapter.Boi.BusinessObject) streets);
+			manager.remove(streets);
 
 			// Synchronize.
 			manager.synchronize();
@@ -105,7 +105,7 @@ namespace B3test
 			newObject.setStreetName("Fivelingo");
 
 			// Add the new business object.
-			manager.add((OpenWorld.Adapter.Boi.BusinessObject) newObject);
+			manager.add(newObject);
 
 			// Synchronize.
 			manager.synchronize();
@@ -145,7 +145,7 @@ namespace B3test
 			}
 
 			// Clean up
-			manager.remove((OpenWorld.Adapter.Boi.BusinessObject) streets);
+			manager.remove(streets);
 
 			// Synchronize.
 			manager.synchronize();

@@ -35,7 +35,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			m_action = action;
 			m_filepaths = new string[ filepaths.Count ];
 			// The list must hold only strings; any other element makes CopyTo throw.
-			filepaths.CopyTo( (Array) m_filepaths );
+			filepaths.CopyTo(m_filepaths);
 		}
 
 		public ProjectDataObject(string action , string[] filepaths)

@@ -1771,7 +1771,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 						XmlNodeList execs = m_projectData.SelectNodes("/project/target[@name='compile']/exec/arg");
 						foreach(XmlElement exec in execs)
 						{
-							string val = (string) exec.GetAttribute("value");
+							string val = exec.GetAttribute("value");
 							if (val.StartsWith("/reference:"))
 							{
 								// Only the first "/reference:" argument is rewritten, so that it

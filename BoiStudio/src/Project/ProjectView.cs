@@ -210,7 +210,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					{
 						m_treeView.SelNode = null;
 					}
-					TreeNode treeNode = node as TreeNode;
+					TreeNode treeNode = node;
 					m_treeView.SelNode = treeNode;
 				}
 			}
@@ -222,7 +222,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			// The tree must have a root node here, because Nodes[0] throws on an empty tree.
 			// Matching ignores case: the path is uppercased once, and each child's text is
 			// uppercased for the comparison.
-			TreeNode node = m_treeView.Nodes[0] as TreeNode;
+			TreeNode node = m_treeView.Nodes[0];
 			if (path == m_manager.ProjectFolder.ToUpper() || path == m_manager.FileName.ToUpper())
 			{
 				return node as ProjectExplorerNode;
@@ -239,7 +239,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				{
 					if (child.Text.ToUpper() == components[i])
 					{
-						node = child as TreeNode;
+						node = child;
 						foundMatch = true;
 						break;
 					}
@@ -340,7 +340,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				{
 					if (child.Text.ToUpper() == currentComponent.ToUpper())
 					{
-						node = child as TreeNode;
+						node = child;
 						foundMatch = true;
 						break;
 					}
@@ -377,14 +377,14 @@ namespace AlvaTra.Studio.BoiStudio.Project
 						newNode.Tag = projectElement;
 					}
 					AddTreeNode(node, newNode);
-					node = newNode as TreeNode;
+					node = newNode;
 				}
 			}
 		}
 
 		private void AddToProject(ProjectExplorerNode node)
 		{
-			TreeNode treeNode = node as TreeNode;
+			TreeNode treeNode = node;
 			TreeNode parent = treeNode;
 			// This walks up until it reaches an ancestor that is already part of the project,
 			// adding each folder on the way. Including a file therefore also includes its
@@ -409,7 +409,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 
 		private void RemoveFromProject(ProjectExplorerNode node)
 		{
-			TreeNode treeNode = node as TreeNode;
+			TreeNode treeNode = node;
 			if (treeNode.Tag != null)
 			{
 				m_manager.Remove(treeNode.Tag as XmlElement);
@@ -519,7 +519,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				// copying or moving the ancestor already carries them.
 				if (node != null && !(node.Item is ProjectItem) && !IsParentSelected(node))
 				{
-					list.Add((node as ProjectExplorerNode).FilePath);
+					list.Add(node.FilePath);
 				}
 			}
 
@@ -546,7 +546,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			{
 				if (node != null && !(node.Item is ProjectItem) && !IsParentSelected(node))
 				{
-					list.Add((node as ProjectExplorerNode).FilePath);
+					list.Add(node.FilePath);
 				}
 			}
 
@@ -699,7 +699,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					// is removed.
 					if (FileManager.Delete(fileName, prompted))
 					{
-						Delete(node as ProjectExplorerNode);
+						Delete(node);
 					}
 				}
 			}
@@ -745,7 +745,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				m_manager.Remove(node.Tag as XmlElement);
 				node.Tag = null;
 			}
-			m_treeView.RemoveNode(node as TreeNode);
+			m_treeView.RemoveNode(node);
 		}
 
 		private void CopyToProject(string path, ProjectExplorerNode destinationNode)
@@ -887,7 +887,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					}
 					// The clashing node has to leave the tree before the moved node is re-added.
 					// Otherwise AddTreeNode finds an equal name and silently drops the moved node.
-					m_treeView.RemoveNode(nodeToRemove as TreeNode);
+					m_treeView.RemoveNode(nodeToRemove);
 				}
 
 				// Update node instead of removing and creating a new one - ensures that
@@ -895,11 +895,11 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				UpdateFilePath(startNode, oldPath, newPath);
 				// The node is detached and re-inserted under the new parent so that its sorted
 				// position matches the new location.
-				m_treeView.RemoveNode(startNode as TreeNode);
+				m_treeView.RemoveNode(startNode);
 
 				// Set new path
 				AddTreeNode(endNode, startNode);
-				m_treeView.SelNode = startNode as TreeNode;
+				m_treeView.SelNode = startNode;
 
 				// Make sure we add the new location onto the project.
 				if (startNode.Tag != null)
@@ -1001,7 +1001,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				ProjectExplorerNode node = m_treeView.SelNode as ProjectExplorerNode;
 				if(node != null) 
 				{
-					IItem item = node.Item as IItem;
+					IItem item = node.Item;
 					if(item != null) 
 					{
 						Rectangle nodeRectangle = node.Bounds;
@@ -1020,7 +1020,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 
 			if(e.Button == MouseButtons.Right && node != null) 
 			{
-				IItem item = node.Item as IItem;
+				IItem item = node.Item;
 				if(item != null) 
 				{
 					// translate the point to be relative to the screen
@@ -1176,7 +1176,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					{
 						m_treeView.ClearSelNodes();
 					}
-					m_treeView.SelNode = node as TreeNode;
+					m_treeView.SelNode = node;
 				}
 			}
 		}
@@ -1186,10 +1186,10 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			if (e.Button == MouseButtons.Left)
 			{
 				ProjectExplorerNode node = e.Item as ProjectExplorerNode;
-				if (!m_treeView.IsTreeNodeSelected(node as TreeNode))
+				if (!m_treeView.IsTreeNodeSelected(node))
 				{
 					m_treeView.ClearSelNodes();
-					m_treeView.SelNode = node as TreeNode;
+					m_treeView.SelNode = node;
 				}
 				ArrayList list = new ArrayList();
 				foreach (ProjectExplorerNode treeNode in m_treeView.SelNodes.Values)
@@ -1368,7 +1368,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 		private void treeView_BeforeCollapse(object sender, TreeViewCancelEventArgs e)
 		{
 			ProjectExplorerNode node = e.Node as ProjectExplorerNode;
-			IItem item = node.Item as IItem;
+			IItem item = node.Item;
 			if (item != null && item is FolderItem)
 			{
 				if (node.State == "ExcludedExpanded")
@@ -1389,7 +1389,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 		private void treeView_BeforeExpand(object sender, TreeViewCancelEventArgs e)
 		{
 			ProjectExplorerNode node = e.Node as ProjectExplorerNode;
-			IItem item = node.Item as IItem;
+			IItem item = node.Item;
 			if (item != null && item is FolderItem)
 			{
 				// Excluded and NonExistent folders keep their marker through expand and collapse.
@@ -1429,7 +1429,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 		private void FileCreated(string path)
 		{
 			// Add the node to the tree.
-			ProjectExplorerNode parent = GetNodeFromFileName(Path.GetDirectoryName(path)) as ProjectExplorerNode;
+			ProjectExplorerNode parent = GetNodeFromFileName(Path.GetDirectoryName(path));
 			// Files created outside the tree's known folders are ignored.
 			if (parent == null)
 			{
@@ -1451,7 +1451,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				AddTreeNode(parent, fileNode);
 			}
 			AddToProject(fileNode);
-			m_treeView.SelNode = fileNode as TreeNode;
+			m_treeView.SelNode = fileNode;
 		}
 
 		// Called when source control status changes.
@@ -1557,7 +1557,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					}
 
 					m_treeView.ClearSelNodes();
-					m_treeView.SelNode = node as TreeNode;
+					m_treeView.SelNode = node;
 					node.BeginEdit();
 				}
 			}
@@ -1653,7 +1653,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					AddToProject(node);
 
 					m_treeView.ClearSelNodes();
-					m_treeView.SelNode = node as TreeNode;
+					m_treeView.SelNode = node;
 					m_manager.OpenFile(path);
 				}
 			}
@@ -1724,12 +1724,12 @@ namespace AlvaTra.Studio.BoiStudio.Project
 							if (first)
 							{
 								m_treeView.ClearSelNodes();
-								m_treeView.SelectNode(node as TreeNode, true);
+								m_treeView.SelectNode(node, true);
 								first = false;
 							}
 							else
 							{
-								m_treeView.SelectNode(node as TreeNode, false);
+								m_treeView.SelectNode(node, false);
 							}
 						}
 					}
@@ -1760,7 +1760,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					// files.
 					if (!ReferenceEquals(selectedNode, m_treeView.SelNode))
 					{
-						m_treeView.DeselectNode(selectedNode as TreeNode, false);
+						m_treeView.DeselectNode(selectedNode, false);
 					}
 				}
 			}
@@ -1952,11 +1952,11 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			{
 				if (node != null)
 				{
-					if ((node.Item is FileItem) && (IsCheckedIn(node as ProjectExplorerNode)))
+					if ((node.Item is FileItem) && (IsCheckedIn(node)))
 					{
-						AddToListOnce(p_filesToCheckout , (node as ProjectExplorerNode).FilePath);
+						AddToListOnce(p_filesToCheckout , node.FilePath);
 					}
-					if ((node.Item is ProjectItem) && (IsCheckedIn(node as ProjectExplorerNode)))
+					if ((node.Item is ProjectItem) && (IsCheckedIn(node)))
 					{
 						AddToListOnce(p_filesToCheckout , m_manager.FileName);
 					}
@@ -1966,7 +1966,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 						// included only when those folders are selected themselves.
 						foreach (ProjectExplorerNode childNode in node.Nodes)
 						{
-							if ((childNode.Item is FileItem) && (IsCheckedIn(childNode as ProjectExplorerNode)))
+							if ((childNode.Item is FileItem) && (IsCheckedIn(childNode)))
 							{
 								AddToListOnce(p_filesToCheckout , childNode.FilePath);
 							}
@@ -2004,7 +2004,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					{
 						if ((node.Item is FileItem) || (node.Item is ProjectItem))
 						{
-							checkout = IsCheckedIn(node as ProjectExplorerNode);
+							checkout = IsCheckedIn(node);
 						}
 						if ( !checkout )
 						{
@@ -2012,7 +2012,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 							{
 								foreach (ProjectExplorerNode childNode in node.Nodes)
 								{
-									if ((childNode.Item is FileItem) && (IsCheckedIn(childNode as ProjectExplorerNode)))
+									if ((childNode.Item is FileItem) && (IsCheckedIn(childNode)))
 									{
 										checkout = true;
 										break;
@@ -2041,11 +2041,11 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			{
 				if (node != null)
 				{
-					if ((node.Item is FileItem) && (IsCheckedOut(node as ProjectExplorerNode)))
+					if ((node.Item is FileItem) && (IsCheckedOut(node)))
 					{
-						AddToListOnce(p_filesToUndoCheckout, (node as ProjectExplorerNode).FilePath);
+						AddToListOnce(p_filesToUndoCheckout, node.FilePath);
 					}
-					if ((node.Item is ProjectItem) && (IsCheckedOut(node as ProjectExplorerNode)))
+					if ((node.Item is ProjectItem) && (IsCheckedOut(node)))
 					{
 						AddToListOnce(p_filesToUndoCheckout , m_manager.FileName);
 					}
@@ -2053,7 +2053,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					{
 						foreach (ProjectExplorerNode childNode in node.Nodes)
 						{
-							if ((childNode.Item is FileItem) && (IsCheckedOut(childNode as ProjectExplorerNode)))
+							if ((childNode.Item is FileItem) && (IsCheckedOut(childNode)))
 							{
 								AddToListOnce(p_filesToUndoCheckout, childNode.FilePath);
 							}
@@ -2091,7 +2091,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					{
 						if ((node.Item is FileItem) || (node.Item is ProjectItem))
 						{
-							undoCheckout = IsCheckedOut(node as ProjectExplorerNode);
+							undoCheckout = IsCheckedOut(node);
 						}
 						if ( !undoCheckout )
 						{
@@ -2099,7 +2099,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 							{
 								foreach (ProjectExplorerNode childNode in node.Nodes)
 								{
-									if ((childNode.Item is FileItem) && (IsCheckedOut(childNode as ProjectExplorerNode)))
+									if ((childNode.Item is FileItem) && (IsCheckedOut(childNode)))
 									{
 										undoCheckout = true;
 										break;
@@ -2129,14 +2129,14 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				{
 					if (node.Item is FileItem)
 					{
-						if (IsCheckedOut(node as ProjectExplorerNode) || CanAddToSourceControl(node as ProjectExplorerNode))
+						if (IsCheckedOut(node) || CanAddToSourceControl(node))
 						{
-							AddToListOnce(p_filesToCheckin, (node as ProjectExplorerNode).FilePath);
+							AddToListOnce(p_filesToCheckin, node.FilePath);
 						}
 					}
 					if (node.Item is ProjectItem)
 					{
-						if (IsCheckedOut(node as ProjectExplorerNode) || CanAddToSourceControl(node as ProjectExplorerNode))
+						if (IsCheckedOut(node) || CanAddToSourceControl(node))
 						{
 							AddToListOnce(p_filesToCheckin, m_manager.FileName);
 						}
@@ -2147,7 +2147,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 						{
 							if (childNode.Item is FileItem)
 							{
-								if (IsCheckedOut(childNode as ProjectExplorerNode) || CanAddToSourceControl(childNode as ProjectExplorerNode))
+								if (IsCheckedOut(childNode) || CanAddToSourceControl(childNode))
 								{
 									AddToListOnce(p_filesToCheckin, childNode.FilePath);
 								}
@@ -2186,7 +2186,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					{
 						if ((node.Item is FileItem) || (node.Item is ProjectItem))
 						{
-							checkin = IsCheckedOut(node as ProjectExplorerNode) || CanAddToSourceControl(node as ProjectExplorerNode);
+							checkin = IsCheckedOut(node) || CanAddToSourceControl(node);
 						}
 						if ( !checkin )
 						{
@@ -2196,7 +2196,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 								{
 									if (childNode.Item is FileItem)
 									{
-										if (IsCheckedOut(childNode as ProjectExplorerNode) || CanAddToSourceControl(childNode as ProjectExplorerNode))
+										if (IsCheckedOut(childNode) || CanAddToSourceControl(childNode))
 										{
 											checkin = true;
 											break;
@@ -2225,11 +2225,11 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			{
 				if (node != null)
 				{
-					if ((node.Item is FileItem) && (IsSourceControlled(node as ProjectExplorerNode)))
+					if ((node.Item is FileItem) && (IsSourceControlled(node)))
 					{
-						AddToListOnce(p_filesToGetLatest, (node as ProjectExplorerNode).FilePath);
+						AddToListOnce(p_filesToGetLatest, node.FilePath);
 					}
-					if ((node.Item is ProjectItem) && (IsSourceControlled(node as ProjectExplorerNode)))
+					if ((node.Item is ProjectItem) && (IsSourceControlled(node)))
 					{
 						AddToListOnce(p_filesToGetLatest, m_manager.FileName);
 					}
@@ -2237,7 +2237,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					{
 						foreach (ProjectExplorerNode childNode in node.Nodes)
 						{
-							if ((childNode.Item is FileItem) && (IsSourceControlled(childNode as ProjectExplorerNode)))
+							if ((childNode.Item is FileItem) && (IsSourceControlled(childNode)))
 							{
 								AddToListOnce(p_filesToGetLatest, childNode.FilePath);
 							}
@@ -2275,7 +2275,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					{
 						if ((node.Item is FileItem) || (node.Item is ProjectItem))
 						{
-							getLatest = IsSourceControlled(node as ProjectExplorerNode);
+							getLatest = IsSourceControlled(node);
 						}
 						if ( !getLatest )
 						{
@@ -2283,7 +2283,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 							{
 								foreach (ProjectExplorerNode childNode in node.Nodes)
 								{
-									if ((childNode.Item is FileItem) && (IsSourceControlled(childNode as ProjectExplorerNode)))
+									if ((childNode.Item is FileItem) && (IsSourceControlled(childNode)))
 									{
 										getLatest = true;
 										break;
@@ -2469,7 +2469,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					return;
 				}
 			}
-			parent.Nodes.Insert( left, child as TreeNode );
+			parent.Nodes.Insert( left, child );
 		}
 
 		private static int CompareNodes(ProjectExplorerNode node1, ProjectExplorerNode node2)
@@ -2601,8 +2601,8 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				// EM_GETSEL packs the selection start into the low word and the end into the high
 				// word. Example: a caret at position 5 with nothing selected returns 0x00050005,
 				// so nStart = nEnd = 5.
-				int nStart = (int)(nSelInfo & 0xFFFF);
-				int nEnd = (int)((nSelInfo >> 16) & 0xFFFF);
+				int nStart = nSelInfo & 0xFFFF;
+				int nEnd = (nSelInfo >> 16) & 0xFFFF;
 				
 				// With no selection, WM_CLEAR would delete nothing. Selecting the one character
 				// after the caret (5 to 6 in the example) makes it delete that character, like the

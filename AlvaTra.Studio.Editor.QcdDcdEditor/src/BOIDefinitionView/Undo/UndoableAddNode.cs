@@ -39,7 +39,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView.Undo
 	  m_parentInsertedNode.Paste(m_newData as XmlElement);
 	  // Paste is expected to select the node it creates; that node becomes the target of the next
 	  // Undo.
-	  m_insertedNode = m_theView.SelectedNode as BOIViewerNode;
+	  m_insertedNode = m_theView.SelectedNode;
 	  m_theView.UndoStack.AcceptChanges = true;
 	}
   }

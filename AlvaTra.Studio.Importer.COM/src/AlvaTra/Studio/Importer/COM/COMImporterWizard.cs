@@ -60,7 +60,7 @@ namespace AlvaTra.Studio.Importer.COM {
 		/// UpdateProgress write into controls it creates.
 		/// </summary>
 		public COMImporterWizard(COMImporter COMImporter, string folderPath) {
-			((Form)WorkBench.GetInstance()).Cursor = Cursors.WaitCursor;
+			WorkBench.GetInstance().Cursor = Cursors.WaitCursor;
 
 			m_COMImporter = new COMImporterImpl(COMImporter);
 			m_directory = new Directory();
@@ -105,7 +105,7 @@ namespace AlvaTra.Studio.Importer.COM {
 				comboBoxBusComponents.SelectedItem = persister.GetValue("BusComponent");
 			} catch (Exception) {}
 
-			((Form)WorkBench.GetInstance()).Cursor = Cursors.Default;
+			WorkBench.GetInstance().Cursor = Cursors.Default;
 		}
 
 		private void Import() {

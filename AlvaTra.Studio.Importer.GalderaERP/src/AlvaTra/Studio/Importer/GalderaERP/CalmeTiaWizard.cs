@@ -75,7 +75,7 @@ namespace AlvaTra.Studio.Importer.GalderaERP
 		/// <param name="folderPath">the folder the files are written to</param>
 		public CalmeTiaWizard(CalmeTia galderaImporter, string folderPath)
 		{
-			((Form)WorkBench.GetInstance()).Cursor = Cursors.WaitCursor;
+			WorkBench.GetInstance().Cursor = Cursors.WaitCursor;
 
 			m_tableImporter = new GalderaERPTableImporter(galderaImporter);
 			m_libraryImporter = new GalderaERPLibraryImporter(galderaImporter);
@@ -130,7 +130,7 @@ namespace AlvaTra.Studio.Importer.GalderaERP
 			catch (Exception)
 			{
 			}
-			((Form)WorkBench.GetInstance()).Cursor = Cursors.Default;
+			WorkBench.GetInstance().Cursor = Cursors.Default;
 		}
 
 		/// <summary>
