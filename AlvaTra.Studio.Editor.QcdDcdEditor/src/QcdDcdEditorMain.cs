@@ -397,7 +397,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 			try
 			{
 				// The flag keeps Dirty from being set while loading. An exception in LoadFile
-				// skips the reset on line 382, and the flag stays true.
+				// skips the reset below, and the flag stays true.
 				m_busyLoadingFile = true;
 				LoadFile();
 
@@ -866,8 +866,8 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 				m_validationErrors = new ArrayList();
 
 				// Load document from reader
-				XmlDocument dummyDocument = new XmlDocument();
-				dummyDocument.Load(reader);
+				XmlDocument parsedDocument = new XmlDocument();
+				parsedDocument.Load(reader);
 
 				// Ok, see if any errors
 				if (m_validationErrors.Count > 0)
@@ -880,7 +880,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 					foreach (IQcdDcdEditorView view in m_views)
 					{
 						// Views get the parsed document only when there are no schema errors.
-						view.ValidateXmlDocument(dummyDocument);
+						view.ValidateXmlDocument(parsedDocument);
 					}
 
 					parseOK = true;
@@ -931,16 +931,16 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 		#region Misc
 		private void SetDefaultFileContents()
 		{
-			XmlDocument			dummyDocument = new XmlDocument();
+			XmlDocument			defaultDocument = new XmlDocument();
 
 			// Create file contents based on extension
 			if (Path.GetExtension(m_fileName).ToUpper() == ".QCD")
 			{
-				dummyDocument.AppendChild(dummyDocument.CreateElement("QCD"));
+				defaultDocument.AppendChild(defaultDocument.CreateElement("QCD"));
 			}
 			else
 			{
-				dummyDocument.AppendChild(dummyDocument.CreateElement("DCD"));
+				defaultDocument.AppendChild(defaultDocument.CreateElement("DCD"));
 			}
 
 			// Transform document tree to string (for editing)
@@ -956,7 +956,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 			xmlTextWriter.Formatting = Formatting.Indented;
 		
 			// Write document
-			dummyDocument.WriteTo(xmlTextWriter);
+			defaultDocument.WriteTo(xmlTextWriter);
 		
 			// Read document from memory
 			StringBuilder	fileContents = stringWriter.GetStringBuilder();

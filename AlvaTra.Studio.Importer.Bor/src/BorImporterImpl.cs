@@ -437,15 +437,15 @@ namespace AlvaTra.Studio.Importer.Bor
 
 			// handle attribute case
 			string type = null;
-			XmlElement attribName = (XmlElement) wsdlData.SelectSingleNode("//wsdl:message[attribute::name = '" + parameter + "']/wsdl:part", nsManager);
-			if(attribName != null)
+			XmlElement partElement = (XmlElement) wsdlData.SelectSingleNode("//wsdl:message[attribute::name = '" + parameter + "']/wsdl:part", nsManager);
+			if(partElement != null)
 			{
-				type = attribName.GetAttribute("type");
+				type = partElement.GetAttribute("type");
 				// GetAttribute returns "" and never null for a missing attribute, so the fallback
 				// to "element" is never reached.
 				if(type == null)
 				{
-					type = attribName.GetAttribute("element");
+					type = partElement.GetAttribute("element");
 				}
 			}
 			assume(type != null, "Failed to find WSDL definition for type " + parameter);
@@ -1137,7 +1137,7 @@ namespace AlvaTra.Studio.Importer.Bor
 					{
 						attributeNS = m_namespace;
 					}
-					string attributeName = type.Substring(type.IndexOf(":") + 1);
+					string typeLocalName = type.Substring(type.IndexOf(":") + 1);
 
 					// Built-in xs types become simple members directly. Other types are resolved
 					// through their global definition, and the result is renamed to the
@@ -1148,7 +1148,7 @@ namespace AlvaTra.Studio.Importer.Bor
 					}
 					else
 					{
-						XmlElement attribInfo = (XmlElement) m_schemaInfo.SelectSingleNode("xs:*[attribute::name='" + attributeName + "']", m_nsManager);
+						XmlElement attribInfo = (XmlElement) m_schemaInfo.SelectSingleNode("xs:*[attribute::name='" + typeLocalName + "']", m_nsManager);
 						assume(attribInfo != null, "Failed to retrieve global attribute definition for " + type);
 
 						BusinessObjectInfo attribGlobal = new BusinessObjectInfo(name, attributeNS, attribInfo, m_schemaInfo, m_nsManager);

@@ -676,12 +676,12 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.ASCIIView
         {
             if (e.Button == MouseButtons.Right)
             {
-                IItem m_contextMenuItem = ItemManager.GetInstance().Get("QCD");
+                IItem contextMenuItem = ItemManager.GetInstance().Get("QCD");
 
                 // Mouse coordinates are relative to the control, and the context menu needs screen
                 // coordinates.
                 Point p = m_asciiEditControl.PointToScreen(new Point(e.X, e.Y));
-                m_contextMenuItem.ShowContextMenu(p);
+                contextMenuItem.ShowContextMenu(p);
             }
         }
 
@@ -712,13 +712,13 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.ASCIIView
         {
             if (e.KeyCode == Keys.Apps)
             {
-                IItem m_contextMenuItem = ItemManager.GetInstance().Get("QCD");
+                IItem contextMenuItem = ItemManager.GetInstance().Get("QCD");
                 int offset = m_asciiEditControl.Document.Caret.Offset;
                 Point p = m_asciiEditControl.Document.OffsetToView(offset);
                 // Drops the menu one line lower so that it opens below the caret line instead of
                 // over it.
                 p.Y += m_asciiEditControl.Font.Height;
-                m_contextMenuItem.ShowContextMenu(m_asciiEditControl.PointToScreen(p));
+                contextMenuItem.ShowContextMenu(m_asciiEditControl.PointToScreen(p));
             }
         }
 

@@ -97,8 +97,8 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
 		/// <param name="node">Node to perform paste of</param>
 		public override void Paste (XmlElement node) {
 			// An unknown Model on a pasted element throws without the explanatory message.
-			FieldInfo model = typeof (ElementDefTypeModel).GetField (node.GetAttribute ("Model"));
-			ElementDefTypeModel theModel = (ElementDefTypeModel) model.GetValue (null);
+			FieldInfo modelField = typeof (ElementDefTypeModel).GetField (node.GetAttribute ("Model"));
+			ElementDefTypeModel theModel = (ElementDefTypeModel) modelField.GetValue (null);
 			AddNewElementDefNode (node, theModel);
 		}
 

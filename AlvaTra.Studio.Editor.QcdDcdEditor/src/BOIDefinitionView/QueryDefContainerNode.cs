@@ -98,8 +98,8 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
 		/// <param name="node">Node to perform paste of</param>
 		public override void Paste (XmlElement node) {
 			// Unlike loading, an unknown Language here throws without the explanatory message.
-			FieldInfo language = typeof (QueryDefTypeLanguage).GetField (node.GetAttribute ("Language"));
-			QueryDefTypeLanguage theLanguage = (QueryDefTypeLanguage) language.GetValue (null);
+			FieldInfo languageField = typeof (QueryDefTypeLanguage).GetField (node.GetAttribute ("Language"));
+			QueryDefTypeLanguage theLanguage = (QueryDefTypeLanguage) languageField.GetValue (null);
 			AddNewQueryDefNode (node, theLanguage);
 		}
 

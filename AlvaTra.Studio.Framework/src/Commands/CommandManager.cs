@@ -278,20 +278,20 @@ namespace AlvaTra.Studio.Framework.Commands
         private void LoadOptionDialogProperties(object sender, System.EventArgs e)
         {
             // Get the context menu for recent projects
-            RecentProjectsCommand recentProjectsContext =
+            RecentProjectsCommand recentProjectsCommand =
                 (RecentProjectsCommand)CommandManager.GetInstance().Get("RecentProjects");
             // Update its settings as specified
-            recentProjectsContext.UpdateOptions();
+            recentProjectsCommand.UpdateOptions();
 
             // Get the context menu for recent files
-            RecentFilesCommand recentFilesContext =
+            RecentFilesCommand recentFilesCommand =
                 (RecentFilesCommand)CommandManager.GetInstance().Get("RecentFiles");
-            recentFilesContext.UpdateOptions();
+            recentFilesCommand.UpdateOptions();
 
             // Get the context menu for the Windows menu
-            WindowsCommand windowsContext =
+            WindowsCommand windowsCommand =
                 (WindowsCommand)CommandManager.GetInstance().Get("Windows");
-            windowsContext.UpdateOptions();
+            windowsCommand.UpdateOptions();
         }
         #endregion
     }

@@ -67,16 +67,16 @@ namespace AlvaTra.Studio.Framework.Dialogs
 			try
 			{
 				// Set .Net version and framework
-				FileVersionInfo objFVIAppl = FileVersionInfo.GetVersionInfo
+				FileVersionInfo objFVIRuntime = FileVersionInfo.GetVersionInfo
 					(System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory() + "\\" + "mscorlib.dll");
-				MS_ProductName.Text = objFVIAppl.ProductName + 
+				MS_ProductName.Text = objFVIRuntime.ProductName + 
 					Environment.Version.Major.ToString() + "." + 
 					Environment.Version.Minor.ToString();
 				// Only major.minor.build are shown; for runtime 4.0.30319.42000 this gives
 				// "Version 4.0.30319".
 				MS_Version.Text = "Version " + Environment.Version.Major.ToString() + "." + 
 					Environment.Version.Minor.ToString() + "." + Environment.Version.Build.ToString();
-				MS_Copyright.Text = objFVIAppl.LegalCopyright;
+				MS_Copyright.Text = objFVIRuntime.LegalCopyright;
 			}
 			catch(Exception e)
 			{

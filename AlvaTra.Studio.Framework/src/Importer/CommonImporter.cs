@@ -309,21 +309,21 @@ namespace AlvaTra.Studio.Framework.Importer
          /// OR Null - a (possibly post-fixed) parameterName already exists in xmlDoc with parameterType</returns>
          protected static string CheckParameterName(XmlDocument doc, string parameterName, string parameterType)
          {
-             string pName = parameterName;
+             string candidateName = parameterName;
              int count = 1;
              // Suffixes start at 2. Example: if "Amount" and "Amount_2" exist with other
              // datatypes, "Amount_3" is returned. If any name in the chain already has the wanted
              // type, null is returned instead.
-             while (IsElementDefPresent(doc, pName) == true)
+             while (IsElementDefPresent(doc, candidateName) == true)
              {
                  // If parameter name already exists, make sure its type matches post-fix existing name with appropriate suffix
-                 string pType = GetElementDefType(doc, pName);
-                 if (pType == parameterType)
+                 string existingType = GetElementDefType(doc, candidateName);
+                 if (existingType == parameterType)
                      return null; //post-fixed name exists with correct type
                  count++;
-                 pName = parameterName + "_" + count;
+                 candidateName = parameterName + "_" + count;
              }
-             return pName;
+             return candidateName;
          }
 
         /// <summary>

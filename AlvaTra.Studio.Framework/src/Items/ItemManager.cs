@@ -450,8 +450,8 @@ namespace AlvaTra.Studio.Framework.Items
                 switch (childElement.Name)
                 {
                     case "MenuFolder":
-                        string toolbarName = childElement.GetAttribute("name");
-                        MenuCommand menu = new MenuCommand(toolbarName);
+                        string menuName = childElement.GetAttribute("name");
+                        MenuCommand menu = new MenuCommand(menuName);
                         parent.Add(menu);
                         AddPopupMenus(menu.MenuCommands, childElement);
                         break;
@@ -468,8 +468,8 @@ namespace AlvaTra.Studio.Framework.Items
                             continue;
                         }
 
-                        MenuCommand[] toolbarItems = command.CreateMenuItems();
-                        parent.AddRange(toolbarItems);
+                        MenuCommand[] menuItems = command.CreateMenuItems();
+                        parent.AddRange(menuItems);
                         break;
 
                     case "Separator":

@@ -1173,8 +1173,8 @@ namespace AlvaTra.Studio.BoiStudio.Project
 						}
 					}
 
-					XmlNode xmlElement = m_projectData.SelectSingleNode("/project/target[@name='init']/property[@name='domain.name']/@value");
-					if(xmlElement == null)
+					XmlNode valueAttribute = m_projectData.SelectSingleNode("/project/target[@name='init']/property[@name='domain.name']/@value");
+					if(valueAttribute == null)
 					{
 						throw new Exception("Unable to update Domain Name - Old Project File (v1). Create new Project to enable Domain Support");
 					}
@@ -1184,7 +1184,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					{
 						throw new Exception("Unable to update Domain Name - Domain name should have at least one character. Disabeling of generating the domain can be done using the Generate Domain property");
 					}
-					xmlElement.Value = value;
+					valueAttribute.Value = value;
 
 					Dirty = true;
 				}
@@ -1517,11 +1517,11 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					{
 						throw new Exception("The value may not contain spaces.");
 					}
-					XmlNode xmlElement = m_projectData.SelectSingleNode("/project/target[@name='init']/property[@name='package.name']/@value");
-					if (xmlElement != null)
+					XmlNode valueAttribute = m_projectData.SelectSingleNode("/project/target[@name='init']/property[@name='package.name']/@value");
+					if (valueAttribute != null)
 					{
 						// overwrite value
-						xmlElement.Value = value;
+						valueAttribute.Value = value;
 					}
 					else
 					{
@@ -1549,12 +1549,12 @@ namespace AlvaTra.Studio.BoiStudio.Project
 			{
 				if (m_projectData != null && CanChange())
 				{
-					XmlNode xmlElement = m_projectData.SelectSingleNode("/project/target[@name='init']/property[@name='group.parameter']/@value");
-					if (xmlElement != null)
+					XmlNode valueAttribute = m_projectData.SelectSingleNode("/project/target[@name='init']/property[@name='group.parameter']/@value");
+					if (valueAttribute != null)
 					{
 						// When cleared, the property is kept with an empty value rather than
 						// removed.
-						xmlElement.Value = (value ? "-group" : "");
+						valueAttribute.Value = (value ? "-group" : "");
 					}
 					else
 					{
@@ -1685,12 +1685,12 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				if(this.ProjectItemId == "DotNetProjectFile")
 				{
 					RegistryKey HKLM=Registry.LocalMachine;
-					RegistryKey BOIPath = HKLM.OpenSubKey(
+					RegistryKey assemblyFolderKey = HKLM.OpenSubKey(
 						@"SOFTWARE\Microsoft\.NETFramework\AssemblyFolders\SSAIntegrationAssemblies");
 					
-					if(BOIPath != null)
+					if(assemblyFolderKey != null)
 					{
-						string boiPath= (string)BOIPath.GetValue(null);
+						string boiPath= (string)assemblyFolderKey.GetValue(null);
 						
 						if(finalPath != null)
 						{

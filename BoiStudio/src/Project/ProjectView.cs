@@ -1945,7 +1945,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 
 		private void Checkout(ICommand cmd)
 		{
-			ArrayList p_filesToCheckout = new ArrayList();
+			ArrayList filesToCheckout = new ArrayList();
 
 			// Walk the selected list to see what checkout operation is to be taken place
 			foreach (ProjectExplorerNode node in m_treeView.SelNodes.Values)
@@ -1954,11 +1954,11 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				{
 					if ((node.Item is FileItem) && (IsCheckedIn(node)))
 					{
-						AddToListOnce(p_filesToCheckout , node.FilePath);
+						AddToListOnce(filesToCheckout , node.FilePath);
 					}
 					if ((node.Item is ProjectItem) && (IsCheckedIn(node)))
 					{
-						AddToListOnce(p_filesToCheckout , m_manager.FileName);
+						AddToListOnce(filesToCheckout , m_manager.FileName);
 					}
 					if ((node.Item is FolderItem) || (node.Item is ProjectItem))
 					{
@@ -1968,18 +1968,18 @@ namespace AlvaTra.Studio.BoiStudio.Project
 						{
 							if ((childNode.Item is FileItem) && (IsCheckedIn(childNode)))
 							{
-								AddToListOnce(p_filesToCheckout , childNode.FilePath);
+								AddToListOnce(filesToCheckout , childNode.FilePath);
 							}
 						}
 					}
 				}
 			}
 
-			if (p_filesToCheckout.Count > 0)
+			if (filesToCheckout.Count > 0)
 			{
 				try
 				{
-					m_sccAssistant.CheckOut(p_filesToCheckout);
+					m_sccAssistant.CheckOut(filesToCheckout);
 				}
 				catch (SCCException e)
 				{
@@ -2034,7 +2034,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 
 		private void UndoCheckout(ICommand cmd)
 		{
-			ArrayList p_filesToUndoCheckout = new ArrayList();
+			ArrayList filesToUndoCheckout = new ArrayList();
 
 			// Walk the selected list to see what checkout operation is to be taken place
 			foreach (ProjectExplorerNode node in m_treeView.SelNodes.Values)
@@ -2043,11 +2043,11 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				{
 					if ((node.Item is FileItem) && (IsCheckedOut(node)))
 					{
-						AddToListOnce(p_filesToUndoCheckout, node.FilePath);
+						AddToListOnce(filesToUndoCheckout, node.FilePath);
 					}
 					if ((node.Item is ProjectItem) && (IsCheckedOut(node)))
 					{
-						AddToListOnce(p_filesToUndoCheckout , m_manager.FileName);
+						AddToListOnce(filesToUndoCheckout , m_manager.FileName);
 					}
 					if ((node.Item is FolderItem) || (node.Item is ProjectItem))
 					{
@@ -2055,18 +2055,18 @@ namespace AlvaTra.Studio.BoiStudio.Project
 						{
 							if ((childNode.Item is FileItem) && (IsCheckedOut(childNode)))
 							{
-								AddToListOnce(p_filesToUndoCheckout, childNode.FilePath);
+								AddToListOnce(filesToUndoCheckout, childNode.FilePath);
 							}
 						}
 					}
 				}
 			}
 
-			if (p_filesToUndoCheckout.Count > 0)
+			if (filesToUndoCheckout.Count > 0)
 			{
 				try
 				{
-					m_sccAssistant.UndoCheckOut(p_filesToUndoCheckout);
+					m_sccAssistant.UndoCheckOut(filesToUndoCheckout);
 				}
 				catch (SCCException e)
 				{
@@ -2120,7 +2120,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 
 		private void Checkin(ICommand cmd)
 		{
-			ArrayList p_filesToCheckin = new ArrayList();
+			ArrayList filesToCheckin = new ArrayList();
 
 			// Walk the selected list to see what checkin operation is to be taken place
 			foreach (ProjectExplorerNode node in m_treeView.SelNodes.Values)
@@ -2131,14 +2131,14 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					{
 						if (IsCheckedOut(node) || CanAddToSourceControl(node))
 						{
-							AddToListOnce(p_filesToCheckin, node.FilePath);
+							AddToListOnce(filesToCheckin, node.FilePath);
 						}
 					}
 					if (node.Item is ProjectItem)
 					{
 						if (IsCheckedOut(node) || CanAddToSourceControl(node))
 						{
-							AddToListOnce(p_filesToCheckin, m_manager.FileName);
+							AddToListOnce(filesToCheckin, m_manager.FileName);
 						}
 					}
 					if ((node.Item is FolderItem) || (node.Item is ProjectItem))
@@ -2149,7 +2149,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 							{
 								if (IsCheckedOut(childNode) || CanAddToSourceControl(childNode))
 								{
-									AddToListOnce(p_filesToCheckin, childNode.FilePath);
+									AddToListOnce(filesToCheckin, childNode.FilePath);
 								}
 							}
 						}
@@ -2157,11 +2157,11 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				}
 			}
 
-			if (p_filesToCheckin.Count > 0)
+			if (filesToCheckin.Count > 0)
 			{
 				try
 				{
-					m_sccAssistant.CheckIn(p_filesToCheckin);
+					m_sccAssistant.CheckIn(filesToCheckin);
 				}
 				catch (SCCException e)
 				{
@@ -2218,7 +2218,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 
 		private void GetLatestVersion(ICommand cmd)
 		{
-			ArrayList p_filesToGetLatest = new ArrayList();
+			ArrayList filesToGetLatest = new ArrayList();
 
 			// Walk the selected list to see what getlatest operation is to be taken place
 			foreach (ProjectExplorerNode node in m_treeView.SelNodes.Values)
@@ -2227,11 +2227,11 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				{
 					if ((node.Item is FileItem) && (IsSourceControlled(node)))
 					{
-						AddToListOnce(p_filesToGetLatest, node.FilePath);
+						AddToListOnce(filesToGetLatest, node.FilePath);
 					}
 					if ((node.Item is ProjectItem) && (IsSourceControlled(node)))
 					{
-						AddToListOnce(p_filesToGetLatest, m_manager.FileName);
+						AddToListOnce(filesToGetLatest, m_manager.FileName);
 					}
 					if ((node.Item is FolderItem) || (node.Item is ProjectItem))
 					{
@@ -2239,18 +2239,18 @@ namespace AlvaTra.Studio.BoiStudio.Project
 						{
 							if ((childNode.Item is FileItem) && (IsSourceControlled(childNode)))
 							{
-								AddToListOnce(p_filesToGetLatest, childNode.FilePath);
+								AddToListOnce(filesToGetLatest, childNode.FilePath);
 							}
 						}
 					}
 				}
 			}
 
-			if (p_filesToGetLatest.Count > 0)
+			if (filesToGetLatest.Count > 0)
 			{
 				try
 				{
-					m_sccAssistant.GetLatestVersions(p_filesToGetLatest);
+					m_sccAssistant.GetLatestVersions(filesToGetLatest);
 				}
 				catch (SCCException e)
 				{

@@ -89,9 +89,9 @@ namespace AlvaTra.Studio.Importer.COM
 
             for (int i = 0; i < count; i++)
             {
-               string classId = p_typeLibs.getTypeLibId(i);
-               string classDescription = p_typeLibs.getTypeLibFile(i);
-               OnItemReceived(classId, classDescription);
+               string typeLibId = p_typeLibs.getTypeLibId(i);
+               string typeLibFile = p_typeLibs.getTypeLibFile(i);
+               OnItemReceived(typeLibId, typeLibFile);
             }
          }
          catch (System.Exception e)
@@ -157,10 +157,10 @@ namespace AlvaTra.Studio.Importer.COM
             com.solralio.importer.viper.Interface p_Int = (com.solralio.importer.viper.Interface)ht_Interfaces[Interface];
             Methods    p_methods = p_Int.getMethods();
             string     coClassGUID = p_Int.getCoClassGUID();
-            string     sFilename = GenerateQCDFile(Interface, coClassGUID, p_methods);
+            string     resultMessage = GenerateQCDFile(Interface, coClassGUID, p_methods);
             // Keyed by interface name. Importing the same interface twice makes Add throw, and
             // that lands the second import in m_failed.
-            this.m_succeeded.Add(Interface, sFilename);
+            this.m_succeeded.Add(Interface, resultMessage);
          }
          catch(Exception e)
          {
@@ -275,12 +275,12 @@ namespace AlvaTra.Studio.Importer.COM
             // once, and CreateReturnObjectElement checks again using the identifier form.
             if (!IsElementDefPresent(doc, impMethodName))
             {
-               XmlElement el_strel = doc.CreateElement("ElementDef");
-               el_strel.SetAttribute("Id", impMethodName);
-               el_strel.SetAttribute("Type", impMethodName);
-               el_strel.SetAttribute("Model", "Data");
-               el_strel.SetAttribute("Datatype", MethodType);
-               doc.DocumentElement.AppendChild(el_strel);
+               XmlElement elementDef = doc.CreateElement("ElementDef");
+               elementDef.SetAttribute("Id", impMethodName);
+               elementDef.SetAttribute("Type", impMethodName);
+               elementDef.SetAttribute("Model", "Data");
+               elementDef.SetAttribute("Datatype", MethodType);
+               doc.DocumentElement.AppendChild(elementDef);
             }
          }
          method.InnerText = impMethodName;
@@ -336,12 +336,12 @@ namespace AlvaTra.Studio.Importer.COM
          {
             elementId = sFound;
             
-            XmlElement el_strel = doc.CreateElement("ElementDef");
-            el_strel.SetAttribute("Id", elementId);
-            el_strel.SetAttribute("Type", impParameterName);
-            el_strel.SetAttribute("Model", "Data");
-            el_strel.SetAttribute("Datatype", parameterType);
-            doc.DocumentElement.AppendChild(el_strel);
+            XmlElement elementDef = doc.CreateElement("ElementDef");
+            elementDef.SetAttribute("Id", elementId);
+            elementDef.SetAttribute("Type", impParameterName);
+            elementDef.SetAttribute("Model", "Data");
+            elementDef.SetAttribute("Datatype", parameterType);
+            doc.DocumentElement.AppendChild(elementDef);
          }
 
          XmlElement parameter = doc.CreateElement("Element");
@@ -394,12 +394,12 @@ namespace AlvaTra.Studio.Importer.COM
          {
             if (!IsElementDefPresent(doc, elementId))
             {
-               XmlElement el_strel = doc.CreateElement("ElementDef");
-               el_strel.SetAttribute("Id", elementId);
-               el_strel.SetAttribute("Type", impMethodName);
-               el_strel.SetAttribute("Model", "Data");
-               el_strel.SetAttribute("Datatype", MethodType);
-               doc.DocumentElement.AppendChild(el_strel);
+               XmlElement elementDef = doc.CreateElement("ElementDef");
+               elementDef.SetAttribute("Id", elementId);
+               elementDef.SetAttribute("Type", impMethodName);
+               elementDef.SetAttribute("Model", "Data");
+               elementDef.SetAttribute("Datatype", MethodType);
+               doc.DocumentElement.AppendChild(elementDef);
             }
 
             XmlElement groupElemEl = doc.CreateElement("Element");

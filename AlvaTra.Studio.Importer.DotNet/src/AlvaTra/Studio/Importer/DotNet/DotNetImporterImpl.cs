@@ -121,11 +121,11 @@ namespace AlvaTra.Studio.Importer.DotNet
                 MethodInfoReturn retObj = m_manager.getMethodInfo(ClassName + ", " + m_selectedAssembly);
                 com.solralio.importer.dotnet.Methods methods = new com.solralio.importer.dotnet.Methods(retObj.getMethodInfo());
 
-                string methodNames = GenerateQCDFile(ClassName, methods);
+                string resultMessage = GenerateQCDFile(ClassName, methods);
 
                 // Add throws on a name already present; that throw is caught below and the class
                 // is recorded as failed.
-                m_succeeded.Add(ClassName, methodNames);
+                m_succeeded.Add(ClassName, resultMessage);
 
             }
             catch (Exception e)
@@ -152,18 +152,18 @@ namespace AlvaTra.Studio.Importer.DotNet
         /// </summary>
         private string CreateManager(XmlDocument doc, string sClassName, Methods mMethods)
         {
-            string oClassNameWithBaPackage = sClassName;
+            string shortClassName = sClassName;
             // strip BA Package from Class Name
-            int i = oClassNameWithBaPackage.LastIndexOf('.');
+            int i = shortClassName.LastIndexOf('.');
             if (i >= 0)
             {
                 // Keeps only the text after the last dot; "A.B.Cls" becomes "Cls".
-                oClassNameWithBaPackage = oClassNameWithBaPackage.Substring(i + 1);
+                shortClassName = shortClassName.Substring(i + 1);
             }
 
             string sClassNameWithBaPackage = sClassName;
             // "Cls" becomes "ClsManager", passed through Identifier.
-            string oClassName = Identifier(oClassNameWithBaPackage + "Manager", CommonImporter.IdentifierStartCharacter.UNDERSCORE);
+            string oClassName = Identifier(shortClassName + "Manager", CommonImporter.IdentifierStartCharacter.UNDERSCORE);
 
             XmlElement qManagerDef = doc.CreateElement("ManagerDef");
             qManagerDef.SetAttribute("Type", oClassName);

@@ -537,13 +537,13 @@ namespace AlvaTra.Studio.Importer.GalderaERP
 			string qualifiedName = fkRel + "_by_" + targetBoiTableName;
 			// The nested query's type and the layout's Query attribute both use this wrapped name,
 			// e.g. "_Customer_by_Territory_".
-			string containsCond = "_" + qualifiedName + "_";
+			string nestedQueryName = "_" + qualifiedName + "_";
 
 			AddLayoutElementToDCD(dcdDoc, sourceBoiTableName, targetBoiTableName);	
 
 			// 2. create nested layout and query for the source table
-			XmlElement nestedLayout = CreateLayout(doc, sourceBoiTableName, sourceTable.getTableName(), null, containsCond);
-			CreateNestedQuery(doc, sourceTable, containsCond, assoc);
+			XmlElement nestedLayout = CreateLayout(doc, sourceBoiTableName, sourceTable.getTableName(), null, nestedQueryName);
+			CreateNestedQuery(doc, sourceTable, nestedQueryName, assoc);
 
 			// 3. create leaf layout, containing the target table
 			string boiLayoutName = targetBoiTableName + "_containing_" + fkRel;
@@ -783,7 +783,7 @@ namespace AlvaTra.Studio.Importer.GalderaERP
 
 		private ArrayList GetPrimaryKeyColumns(TableInfo table) {
 			// _index1 is the name of the primary key index in a Galdera table
-			ArrayList anyList = new ArrayList();
+			ArrayList primaryKeyColumns = new ArrayList();
 			// If there is no _index1 column, the list stays empty and the queries get no key
 			// parameters.
 			Column primaryKey = FindColumn(table, "_index1");
@@ -794,16 +794,16 @@ namespace AlvaTra.Studio.Importer.GalderaERP
 
 				for (int idx = 0; idx < subColumns.sizeColumnName(); idx++)
 				{
-					Column refCol = FindColumn(table, subColumns.getColumnNameAt(idx));
+					Column keyColumn = FindColumn(table, subColumns.getColumnNameAt(idx));
 
-					if (refCol != null)
+					if (keyColumn != null)
 					{
-						anyList.Add(refCol);
+						primaryKeyColumns.Add(keyColumn);
 					}
 				}
 			}
 
-			return anyList;
+			return primaryKeyColumns;
 		}
 
 		private static Column FindColumn(TableInfo table, string columnName)
