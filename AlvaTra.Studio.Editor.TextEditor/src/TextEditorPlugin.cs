@@ -44,8 +44,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
 		public IEditor CreateEditorInstance(string fileName)
 		{
 			// create and return instance
-			IEditor editor = new TextEditorMain(fileName);
-			return editor;
+			return new TextEditorMain(fileName);
 		}
 
 

@@ -416,20 +416,15 @@ namespace AlvaTra.Studio.Framework
 
 		private static string GetFolderExistsMsg(string dirName)
 		{
-			string errorMsg;
-			errorMsg =
+			return
 				"This folder already contains a folder called " + dirName + " on the hard disk \n \n Do you want to overwrite all the files and subFolders ?";
-
-			return errorMsg;
 		}
 
 		private static string GetFileExistsMsg(string fileName)
 		{
-			string errorMsg;
-			errorMsg =
+			return
 				"A file with the name  " + fileName +
 				" already exists on the hard disk \n Do you want to replace it ?";
-			return errorMsg;
 		}
 	}
 }

@@ -72,8 +72,7 @@ namespace AlvaTra.Studio.Framework
 				}
 
 				// add projects to window for project plugin
-				PluginManager pm = PluginManager.GetInstance();
-				pm.GetProjects();
+				PluginManager.GetInstance().GetProjects();
 
 				CommandManager cm = CommandManager.GetInstance();
 				ICommand cmdCloseAll = cm.Get("CloseAllDocuments");

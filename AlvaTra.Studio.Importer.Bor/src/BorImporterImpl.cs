@@ -570,8 +570,7 @@ namespace AlvaTra.Studio.Importer.Bor
 					// every Elements-model definition with at least one group.
 					if (!hasElements)
 					{
-						XmlElement emptyGroup = doc.CreateElement("Group");
-						elementDef.AppendChild(emptyGroup);
+						elementDef.AppendChild(doc.CreateElement("Group"));
 					}
 
 					// multiple groups are wrapped in one outer group
@@ -1279,8 +1278,7 @@ namespace AlvaTra.Studio.Importer.Bor
 				if(!refName.Equals(""))
 				{
 					// Simple case, reference to external attributeGroup
-					MemberInfo memberInfo = new MemberInfo(id, refName, false, true, "1", "1", "", "");
-					m_memberInfo.Add(memberInfo);
+					m_memberInfo.Add(new MemberInfo(id, refName, false, true, "1", "1", "", ""));
 					return;
 				}
 					

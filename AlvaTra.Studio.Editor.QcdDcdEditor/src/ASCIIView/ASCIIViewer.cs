@@ -101,8 +101,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.ASCIIView
                 LineSegment segment = m_asciiEditControl.Document.GetLineSegmentForOffset(off);
                 // The column also starts at one: the caret at the start of a line gives Col 1.
                 int col = off - segment.Offset + 1;
-                string pos = String.Format("Line: {0,5}  Col: {1,3}", line, col);
-                return pos;
+                return String.Format("Line: {0,5}  Col: {1,3}", line, col);
             }
         }
 

@@ -121,10 +121,8 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
         /// <param name="ownerDoc">The XmlDocument that will own the new element</param>
         public static XmlElement CreateDefaultData(XmlDocument ownerDoc)
         {
-            XmlElement newElement;
             // A new group has no attributes, which Occurs reads as None.
-            newElement = ownerDoc.CreateElement("Group");
-            return newElement;
+            return ownerDoc.CreateElement("Group");
         }
 
         /// <summary>

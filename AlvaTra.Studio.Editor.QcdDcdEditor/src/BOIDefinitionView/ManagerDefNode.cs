@@ -73,8 +73,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
                             if (result.Length > 1) result.Append(", ");
                             // This uses the first child node's value, which is null if that child
                             // is an element rather than text.
-                            string t = node.ChildNodes[0].Value;
-                            result.Append(t.Trim());						
+                            result.Append(node.ChildNodes[0].Value.Trim());						
 						}
 					}
 					return result.ToString();

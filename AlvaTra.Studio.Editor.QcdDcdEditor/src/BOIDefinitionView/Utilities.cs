@@ -157,7 +157,6 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
 
 		static public String SerializeXml (XmlNode xmlNode) {
 			XmlTextWriter xmlWriter = null;
-			String theResult = null;
 			try {
 				StringWriter writer = new StringWriter ();
 				xmlWriter = new XmlTextWriter (writer);
@@ -170,9 +169,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor.BOIDefinitionView
 				xmlWriter.Close ();
 				xmlWriter = null;
 
-				theResult = theBuffer.ToString ();
-
-				return theResult;
+				return theBuffer.ToString ();
 			} catch (Exception e) {
 				// Any failure is shown to the user and null is returned, so callers must allow for
 				// null.

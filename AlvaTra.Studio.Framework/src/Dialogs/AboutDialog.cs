@@ -183,8 +183,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
 				// empty.
 				try
 				{
-					FileInfo objFI = new FileInfo(strPath);
-					return objFI.Exists;
+					return new FileInfo(strPath).Exists;
 				}
 				catch (ArgumentException)
 				{

@@ -97,8 +97,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
 				findInFilesCommand.Update += new Command.CommandHandler(UpdateFindInFiles);
 			}
 
-			IWorkBench workBench = WorkBench.GetInstance();
-			workBench.AddPad("Find Results", m_resultsView, DockingState.DockBottom, true, "htm\\SOLLAVEXStudio\\FindInFiles.html", null);
+			WorkBench.GetInstance().AddPad("Find Results", m_resultsView, DockingState.DockBottom, true, "htm\\SOLLAVEXStudio\\FindInFiles.html", null);
 		}
 
 		void UpdateDependencies()
@@ -619,8 +618,7 @@ namespace AlvaTra.Studio.Framework.Dialogs
 				this.Owner = Form.ActiveForm;
 				if(this.ShowDialog() == DialogResult.OK)
 				{
-					IWorkBench workBench = WorkBench.GetInstance();
-					workBench.ShowPad("Find Results");
+					WorkBench.GetInstance().ShowPad("Find Results");
 
 					FindAndReplaceDialog.UpdateComboList(this.comboBoxFindWhat);
 					FindAndReplaceDialog.UpdateComboList(this.comboBoxLookIn);

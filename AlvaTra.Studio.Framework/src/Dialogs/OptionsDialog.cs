@@ -420,8 +420,7 @@ namespace AlvaTra.Studio.Framework.Dialogs {
     /// <param name="e">Event Args</param>
     private void btn_Help_Click(object sender, EventArgs e)
     {
-      WorkBench workbench = WorkBench.GetInstance();
-      workbench.ShowHelp(this, HelpTopic);
+      WorkBench.GetInstance().ShowHelp(this, HelpTopic);
     }
 
     /// <summary>
@@ -540,8 +539,7 @@ namespace AlvaTra.Studio.Framework.Dialogs {
 
     private TreeNode CreateParentNode(string name)
     {
-      TreeNode node = new TreeNode(name);
-      return node;
+      return new TreeNode(name);
     }
 
     /// <summary>

@@ -430,9 +430,7 @@ namespace AlvaTra.Studio.Framework.Items
             Image i1 = list.Images[original];
             Image i2 = list.Images[overlay];
 
-            Image image = OverlayImage(i1, i2, list.ImageSize.Width, list.ImageSize.Height);
-
-            list.Images[overlay] = image;
+            list.Images[overlay] = OverlayImage(i1, i2, list.ImageSize.Width, list.ImageSize.Height);
         }
 
         public static PopupMenu CreateContextMenu(XmlElement element)

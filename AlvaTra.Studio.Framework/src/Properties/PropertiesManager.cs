@@ -138,9 +138,8 @@ namespace AlvaTra.Studio.Framework.Properties
 
         public static void Initialize(string cmdId, string helpFile)
         {
-            IWorkBench instance = WorkBench.GetInstance(); 
             // Registers the shared grid as a pad docked on the right of the workbench.
-            instance.AddPad(cmdId, s_instance, DockingState.DockRight, true, helpFile, null);
+            WorkBench.GetInstance().AddPad(cmdId, s_instance, DockingState.DockRight, true, helpFile, null);
         }
 
         #region IUndoOperation implementation

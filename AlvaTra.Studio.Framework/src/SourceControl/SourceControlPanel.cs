@@ -243,8 +243,7 @@ namespace AlvaTra.Studio.Framework.SourceControl
 
         private void btn_AdvanceProviderOptions_Click(object sender, System.EventArgs e)
         {
-            SCCAssistant sccAssistant = SCCAssistant.GetInstance();
-            sccAssistant.ShowAdvanceOptions(this.Handle);
+            SCCAssistant.GetInstance().ShowAdvanceOptions(this.Handle);
         }
 
         /// <summary>

@@ -99,10 +99,9 @@ class B3test
 
 
 		// -- parse arguments ------
-		int nr_of_args = args.Length;
 		// One to three arguments are accepted; zero or more than three prints usage and exits
 		// before args[0] is read.
-		switch (nr_of_args)
+		switch (args.Length)
 		{
 			case 1:
 				break;

@@ -35,8 +35,7 @@ namespace B3test
 		{
 			// The carriage return sends the cursor back to the line start, so each count
 			// overwrites the last.
-			System.String mess = "  \r" + counter;
-			Console.Write(mess);
+			Console.Write("  \r" + counter);
 		}
 
 		// readLine
@@ -45,8 +44,7 @@ namespace B3test
 		/// <returns>    The message string read.</returns>
 		public static System.String ReadLine()
 		{
-			String res = Console.ReadLine();
-			return res;
+			return Console.ReadLine();
 		}
 
 		public static void startTest(System.String testName)

@@ -168,8 +168,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 				ListViewItem viewItem = templateList.SelectedItems[0] ;
 				if (viewItem != null)
 				{
-					Template template = viewItem.Tag as Template ;
-					return template ;
+					return viewItem.Tag as Template ;
 				}
 			}
 

@@ -1087,9 +1087,7 @@ namespace AlvaTra.Studio.BoiStudio.Project
 					XmlNode xmlNode = m_projectData.SelectSingleNode("/project/target[@name='init']/property[@name='domain.generate']/@value");
 					if (xmlNode != null)
 					{
-						string val = xmlNode.Value;
-						bool ret = val.Equals("True");
-						return ret;
+						return xmlNode.Value.Equals("True");
 					}
 				}
 				return false;

@@ -41,8 +41,7 @@ namespace com.galdera.erp.audit
 		/// <returns>The next business object element.</returns>
 		public BusinessObject nextElement()
 		{
-			BusinessObject bo = m_auditIterator.nextElement();
-			return createProxy(bo);
+			return createProxy(m_auditIterator.nextElement());
 		}
 
 		public bool hasMoreElements()
@@ -64,8 +63,7 @@ namespace com.galdera.erp.audit
 		/// <returns>The original object</returns>
 		public BusinessObject getOriginalObject(BusinessObject bo)
 		{
-			BusinessObject originBo = m_auditIterator.getOriginalObject(bo);
-			return createProxy(originBo);
+			return createProxy(m_auditIterator.getOriginalObject(bo));
 		}
 		
 		/// <summary>
@@ -102,9 +100,7 @@ namespace com.galdera.erp.audit
 			System.Reflection.ConstructorInfo co =
 				m_type.GetConstructor(new System.Type[] { bo.GetType() });
 
-			object retObj = co.Invoke(new object[] {bo});
-
-			return (BusinessObject)retObj;
+			return (BusinessObject)co.Invoke(new object[] {bo});
 		}
 	}
 }

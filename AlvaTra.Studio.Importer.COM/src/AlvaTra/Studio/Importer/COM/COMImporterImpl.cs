@@ -114,10 +114,9 @@ namespace AlvaTra.Studio.Importer.COM
 			TypeLib p_typeLib = new TypeLib(itlr.getImportTypeLib());
 			if (p_typeLib.hasErrorText())
 			{
-				string errorText = p_typeLib.getErrorText();
 				// An error text from the service is turned into an exception, so it goes to the
 				// same dialog as a transport failure.
-				throw new System.Exception(errorText);
+				throw new System.Exception(p_typeLib.getErrorText());
 			}
 
 			ht_Interfaces = new Hashtable();
@@ -143,8 +142,7 @@ namespace AlvaTra.Studio.Importer.COM
 		}
 		catch(Exception e)
 		{
-			string ErrorMessage = e.Message;
-			ErrorDialog.Show("Retrieve list of interfaces from TypeLibrary failed",ErrorMessage, System.Windows.Forms.MessageBoxIcon.Hand, e); 
+			ErrorDialog.Show("Retrieve list of interfaces from TypeLibrary failed",e.Message, System.Windows.Forms.MessageBoxIcon.Hand, e); 
 		}
       }
 

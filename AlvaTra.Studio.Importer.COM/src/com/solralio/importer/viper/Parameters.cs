@@ -62,18 +62,18 @@ public static String mapCOMTypeToOWType(String COMType)
 	if ( COMType.ToUpper().CompareTo("VT_I1") == 0 )	return "i1";
 	if ( COMType.ToUpper().CompareTo("VT_I2") == 0 )	return "i2";
 	if ( COMType.ToUpper().CompareTo("VT_I4") == 0 )	return "i4";
-	if ( COMType.ToUpper().CompareTo("VT_INT") == 0 )	return "i4";	//	MS does not have "VT_INT" , but PLATO has. 3/21/2002 -r2.3.2 fix
+	if ( COMType.ToUpper().CompareTo("VT_INT") == 0 )	return "i4";	//	MS does not have "VT_INT" , but PLATO has.
 	if ( COMType.ToUpper().CompareTo("VT_CY") == 0 )	return "i8";	//	This is a special type that is eight-byte long and would appear to be as 64 bit integer, hence mapped to i8
 	if ( COMType.ToUpper().CompareTo("VT_UI1") == 0 )	return "ui1";
 	if ( COMType.ToUpper().CompareTo("VT_UI2") == 0 )	return "ui2";
 	if ( COMType.ToUpper().CompareTo("VT_UI4") == 0 )	return "ui4";
-	if ( COMType.ToUpper().CompareTo("VT_UINT") == 0 )	return "ui4";	//	MS does not have "VT_UINT" , but PLATO has. 3/21/2002 -r2.3.2 fix
+	if ( COMType.ToUpper().CompareTo("VT_UINT") == 0 )	return "ui4";	//	MS does not have "VT_UINT" , but PLATO has.
 	if ( COMType.ToUpper().CompareTo("VT_R4") == 0 )	return "r4";
 	if ( COMType.ToUpper().CompareTo("VT_R8") == 0 )	return "r8";
 	if ( COMType.ToUpper().CompareTo("VT_BOOL") == 0 )	return "boolean";
 	if ( COMType.ToUpper().CompareTo("VT_BSTR") == 0 )	return "string";
 	if ( COMType.ToUpper().CompareTo("VT_DATE") == 0 )	return "dateTime";
-	if ( COMType.ToUpper().CompareTo("VT_VOID") == 0 )	return "void";	//	MS does not have "VT_VOID", but PLATO has. 3/21/2002 -r2.3.2 fix
+	if ( COMType.ToUpper().CompareTo("VT_VOID") == 0 )	return "void";	//	MS does not have "VT_VOID", but PLATO has.
 
 // Unknown types are not rejected but tagged, so VT_VARIANT yields UNSUPPORTED_COM_TYPE__VT_VARIANT
 // and can be spotted later.

@@ -292,8 +292,7 @@ namespace AlvaTra.Studio.Importer.Java
 			XmlElement elem;
 			if (parameter.getComplex())
 			{
-				string javaDT = parameter.getDatatype();
-				elem = CreateBusinessObjectElement(doc, javaDT);
+				elem = CreateBusinessObjectElement(doc, parameter.getDatatype());
 				xmlDT = elem.InnerText;
 			}
 			else
@@ -448,8 +447,7 @@ namespace AlvaTra.Studio.Importer.Java
 
 			if (memberInfo.getComplex())
 			{
-				string datatypename = memberInfo.getJavaDataType();
-				return CreateBusinessObjectElement(doc, datatypename);
+				return CreateBusinessObjectElement(doc, memberInfo.getJavaDataType());
 			}
 			if (!IsElementDefPresent(doc, xmlDT))
             {
