@@ -30,9 +30,9 @@ namespace LaunchTool
           // Arguments before "--" go in front of the class name and the rest go after it. Each one
           // is prepended, so "a b" ends up as "b a" before the class name.
           if(javaArgs)
-	    psi.Arguments = Quote(s) + " " + psi.Arguments;
+	    psi.Arguments = CommandLine.Quote(s) + " " + psi.Arguments;
           else
-	    psi.Arguments = psi.Arguments + " " + Quote(s);
+	    psi.Arguments = psi.Arguments + " " + CommandLine.Quote(s);
 	}
       }
 
@@ -88,28 +88,6 @@ namespace LaunchTool
       psi.UseShellExecute = false;
 
       Process proc = Process.Start(psi);
-    }
-
-    private static string Quote(string s)
-    {
-      if(s.Length > 0 && s.IndexOfAny(new char[] { ' ', '\t', '"' }) < 0)
-        return s;
-      System.Text.StringBuilder sb = new System.Text.StringBuilder("\"");
-      int slashes = 0;
-      foreach(char c in s)
-      {
-        if(c == '\\')
-          slashes++;
-        else
-        {
-          if(c == '"')
-            sb.Append('\\', slashes + 1);
-          slashes = 0;
-        }
-        sb.Append(c);
-      }
-      sb.Append('\\', slashes);
-      return sb.Append('"').ToString();
     }
 
     private static void ShowError(string message)

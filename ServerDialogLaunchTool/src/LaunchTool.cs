@@ -33,9 +33,9 @@ namespace LaunchTool
 					if (javaArgs) {
 						// Each argument before "--" is prepended, so they end up ahead of the
 						// class name in reverse order: "a b" gives "b a class".
-						psi.Arguments = Quote(arg) + " " + psi.Arguments;
+						psi.Arguments = CommandLine.Quote(arg) + " " + psi.Arguments;
 					} else {
-						psi.Arguments += " " + Quote(arg);
+						psi.Arguments += " " + CommandLine.Quote(arg);
 					}
 				}
 			}
@@ -93,28 +93,6 @@ namespace LaunchTool
 					Process program = Process.Start(psi);
 				}
 			}
-		}
-		
-		static string Quote(string s)
-		{
-			if (s.Length > 0 && s.IndexOfAny(new char[] { ' ', '\t', '"' }) < 0) {
-				return s;
-			}
-			System.Text.StringBuilder sb = new System.Text.StringBuilder("\"");
-			int slashes = 0;
-			foreach (char c in s) {
-				if (c == '\\') {
-					slashes++;
-				} else {
-					if (c == '"') {
-						sb.Append('\\', slashes + 1);
-					}
-					slashes = 0;
-				}
-				sb.Append(c);
-			}
-			sb.Append('\\', slashes);
-			return sb.Append('"').ToString();
 		}
 		
 		static void ShowError(string message)

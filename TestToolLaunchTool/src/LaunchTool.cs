@@ -36,8 +36,8 @@ namespace LaunchTool
 
                 // Arguments before "--" are prepended one by one, so they end up in reverse order
                 // ahead of the classpath; e.g. "a b -- c" gives "b a -classpath ... TestTool c".
-                if(_First) _PSI.Arguments  =  Quote(Arg) + " " + _PSI.Arguments;
-                else       _PSI.Arguments +=  " " + Quote(Arg);
+                if(_First) _PSI.Arguments  =  CommandLine.Quote(Arg) + " " + _PSI.Arguments;
+                else       _PSI.Arguments +=  " " + CommandLine.Quote(Arg);
             }
 
 
@@ -109,34 +109,6 @@ namespace LaunchTool
 
             Process _Process = Process.Start(_PSI);
 		}
-
-        private static string Quote(string s)
-        {
-            if (s.Length > 0 && s.IndexOfAny(new char[] { ' ', '\t', '"' }) < 0)
-            {
-                return s;
-            }
-            System.Text.StringBuilder sb = new System.Text.StringBuilder("\"");
-            int slashes = 0;
-            foreach (char c in s)
-            {
-                if (c == '\\')
-                {
-                    slashes++;
-                }
-                else
-                {
-                    if (c == '"')
-                    {
-                        sb.Append('\\', slashes + 1);
-                    }
-                    slashes = 0;
-                }
-                sb.Append(c);
-            }
-            sb.Append('\\', slashes);
-            return sb.Append('"').ToString();
-        }
 
         private static void ShowError(string message)
         {
