@@ -14,7 +14,7 @@ namespace RegressionTest.Typesafe
 		/// <summary>
 		/// The tag and type name of this object are set up in the static constructor below.
 		/// </summary>
-		public static string _TAG_NAME = "objectreturninoutreturn" ;		
+		public static string _TAG_NAME = "objectreturninout" ;		
 		private static string _TYPE_NAME = Type.GetType ("RegressionTest.Typesafe.objectreturninoutreturn").AssemblyQualifiedName;		
 		private static string TAG_testobject="testobject";		
 		private static string TAG_objectreturninout="objectreturninout";		
