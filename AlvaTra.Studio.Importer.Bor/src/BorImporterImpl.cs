@@ -1474,8 +1474,8 @@ namespace AlvaTra.Studio.Importer.Bor
 						case "xs:float":		// GalderaR4
 							retVal = "r4";
 							break;
-						case "xs:double":		// GalderaR4
-							retVal = "r4";
+						case "xs:double":		// GalderaR8
+							retVal = "r8";
 							break;
 						case "xs:decimal":		// GalderaR8 with specific (count|fractional) components
 							retVal = "r8";

@@ -84,6 +84,8 @@ namespace Tests.Importers
 			Assert.False(manager.HasAttribute("JavaPackage"));
 			// an attribute of a built-in type keeps its own name
 			Assert.Equal("region", ((XmlElement)Load("CustomerManager.qcd").SelectSingleNode("/QCD/AttributeDef[@Id='region']")).GetAttribute("Name"));
+			// an xs:double keeps its double precision
+			Assert.Equal("r8", ((XmlElement)Load("CustomerManager.qcd").SelectSingleNode("/QCD/AttributeDef[@Id='discount']")).GetAttribute("Datatype"));
 		}
 
 		[Fact]
