@@ -435,6 +435,7 @@ namespace AlvaTra.Studio.Editor.QcdDcdEditor
 			}
 			catch (Exception exc)
 			{
+				m_busyLoadingFile = false;
 				ErrorDialog.Show(exc.Message,
 					"Maybe the source file is invalid",
 					MessageBoxIcon.Error,

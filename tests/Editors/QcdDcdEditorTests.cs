@@ -215,7 +215,15 @@ namespace Tests.Editors
 				Assert.Contains(boxes, b => b.Contains("more recent changes"));
 				Assert.Equal(changed, text.Document.TextContent);
 				Assert.False(editor.Dirty);
-				editor.Close();
+
+				// a reload that fails (the file is gone) refuses the edit; once the file is back, edits mark the editor again
+				File.Delete(path);
+				boxes = ModalBoxes.Run(() => EditorStudio.Type(text.TextAreaPainter, "x"));
+				Assert.Contains(boxes, b => b.Contains("more recent changes"));
+				File.WriteAllText(path, changed);
+				ModalBoxes.Run(() => EditorStudio.Type(text.TextAreaPainter, "x"));
+				Assert.True(editor.Dirty);
+				editor.Close(true);
 			});
 		}
 
