@@ -287,7 +287,7 @@ namespace AlvaTra.Studio.Editor.TextEditor
                         // Any other editor on the chosen file is closed without a save prompt, so
                         // two editors never hold the same file.
                         IEditor editor = WorkBench.GetInstance().GetEditor(dlg.FileName);
-                        if (editor != null)
+                        if (editor != null && editor != this)
                         {
                             editor.Close(true);
                         }	

@@ -71,6 +71,10 @@ namespace Tests.Editors
 
 				Assert.True(editor.Save());
 				Assert.Equal("new " + Text, File.ReadAllText(path));
+				// Save As onto its own file keeps the editor open
+				Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+				Tests.Projects.Dialogs.Answer(() => editor.SaveAs(), "OK", Tests.Projects.Dialogs.File(path));
+				Assert.Contains(editor, EditorStudio.WorkBench.GetEditors().ToArray());
 				Assert.Equal(path, new DataPersister("RecentFiles").GetValue("File1"));
 				editor.Close();
 				Assert.Empty(EditorStudio.WorkBench.GetEditors());
